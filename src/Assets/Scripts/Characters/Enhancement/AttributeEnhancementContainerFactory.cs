@@ -1,0 +1,26 @@
+using System;
+using Vellezo.Dorvevan.Combat.Settings;
+using UnityEngine;
+
+namespace Vellezo.Dorvevan.Characters.Enhancement
+{
+    public class AttributeEnhancementContainerFactory : MonoBehaviour
+    {
+        [SerializeField]
+        [Tooltip("Attribute enhancement cost calculator")]
+        private AttributeEnhancementCost costCalculator;
+        [SerializeField]
+        private CharacterLimitsSettings characterLimits;
+
+        public AttributeEnhancementContainer MakeAttributeEnhancementContainer(IEnhancementPointsTracker pointsTracker)
+        {
+            IAttributeEnhancementHelper helper = new AttributeEnhancementHelper(pointsTracker, characterLimits, costCalculator);
+            AttributeEnhancementContainer attributeEnhancement = new AttributeEnhancementContainer(PlayerLocator.GetPlayer(), helper);
+            return attributeEnhancement;
+        }
+        private void OnValidate()
+        {
+
+        }
+    }
+}

@@ -1,0 +1,27 @@
+using Vellezo.Dorvevan.Combat.UI.Buttons;
+using Vellezo.Dorvevan.Interface.UInput;
+using Vellezo.Dorvevan.Interface.UInput.Commands;
+
+namespace Vellezo.Dorvevan.Combat.UI
+{
+    public class ActionChoiceHotkeyManager : IActionChoiceHotkeyManager
+    {
+        public void EnableHotkeys(IActionButtonsContainer actionButtonsContainer)
+        {
+            ActionButton[] actionButtons = actionButtonsContainer.GetContainedActionButtons();
+            foreach (ActionButton actionButton in actionButtons)
+            {
+                actionButton.EnableHotkey();
+            }
+        }
+
+        public void DisableHotkeys(IActionButtonsContainer actionButtonsContainer)
+        {
+            ActionButton[] actionButtons = actionButtonsContainer.GetContainedActionButtons();
+            foreach (ActionButton actionButton in actionButtons)
+            {
+                actionButton.DisableHotkey();
+            }
+        }
+    }
+}

@@ -1,0 +1,89 @@
+using System.Collections;
+using System.Collections.Generic;
+
+using UnityEngine;
+
+using Vellezo.Dorvevan.Characters;
+using Vellezo.Dorvevan.Characters.Attributes;
+using Vellezo.Dorvevan.Characters.Trackers;
+using Vellezo.Dorvevan.Lull.Exercise;
+using Vellezo.Dorvevan.Lull.Exercise.Feedback;
+using Vellezo.Dorvevan.Lull.Exercise.FailureRecorders;
+using Vellezo.Dorvevan.Lull.Exercise.Handlers;
+using Vellezo.Dorvevan.Management.Alerts;
+
+namespace Vellezo.Dorvevan.Characters.Workout
+{
+    /// <summary>
+    /// One entire swimming workout
+    /// </summary>
+    class SwimWorkout : MonoBehaviour, IExerciser
+    {
+        /// <summary>
+        /// Output messages during workout execution
+        /// </summary>
+        [SerializeField]
+        private WourkoutTextFeedback trainingMessages;
+
+        [SerializeField]
+        private ExerciseFeedbackMaker feedbackMaker;
+
+        [SerializeField, Header("Difficulty")]
+        private WorkoutDifficulty workoutDifficulty;
+
+        private IExerciseHandler workoutHandler;
+
+        public void Exercise()
+        {
+            AlertDispatcher.Dispatch(
+                workoutHandler.RunExercise(trainingMessages)
+            );
+            
+            Debug.Log("CRD: " + PlayerLocator.GetPlayer().Attributes.Coordination);
+            Debug.Log("EDR: " + PlayerLocator.GetPlayer().Attributes.Endurance);
+        }
+
+        private void Awake()
+        {
+            ICollection<PotentialBenefit> potentialBenefits = new List<PotentialBenefit>();
+            IPlayer player = PlayerLocator.GetPlayer();
+
+            PotentialAttributeBenefitFactory benefitFactory = new PotentialAttributeBenefitFactory(
+                player, 
+                workoutDifficulty, 
+                trainingMessages.IncreaseMessage
+            );
+
+            potentialBenefits.Add(
+                benefitFactory.MakeBenefit(
+                    attributes => attributes.Coordination,
+                    (initialAttrs) => initialAttrs.Coordination,
+                    (attributes) => attributes.Coordination++,
+                    (m) => m.ComposeMessageCoordination
+                )
+            );
+
+            potentialBenefits.Add(
+                benefitFactory.MakeBenefit(
+                    attributes => attributes.Endurance,
+                    (initialAttrs) => initialAttrs.Endurance,
+                    (attributes) => attributes.Endurance++,
+                    (m) => m.ComposeMessageEndurance
+                )
+            );
+
+            IExerciseFailureRecorder failureRecorder = new ExerciseFailureRecorder(
+                player.ActivityTracker, ActivityType.Workout
+            );
+
+            workoutHandler = new MultiExerciseHandler(
+                potentialBenefits, 
+                feedbackMaker,
+                failureRecorder
+            );
+        }
+
+        private void OnValidate()
+        {}
+    }
+}

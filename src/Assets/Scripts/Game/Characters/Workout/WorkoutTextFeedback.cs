@@ -1,0 +1,18 @@
+using UnityEngine;
+
+using Vellezo.Dorvevan.Lull.Exercise;
+
+namespace Vellezo.Dorvevan.Characters.Workout
+{
+    /// <summary>
+    /// Trainging message collection
+    /// </summary>
+    [CreateAssetMenu(fileName = "WorkoutMessages", menuName = "Dorvevan/Character/Workout/Messages")]
+    public class WourkoutTextFeedback : ExerciseTextFeedback
+    {
+        [SerializeField]
+        private AttributeIncreaseMessage increaseMessage;
+
+        public AttributeIncreaseMessage IncreaseMessage { get { return increaseMessage; } }
+    }
+}

@@ -1,0 +1,23 @@
+using Vellezo.Dorvevan.Inventory.UI.Items;
+using Vellezo.Dorvevan.Common.UI;
+
+namespace Vellezo.Dorvevan.Lull.Shop.UI
+{
+    public class SellItemRowRightClickHandler : IItemRowRightClickHandler
+    {
+        SellingItemList sellingItemList;
+
+        public SellItemRowRightClickHandler(SellingItemList sellingItemList)
+        {
+            this.sellingItemList = sellingItemList;
+        }
+
+        public void RegisterRightClick(IItemWrapper item, RightClickButton btn)
+        {
+            btn.SetRightClickAction(() =>
+            {
+                sellingItemList.PutItemOnSale(item);
+            });
+        }
+    }
+}

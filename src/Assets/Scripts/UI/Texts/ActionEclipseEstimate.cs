@@ -1,0 +1,29 @@
+using Vellezo.Dorvevan.Common.UI;
+using Vellezo.Dorvevan.Utils;
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace Vellezo.Dorvevan.Combat.UI.Texts
+{
+    public class ActionEclipseEstimate : ActionEstimate
+    {
+        [SerializeField]
+        private Text txtEstimateTitle = null;
+        [SerializeField]
+        private EclipseIndicator indicator = null;
+
+        public override void InitTitle(string title)
+        {
+            txtEstimateTitle.text = title;
+        }
+
+        public override void SetEstimate(float estimate)
+        {
+            indicator.SetIndicator(estimate);
+        }
+
+        private void OnValidate()
+        {
+        }
+    }
+}

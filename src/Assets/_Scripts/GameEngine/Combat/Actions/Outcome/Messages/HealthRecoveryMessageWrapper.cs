@@ -1,0 +1,19 @@
+using Vellezo.Dorvevan.Combat.Actions.Outcome.Data;
+using Vellezo.Dorvevan.Combat.Messages;
+using Vellezo.Dorvevan.Interface.Localization;
+using Vellezo.Dorvevan.Utils;
+
+namespace Vellezo.Dorvevan.Combat.Actions.Outcome.Messages
+{
+    public class HealthRecoveryMessageWrapper : MessageWrapper
+    {
+        public HealthRecoveryMessageWrapper(CombatMessageTemplate outcomeMessageTpl, HealthRecoveryData data)
+        {
+            message = outcomeMessageTpl.GetLocalizedBasicMessage(translator);
+
+            logMessage = outcomeMessageTpl.GetLocalizedLogMessage(translator);
+            logMessage = LocalizationUtils.SetParam(logMessage, "ATTACKER", data.Performer.GetLocalizedCharName(translator));
+            logMessage = LocalizationUtils.SetParam(logMessage, "HP", ReadableValue.ReadableGenericValInteger(data.RegenHealth));
+        }
+    }
+}

@@ -1,0 +1,8 @@
+namespace Vellezo.Dorvevan.Characters.UI
+{
+    using UnityEngine;
+
+    public class AccomplishmentsScreen : MonoBehaviour
+    {
+    }
+}

@@ -1,0 +1,31 @@
+using Vellezo.Dorvevan.Rng;
+using UnityEngine;
+
+namespace Vellezo.Dorvevan.Foraging.Ambushes
+{
+    public class AmbushPicker
+    {
+        private AmbushSet ambushSet;
+
+        public AmbushPicker(AmbushSet ambushSet)
+        {
+            this.ambushSet = ambushSet;
+        }
+
+        public bool CheckAmbush(float risk)
+        {
+            if (risk <= 0f)
+            {
+                return false;
+            }
+
+            IRandom randomGenerator = RandomLocator.RandomGenerator;
+            return randomGenerator.Roll(risk);
+        }
+
+        public void PlayAmbush()
+        {
+            ambushSet.PlayAmbush(RandomLocator.RandomGenerator);
+        }
+    }
+}

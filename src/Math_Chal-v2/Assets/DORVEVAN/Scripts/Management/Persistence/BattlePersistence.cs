@@ -1,0 +1,41 @@
+using Vellezo.Dorvevan.Battle;
+using Vellezo.Dorvevan.Management.Persistence.Data;
+using UnityEngine;
+
+namespace Vellezo.Dorvevan.Management.Persistence
+{
+    public class BattlePersistence : MonoBehaviour
+    {
+        [SerializeField]
+        Battle.Score.ScoreMeter scoreMeter;
+
+        [SerializeField]
+        BattleBoardChoice boardChoice;
+        
+        public void LoadData(SavedBattleData savedData)
+        {
+            scoreMeter.LoadData(savedData.ScoreMeter);
+            boardChoice.LoadData(savedData.BattleBoardChoice);
+        }
+
+        public SavedBattleData GetSaveData()
+        {
+            var battleData = new SavedBattleData(scoreMeter.GetSaveData(), boardChoice.GetSaveData());
+            return battleData;
+        }
+
+        void Awake()
+        {
+            GameManagementLocator.GamePersistence.RegisterBattlePersistence(this);
+        }
+
+        void OnDestroy()
+        {
+            GameManagementLocator.GamePersistence.UnRegisterBattlePersistence();
+        }
+
+        private void OnValidate()
+        {
+        }
+    }
+}

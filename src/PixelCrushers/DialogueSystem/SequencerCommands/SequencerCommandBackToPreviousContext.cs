@@ -1,0 +1,16 @@
+using Vellezo.Dorvevan.Management;
+using Vellezo.Dorvevan.Management.Contexts;
+using UnityEngine;
+
+
+namespace PixelCrushers.DialogueSystem.SequencerCommands
+{
+    public class SequencerCommandBackToPreviousContext : SequencerCommand
+    {
+        public void Start()
+        {
+            GameManagementLocator.GameContextOverseer.BackToPreviousContext();
+            Stop();
+        }
+    }
+}

@@ -1,0 +1,18 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace Vellezo.Dorvevan.Combat.UI.Tutorial
+{
+    public class TouchTextAlternative: MonoBehaviour
+    {
+        [SerializeField]
+        private Text txtWithAlternative = default;
+        [SerializeField]
+        private string alternateTextLocKey = default;
+
+        public void SetAlternative()
+        {
+            txtWithAlternative.text = alternateTextLocKey;
+        }
+    }
+}

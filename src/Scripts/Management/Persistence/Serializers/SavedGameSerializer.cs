@@ -1,0 +1,26 @@
+using Vellezo.Dorvevan.Management.Persistence.Data;
+
+namespace Vellezo.Dorvevan.Management.Persistence.Serializers
+{
+    public class SavedGameSerializer
+    {
+        private ILowLevelSerializer serializer;
+
+        public SavedGameSerializer(ILowLevelSerializer serializer)
+        {
+            this.serializer = serializer;
+        }
+
+        public SavedGame Read(string gameFullPath)
+        {
+            var result = serializer.Read(gameFullPath);
+            return result.DataConverter.ConvertData<SavedGame>();
+        }
+
+        public void Write(string gameFullPath, SavedGame saveData)
+        {
+            serializer.Write(gameFullPath, saveData);
+        }
+    }
+
+}

@@ -1,0 +1,7 @@
+namespace Vellezo.Dorvevan.Combat.Fighters.Details.UI
+{
+    public interface IStatsDisplay
+    {
+        void SetMood(int value);
+    }
+}
