@@ -10,7 +10,6 @@ using Vellezo.Dorvevan.Equipment.Armors;
 using Vellezo.Dorvevan.Equipment.Weapons;
 using Vellezo.Dorvevan.Interface.Localization;
 using Vellezo.Dorvevan.Inventory;
-using BehaviorDesigner.Runtime;
 using System.Collections.Generic;
 using UnityEngine;
 

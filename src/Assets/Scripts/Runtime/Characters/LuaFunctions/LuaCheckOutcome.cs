@@ -3,7 +3,6 @@ using Vellezo.Dorvevan.Characters.LuaFunctions.Data;
 using Vellezo.Dorvevan.Interface.Localization;
 using Vellezo.Dorvevan.Utils;
 using PixelCrushers.DialogueSystem;
-using PixelCrushers.DialogueSystem.Articy;
 using UnityEngine;
 
 namespace Vellezo.Dorvevan.Characters.LuaFunctions {
