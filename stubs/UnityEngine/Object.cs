@@ -1,7 +1,156 @@
-// Stand-in for the Unity engine (UnityEngine.Object): not the engine, only what the game calls.
+// Stand-in for the Unity engine: UnityEngine.Object (only what the game calls).
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Reflection;
+
 namespace UnityEngine
 {
     public class Object
     {
+        private static int nextInstanceId = 1;
+        private readonly int instanceId = nextInstanceId++;
+        private string objectName;
+
+        internal bool destroyed;
+
+        public virtual string name
+        {
+            get => objectName;
+            set => objectName = value;
+        }
+
+        public int GetInstanceID() => instanceId;
+
+        public override string ToString() => (name ?? "") + " (" + GetType().FullName + ")";
+
+        public override bool Equals(object other) => other is Object o ? this == o : other == null && IsNull(this);
+
+        public override int GetHashCode() => instanceId;
+
+        private static bool IsNull(Object obj) => ReferenceEquals(obj, null) || obj.destroyed;
+
+        public static bool operator ==(Object a, Object b)
+        {
+            bool aNull = IsNull(a), bNull = IsNull(b);
+            if (aNull || bNull)
+                return aNull && bNull;
+            return ReferenceEquals(a, b);
+        }
+
+        public static bool operator !=(Object a, Object b) => !(a == b);
+
+        public static implicit operator bool(Object obj) => !IsNull(obj);
+
+        public static T Instantiate<T>(T original) where T : Object => Instantiate(original, null, false);
+
+        public static T Instantiate<T>(T original, Transform parent) where T : Object => Instantiate(original, parent, false);
+
+        public static T Instantiate<T>(T original, Transform parent, bool worldPositionStays) where T : Object
+        {
+            if (IsNull(original))
+                throw new ArgumentException("The Object you want to instantiate is null.");
+            switch ((Object)original)
+            {
+                case GameObject go:
+                    return (T)(Object)Cloner.Clone(go, parent);
+                case Component component:
+                    return (T)(Object)Cloner.Clone(component.gameObject, parent, component);
+                default:
+                    var copy = (Object)original.MemberwiseClone();
+                    copy.InitCopy();
+                    copy.name = original.name + "(Clone)";
+                    if (copy is ScriptableObject so)
+                        Lifecycle.Call(so, "Awake", "OnEnable");
+                    return (T)copy;
+            }
+        }
+
+        internal virtual void InitCopy()
+        {
+            typeof(Object).GetField("instanceId", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(this, nextInstanceId++);
+        }
+
+        public static void Destroy(Object obj) => Destroy(obj, 0f);
+
+        public static void Destroy(Object obj, float t)
+        {
+            if (IsNull(obj))
+                return;
+            if (t > 0f)
+            {
+                Frames.DestroyLater(obj, t);
+                return;
+            }
+            obj.DestroyNow();
+        }
+
+        public static void DestroyImmediate(Object obj) => Destroy(obj);
+
+        public static void DontDestroyOnLoad(Object target)
+        {
+            GameObject go = target as GameObject ?? (target as Component)?.gameObject;
+            if (go != null)
+                go.transform.root.gameObject.dontDestroyOnLoad = true;
+        }
+
+        internal virtual void DestroyNow()
+        {
+            if (destroyed)
+                return;
+            if (this is ScriptableObject)
+                Lifecycle.Call(this, "OnDisable", "OnDestroy");
+            destroyed = true;
+        }
+
+        public static T FindObjectOfType<T>() where T : Object
+        {
+            foreach (var go in GameObject.All())
+            {
+                if (!go.activeInHierarchy)
+                    continue;
+                var c = go.GetComponent<T>();
+                if (c != null)
+                    return c;
+            }
+            return null;
+        }
+    }
+
+    // Calls Unity's message methods (private or public, found by reflection) on an object.
+    internal static class Lifecycle
+    {
+        private const BindingFlags Flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+
+        internal static MethodInfo Find(Type type, string method)
+        {
+            for (var t = type; t != null && t != typeof(object); t = t.BaseType)
+            {
+                var m = t.GetMethod(method, Flags | BindingFlags.DeclaredOnly, null, Type.EmptyTypes, null);
+                if (m != null)
+                    return m;
+            }
+            return null;
+        }
+
+        internal static object Call(object target, params string[] methods)
+        {
+            object result = null;
+            foreach (var method in methods)
+            {
+                var m = Find(target.GetType(), method);
+                if (m == null)
+                    continue;
+                try
+                {
+                    result = m.Invoke(target, null);
+                }
+                catch (TargetInvocationException e)
+                {
+                    Debug.LogException(e.InnerException ?? e);
+                }
+            }
+            return result;
+        }
     }
 }

@@ -1,5 +1,4 @@
 using System;
-using Vellezo.Dorvevan.Behaviours;
 using UnityEngine;
 using Vellezo.Dorvevan.Characters.Events;
 using Vellezo.Dorvevan.Characters.Anatomy;

@@ -35,6 +35,9 @@ namespace Vellezo.Dorvevan.Combat.AI
             if (baseWeight > goodChance)
                 return goodChanceCoefficient;
 
+            if (baseWeight < badChance)
+                return badChanceCoefficient;
+
             return coefficient;
         }
 

@@ -21,7 +21,7 @@ namespace Vellezo.Dorvevan.GameOver
         /// Handles the overall screen fade of the game
         /// </summary>
         [SerializeField]
-        private ScreenFader fader;
+        private PlainFader fader;
 
         /// <summary>
         /// Used to show and hide the game over screen.

@@ -7,7 +7,6 @@ using Vellezo.Dorvevan.Combat.Environment;
 using Vellezo.Dorvevan.Combat.Fighters;
 using Vellezo.Dorvevan.Combat.Looting;
 using Vellezo.Dorvevan.Combat.Looting.Display;
-using Vellezo.Dorvevan.Combat.Looting.LootMakers;
 using Vellezo.Dorvevan.Combat.PreliminaryLosses;
 using Vellezo.Dorvevan.Combat.Rotation;
 using Vellezo.Dorvevan.Combat.Settings;
@@ -523,7 +522,7 @@ namespace Vellezo.Dorvevan.Combat
             player.Fighter.ApplyRotationEnd(playerFallBack);
             foreach (ICharacter ally in GetAlliesFromEnemySide())
             {
-                ally.Fighter.ApplyRotationEnd(playerFallBack: true);
+                ally.Fighter.ApplyRotationEnd(fallBack: true);
             }
 
             RotationAdjust(playerFallBack);
@@ -638,12 +637,12 @@ namespace Vellezo.Dorvevan.Combat
 
         private void MakePlayerSide(ICollection<ICharacter> opponents, EnvironmentConditions conditions)
         {
-            playerSide = new Side(opponents, isEnclosed: conditions.IsEnclosed, slopeCoefficient: conditions.SlopeCoefficient);
+            playerSide = new Side(opponents, enclosed: conditions.IsEnclosed, slopeCoefficient: conditions.SlopeCoefficient);
         }
 
         private void MakeEnemySide(ICollection<ICharacter> opponents, EnvironmentConditions conditions)
         {
-            enemySide = new Side(opponents, isEnclosed: conditions.IsEnclosed, slopeCoefficient: conditions.SlopeCoefficient);
+            enemySide = new Side(opponents, enclosed: conditions.IsEnclosed, slopeCoefficient: conditions.SlopeCoefficient);
         }
 
         private void SetSide(IFighter fighter, Side side)

@@ -12,9 +12,6 @@ using Vellezo.Dorvevan.Management.Persistence.Serializers;
 using System;
 using System.Collections;
 using UnityEngine;
-using static Vellezo.Dorvevan.Characters.Ranks.RankLevelRetriever;
-using static Vellezo.Dorvevan.Common.Randomization.Randomizer;
-using static Vellezo.Dorvevan.Favors.FavorLevelMultiplyingFactorRetriever;
 using static Vellezo.Dorvevan.Utils.LocalizationUtils;
 using static Vellezo.Dorvevan.Utils.SceneUtils;
 

@@ -1,5 +1,4 @@
 using Vellezo.Dorvevan.Management;
-using Vellezo.Dorvevan.Management.Contexts;
 using UnityEngine;
 
 

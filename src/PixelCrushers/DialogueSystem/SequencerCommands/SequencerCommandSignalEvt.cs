@@ -1,6 +1,5 @@
 using Vellezo.Dorvevan.Characters;
 using Vellezo.Dorvevan.Common.Achievements;
-using Vellezo.Dorvevan.Characters.Hero;
 using UnityEngine;
 
 namespace PixelCrushers.DialogueSystem.SequencerCommands

@@ -63,7 +63,7 @@ namespace Vellezo.Dorvevan.Lull.Happenings
 
         private int GetRandomTurn(int lowerBound, int upperBound, IRandom random)
         {
-            return random.RollInterval(lowerBound, upperBound);
+            return random.RollInterval(lowerBound, upperBound - 1);
         }
 
         private int HappeningsNumber(IRandom random)

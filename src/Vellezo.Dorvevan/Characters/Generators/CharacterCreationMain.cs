@@ -38,7 +38,7 @@ namespace Vellezo.Dorvevan.Characters.Generators
 
 		[Space (10)]
 		[SerializeField]
-		private ScreenFader transitionFader;
+		private PlainFader transitionFader;
 
 		private void Awake ()
 		{

@@ -48,8 +48,8 @@ namespace Vellezo.Dorvevan.Characters.Generators
 			int intelligence = RollAttribute (AttributeEmphasis.Mental, random);
 			int awareness = RollAttribute (AttributeEmphasis.Mental, random);
             
-			return new SimpleAttributesInitializer (strength, quickness, endurance, constitution,
-				corporalCoordination, charisma, intelligence, awareness);
+			return new SimpleAttributesInitializer (strength, endurance, constitution, quickness,
+				corporalCoordination, charisma, awareness, intelligence);
 		}
 
 		private void Awake ()

@@ -1,5 +1,4 @@
 using Vellezo.Dorvevan.Equipment.Armors;
-using Vellezo.Dorvevan.Interface.InterfaceElements;
 
 namespace Vellezo.Dorvevan.Characters.Enhancement
 {

@@ -1,4 +1,3 @@
-using Vellezo.Dorvevan.Inventory.WeaponTypes;
 using UnityEngine;
 
 namespace Vellezo.Dorvevan.Characters.Enhancement

@@ -1,5 +1,4 @@
 using Vellezo.Dorvevan.Equipment.Weapons;
-using Vellezo.Dorvevan.Inventory.WeaponTypes;
 
 namespace Vellezo.Dorvevan.Characters.Enhancement
 {

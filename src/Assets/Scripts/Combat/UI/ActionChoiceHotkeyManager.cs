@@ -1,6 +1,5 @@
 using Vellezo.Dorvevan.Combat.UI.Buttons;
 using Vellezo.Dorvevan.Interface.UInput;
-using Vellezo.Dorvevan.Interface.UInput.Commands;
 
 namespace Vellezo.Dorvevan.Combat.UI
 {

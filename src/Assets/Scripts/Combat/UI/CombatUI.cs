@@ -540,7 +540,7 @@ namespace Vellezo.Dorvevan.Combat.UI
         private IEnumerator PerformHighlightWounded(Action callback)
         {
             enemyUI.HighlightIfWounded();
-            leftAllyUI.HighlightIfWounded();
+            leftEnemyUI.HighlightIfWounded();
             rightEnemyUI.HighlightIfWounded();
             yield return new WaitForSeconds((float)waitForSecondsOnHighlightWounded);
             callback.Invoke();

@@ -1,5 +1,4 @@
 using Vellezo.Dorvevan.Equipment;
-using Vellezo.Dorvevan.Equipment.Helpers;
 using Vellezo.Dorvevan.Equipment.Weapons;
 using Vellezo.Dorvevan.Equipment.Shields;
 using Vellezo.Dorvevan.Inventory.Slots;

@@ -10,7 +10,7 @@ namespace Vellezo.Dorvevan.Combat.UI.Texts
         [SerializeField]
         private Text txtEstimateTitle = null;
         [SerializeField]
-        private SwordIndicator indicator = null;
+        private CircleIndicator indicator = null;
 
         public override void InitTitle(string title)
         {

@@ -1,4 +1,5 @@
 using UnityEngine;
+using Vellezo.Dorvevan.Lull.Exercise.Executors;
 
 namespace Vellezo.Dorvevan.Characters.Training
 {

@@ -66,7 +66,7 @@ namespace Vellezo.Dorvevan.Manual
 
             // Show messages
             foreach (string strMessage in localizedMessages)
-                AlertDispatcher.Dispatch(strMessage, TickMessage);
+                AlertDispatcher.Dispatch(strMessage, TickMessage, 0);
 
             // Await for messages to finish
             yield return new WaitUntil(() => messagesToWaitUntilNextStep == 0);

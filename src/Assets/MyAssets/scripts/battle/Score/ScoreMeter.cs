@@ -189,7 +189,7 @@ namespace Vellezo.Dorvevan.Battle.Score
                 skillIncreaseMessage.ComposeMessageJavelin(increase, translator)
             };
 
-            AlertDispatcher.Dispatch(abilityMessages, onFinishCallback);
+            AlertDispatcher.Dispatch(abilityMessages, onFinishCallback, 0f);
         }
 
         private void EndOfProcessing()

@@ -95,7 +95,7 @@ namespace Vellezo.Dorvevan.Combat.UI.Buttons
         /// <returns>The emphasized string</returns>
         private string MakeDamageString(BodyPartType bp)
         {
-            return damageTextBuilder.EmphasizeText(Utils.ReadableValue.ReadableGenericVal(bp.DamageMultiplier));
+            return damageTextBuilder.EmphasizeText(Dorvevan.Utils.ReadableValue.ReadableGenericVal(bp.DamageMultiplier));
         }
 
         /// <summary>

@@ -19,9 +19,9 @@ namespace Vellezo.Dorvevan.Characters.UI
 
         public void Refresh(MoneyPouch money, PlayerRank rank)
         {
-            UIHelper.SetText(txtYearlyWage, money.CalculateGrossWage(rank.PayMultiplier));
-            UIHelper.SetText(txtFixedCosts, -money.CalculateFixedCosts());
-            UIHelper.SetText(txtNetIncome, money.CalculateWage(rank.PayMultiplier));
+            UIHelper.SetText(txtYearlyWage, money.CalculateGrossWage(rank.PayMultiplier, 1f));
+            UIHelper.SetText(txtFixedCosts, -money.CalculateFixedCosts(1f));
+            UIHelper.SetText(txtNetIncome, money.CalculateWage(rank.PayMultiplier, 1f));
         }
 
         private void OnValidate()

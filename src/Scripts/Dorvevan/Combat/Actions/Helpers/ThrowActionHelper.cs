@@ -1,6 +1,4 @@
 using UnityEngine;
-using Vellezo.Dorvevan.Settings.Gameplay.Main;
-using Vellezo.Dorvevan.Settings.Gameplay.Main.CombatSettings;
 using Vellezo.Dorvevan.Combat.ScoreCalculators;
 using Vellezo.Dorvevan.Combat.Actions.Helpers.Shared;
 using Vellezo.Dorvevan.Combat.Sfx;
@@ -76,7 +74,7 @@ namespace Vellezo.Dorvevan.Combat.Actions.Helpers
             float attackBase = CombatBaseValueCalculator.ThrowBaseValue(attacker.Skills);
             float defenseBase = CombatBaseValueCalculator.DefenseBaseValue(defender.Fighter, defender.Attributes, defender.Skills, defender.Inventory, mainSettings.CharacterLimitsSettings.MaxValue);
 
-            float score1 = scoreCalculator.CalculateAttackScore(attackBase, attacker.Stats);
+            float score1 = scoreCalculator.CalculateAttackScore(attackBase, attacker.Stats, 1f);
             float score2 = scoreCalculator.CalculateDefenseScore(defenseBase, defender.Stats, DefenderCoefficient(defender));
 
             return base.MakeHitRoller(score1, score2);

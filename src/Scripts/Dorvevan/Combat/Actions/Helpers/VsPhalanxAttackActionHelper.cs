@@ -1,6 +1,4 @@
 using UnityEngine;
-using Vellezo.Dorvevan.Settings.Gameplay.Main;
-using Vellezo.Dorvevan.Settings.Gameplay.Main.CombatSettings;
 using Vellezo.Dorvevan.Combat.ScoreCalculators;
 using Vellezo.Dorvevan.Combat.Actions.Helpers.Shared;
 using Vellezo.Dorvevan.Combat.Actions.Helpers.AttackFactors;

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Vellezo.Dorvevan.Settings.Gameplay.Main;
 using Vellezo.Dorvevan.Combat.ScoreCalculators;
 using Vellezo.Dorvevan.Combat.Actions.Helpers.Support;
 using Vellezo.Dorvevan.Combat.Actions.Helpers.Shared;

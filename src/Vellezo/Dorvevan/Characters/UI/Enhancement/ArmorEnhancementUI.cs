@@ -64,7 +64,7 @@ namespace Vellezo.Dorvevan.Characters.UI.Enhancement
         {
             var itemInstance = containedArmor.ArmorSpecificData.MakeArmor();
 
-            itemInstance.PublishImage(picture);
+            itemInstance.PublishImage(picture, null);
 
             txtItemName.text = itemInstance.DisplayName();
             txtCost.SetText(containedArmor.Cost);

@@ -12,7 +12,6 @@ using Vellezo.Dorvevan.Characters.Skills;
 using Vellezo.Dorvevan.Characters.Trackers;
 using Vellezo.Dorvevan.Combat.Settings;
 using Vellezo.Dorvevan.Common.Achievements;
-using Vellezo.Dorvevan.Common.Extensions;
 using Vellezo.Dorvevan.Dialogue;
 using Vellezo.Dorvevan.GameOver;
 using Vellezo.Dorvevan.HallOfFame;

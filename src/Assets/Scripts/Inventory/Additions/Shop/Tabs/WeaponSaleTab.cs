@@ -43,7 +43,7 @@ namespace Vellezo.Dorvevan.Lull.Shop.Tabs
 
         public override IItemRowRightClickHandler MakeEquippedOnSaleHandler(SellingItemList sellingItemList, bool hasBackup)
         {
-            if (hasBackup)
+            if (!hasBackup)
             {
 				return new SellEquippedRowRightClickHandler(modalConfirmFactory, noBackupOnSaleConfirmData, sellingItemList);
             }
@@ -52,7 +52,7 @@ namespace Vellezo.Dorvevan.Lull.Shop.Tabs
 
         public override IItemRowRightClickHandler MakeNoLeftOnSaleHandler(SellingItemList sellingItemList)
         {
-            return MakeEquippedOnSaleHandler(sellingItemList, true);
+            return MakeEquippedOnSaleHandler(sellingItemList, false);
         }
 
         private IItemWrapper MakeWrapper(IWeapon weapon)

@@ -14,7 +14,7 @@ namespace Vellezo.Dorvevan.Management.LevelLoading
     public class SavedGameLoadOperator : MonoBehaviour, ILoadOperator
     {
         [SerializeField]
-        ScreenFader fader;
+        PlainFader fader;
 
         [SerializeField]
         LoadingSlider progressBar;

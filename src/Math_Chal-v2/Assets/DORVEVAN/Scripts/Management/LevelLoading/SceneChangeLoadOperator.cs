@@ -8,7 +8,7 @@ namespace Vellezo.Dorvevan.Management.LevelLoading
     public class SceneChangeLoadOperator : MonoBehaviour, ILoadOperator
     {
         [SerializeField]
-        private ScreenFader fader;
+        private PlainFader fader;
 
         public event EventHandler StartedLoading;
 

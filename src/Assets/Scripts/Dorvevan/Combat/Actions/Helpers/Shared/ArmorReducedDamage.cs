@@ -1,4 +1,3 @@
-using Vellezo.Dorvevan.Combat.Damage;
 
 namespace Vellezo.Dorvevan.Combat.Actions.Helpers.Shared
 {

@@ -26,7 +26,7 @@ namespace Vellezo.Dorvevan.Combat.Actions.Outcome.Messages
                 string DPValue = data.ArmorAbsorbedDamage.ToString();
 
                 string armorMessageText = LocalizationUtils.SetParam(armorMessageTpl.GetLocalizedBasicMessage(translator), DPParameter, DPValue);
-                message = LocalizationUtils.SetParam(message, armorParameter, Environment.NewLine + armorMessageText);
+                message = LocalizationUtils.SetParam(message, armorParameter, System.Environment.NewLine + armorMessageText);
 
                 string armorMessageLogText = LocalizationUtils.SetParam(armorMessageTpl.GetLocalizedLogMessage(translator), DPParameter, DPValue);
                 logMessage = LocalizationUtils.SetParam(logMessage, armorParameter, armorMessageLogText);

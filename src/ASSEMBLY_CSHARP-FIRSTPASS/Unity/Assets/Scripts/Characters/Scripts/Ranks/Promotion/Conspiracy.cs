@@ -31,8 +31,8 @@ namespace Vellezo.Dorvevan.Characters.Ranks.Promotion
         return;
       }
 
-      Common.Confirms.ConfirmInitializer confirmInitializer =
-        new Common.Confirms.ConfirmInitializer(settings.OfferConfirmData)
+      Vellezo.Dorvevan.Common.Confirms.ConfirmInitializer confirmInitializer =
+        new Vellezo.Dorvevan.Common.Confirms.ConfirmInitializer(settings.OfferConfirmData)
         {
           OkAction = () => PerformConspiracy(player, promotionDispenser, endOfConspiracyCallback),
           CancelAction = endOfConspiracyCallback

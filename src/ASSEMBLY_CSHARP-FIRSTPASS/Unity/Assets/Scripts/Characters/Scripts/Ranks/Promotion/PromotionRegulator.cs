@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using Vellezo.Dorvevan.Characters.Relationships;
 using Vellezo.Dorvevan.Interface.Localization;
 using Vellezo.Dorvevan.Management.Alerts;
 using Vellezo.Dorvevan.Rng;

@@ -1,9 +1,7 @@
 using Vellezo.Dorvevan.Characters;
 using Vellezo.Dorvevan.Characters.Anatomy;
 using Vellezo.Dorvevan.Combat.Messages;
-using Vellezo.Dorvevan.Interface.Clothing;
 using Vellezo.Dorvevan.Interface.Localization;
-using Vellezo.Dorvevan.Interface.Utils;
 using Vellezo.Dorvevan.Utils;
 
 namespace Vellezo.Dorvevan.Combat.Actions.Outcome.Messages.Opening

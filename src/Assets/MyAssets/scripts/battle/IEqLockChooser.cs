@@ -1,0 +1,7 @@
+namespace Vellezo.Dorvevan.Battle.Equipment
+{
+    public interface IEqLockChooser
+    {
+        bool IsUnlockRequired();
+    }
+}

@@ -1,0 +1,7 @@
+namespace Vellezo.Dorvevan.Characters.Enhancement
+{
+    public interface IEnhancementApplier
+    {
+        void ApplyEnhancement(IPlayer player);
+    }
+}

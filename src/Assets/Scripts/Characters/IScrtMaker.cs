@@ -1,0 +1,7 @@
+namespace Vellezo.Dorvevan.Characters
+{
+    public interface IScrtMaker
+    {
+        string GenerateScrt();
+    }
+}

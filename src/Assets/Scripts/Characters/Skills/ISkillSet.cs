@@ -1,0 +1,35 @@
+using System;
+
+namespace Vellezo.Dorvevan.Characters.Skills
+{
+    /// <summary>
+    /// Weapon skills of a character.
+    /// </summary>
+    public interface ISkillSet
+    {
+        event EventHandler ShortSwordSkillChanged;
+
+        event EventHandler ShieldSkillChanged;
+
+        int ShortSword { get; set; }
+
+        int Shield { get; set; }
+
+        int Javelin { get; set; }
+
+        int AxeMace { get; set; }
+
+        int LongSword { get; set; }
+
+        int Polearm { get; set; }
+
+        int Unarmed { get; set; }
+
+        /// <summary>
+        /// Returns the skill that governs the given weapon type.
+        /// </summary>
+        int WeaponSkill(WeaponSkillType skillType);
+
+        void OverrideSkills(ISkillsInitializer newSkills);
+    }
+}

@@ -1,0 +1,7 @@
+namespace Vellezo.Dorvevan.Combat.Actions.Outcome.Appliers
+{
+    public interface IOutcomeApplier
+    {
+        void Apply();
+    }
+}

@@ -1,0 +1,22 @@
+using Vellezo.Dorvevan.Combat.Actions.Outcome.Data;
+
+namespace Vellezo.Dorvevan.Combat.Actions.Outcome.Appliers
+{
+    public class VsPhalanxAttackSuccessfulOutcomeApplier : IOutcomeApplier
+    {
+        private VsPhalanxAttackSuccessfulData data;
+
+        public VsPhalanxAttackSuccessfulOutcomeApplier(VsPhalanxAttackSuccessfulData data)
+        {
+            this.data = data;
+        }
+
+        public void Apply()
+        {
+            data.Attacker.Stats.Fatigue += data.FatigueCost;
+            data.Target.Fighter.WasAttackedSinceLastAction = true;
+            data.Target.Fighter.SuccessfullyAttacked(data.Attacker.IsThePlayer);
+            data.Target.Stats.Health -= data.Damage;
+        }
+    }
+}

@@ -1,0 +1,9 @@
+using Vellezo.Dorvevan.Rng;
+
+namespace Vellezo.Dorvevan.Combat.Timers
+{
+    public interface ITimedEndCombatFactory
+    {
+        ITimedEndCombat MakeTimedEnd(IRandom random);
+    }
+}

@@ -1,0 +1,7 @@
+namespace Vellezo.Dorvevan.Combat.UI.Buttons
+{
+    public interface ISubChoiceButton
+    {
+        void Remove();
+    }
+}

@@ -1,0 +1,9 @@
+using Vellezo.Dorvevan.Combat.UI.Buttons;
+
+namespace Vellezo.Dorvevan.Combat.UI
+{
+    public interface IActionButtonsContainer
+    {
+        ActionButton[] GetContainedActionButtons();
+    }
+}

@@ -1,0 +1,12 @@
+namespace Vellezo.Dorvevan.Equipment
+{
+    public enum EquipmentType
+    {
+        Weapon,
+        Shield,
+        Helmet,
+        Armor,
+        Greaves,
+        Throwing
+    }
+}

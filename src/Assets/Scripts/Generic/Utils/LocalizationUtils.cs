@@ -1,0 +1,25 @@
+namespace Vellezo.Dorvevan.Utils
+{
+    /// <summary>
+    /// Helpers for localized texts.
+    /// </summary>
+    public static class LocalizationUtils
+    {
+        /// <summary>
+        /// Replaces every occurrence of the placeholder [paramName] in the text with the value.
+        /// </summary>
+        public static string SetParam(this string text, string paramName, string value)
+        {
+            if (string.IsNullOrEmpty(text) || string.IsNullOrEmpty(paramName))
+            {
+                return text;
+            }
+            return text.Replace("[" + paramName + "]", value ?? string.Empty);
+        }
+
+        public static string SetParam(this string text, string paramName, int value)
+        {
+            return text.SetParam(paramName, value.ToString());
+        }
+    }
+}

@@ -1,0 +1,8 @@
+namespace Vellezo.Dorvevan.Inventory.Penalties
+{
+    public interface IEqPenaltyApplier
+    {
+        int AwarenessPenalty { get; }
+        int QuicknessPenalty { get; }
+    }
+}

@@ -1,0 +1,5 @@
+namespace Vellezo.Dorvevan.Interface.UInput.Triggers {
+public interface IKeyTrigger {
+    void Trigger();
+}
+}

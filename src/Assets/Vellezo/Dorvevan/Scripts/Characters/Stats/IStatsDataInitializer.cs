@@ -1,0 +1,6 @@
+namespace Vellezo.Dorvevan.Characters.Stats {
+    public interface IStatsDataInitializer {
+        int Mood { get; }
+        int Virtue { get; }
+    }
+}

@@ -1,0 +1,10 @@
+namespace Vellezo.Dorvevan.SteamComm 
+{
+    /// <summary>
+    /// The connection to Steam.
+    /// </summary>
+    public interface ISteamManager
+    {
+        bool Initialized { get; }
+    }
+}

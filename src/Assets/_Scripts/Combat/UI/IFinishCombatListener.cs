@@ -1,0 +1,7 @@
+namespace Vellezo.Dorvevan.Combat.UI
+{
+    public interface IFinishCombatListener
+    {
+        void OnCombatFinished();
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace Vellezo.Dorvevan.Combat.Actions.Outcome.Depictors.Listeners
+{
+    public interface IDepictionFinishListener
+    {
+        event EventHandler DepictionFinished;
+    }
+}

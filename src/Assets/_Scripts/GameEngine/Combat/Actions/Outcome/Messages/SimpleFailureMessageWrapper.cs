@@ -1,0 +1,15 @@
+using Vellezo.Dorvevan.Combat.Messages;
+using Vellezo.Dorvevan.Interface.Localization;
+using Vellezo.Dorvevan.Utils;
+
+namespace Vellezo.Dorvevan.Combat.Actions.Outcome.Messages
+{
+    public class SimpleFailureMessageWrapper : MessageWrapper
+    {
+        public SimpleFailureMessageWrapper(CombatMessageTemplate outcomeMessageTpl)
+        {
+            message = outcomeMessageTpl.GetLocalizedBasicMessage(translator);
+            logMessage = outcomeMessageTpl.GetLocalizedLogMessage(translator);
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Vellezo.Dorvevan.Characters.Generators.Spawn.OnDefeat
+{
+	public interface IOnDefeatExecutor
+	{
+		void Execute();
+	}
+}

@@ -1,0 +1,7 @@
+namespace Vellezo.Dorvevan.Characters.Decorations.Database
+{
+    public interface IDecorationsDatabase
+    {
+        Decoration GetDecoration(string decorationId);
+    }
+}

@@ -1,0 +1,9 @@
+namespace Vellezo.Dorvevan.Combat
+{
+    public enum CombatType
+    {
+        Normal,
+        FreeCombat,
+        VsPhalanx
+    }
+}

@@ -1,0 +1,6 @@
+namespace Vellezo.Dorvevan.Combat.PreliminaryLosses
+{
+    public interface IPreliminaryDamageReader
+    {
+    }
+}

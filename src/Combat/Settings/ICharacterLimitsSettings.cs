@@ -1,0 +1,9 @@
+namespace Vellezo.Dorvevan.Combat.Settings
+{
+    public interface ICharacterLimitsSettings
+    {
+        int MinValue { get; }
+        int AverageValue { get; }
+        int MaxValue { get; }
+    }
+}

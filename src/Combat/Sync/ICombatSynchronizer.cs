@@ -1,0 +1,7 @@
+namespace Vellezo.Dorvevan.Combat.Sync
+{
+    public interface ICombatSynchronizer
+    {
+        void SyncedOperation();
+    }
+}

@@ -1,0 +1,7 @@
+namespace Vellezo.Dorvevan.Characters.Generators.Varieties
+{
+	public interface ICharacterValueVariety
+	{
+		int RollValue();
+	}
+}

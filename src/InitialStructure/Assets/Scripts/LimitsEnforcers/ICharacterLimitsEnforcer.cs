@@ -1,0 +1,7 @@
+namespace Vellezo.Dorvevan.Characters.LimitsEnforcers
+{
+	public interface ICharacterLimitsEnforcer
+	{
+		int EnforceLimits(int value);
+	}
+}

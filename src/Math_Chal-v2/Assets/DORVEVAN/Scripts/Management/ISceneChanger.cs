@@ -1,0 +1,10 @@
+namespace Vellezo.Dorvevan.Management
+{
+    /// <summary>
+    /// Loads a scene.
+    /// </summary>
+    public interface ISceneChanger
+    {
+        void LoadScene(string sceneName);
+    }
+}

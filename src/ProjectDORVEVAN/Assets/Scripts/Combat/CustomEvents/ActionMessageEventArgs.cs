@@ -1,0 +1,14 @@
+using System;
+
+namespace Vellezo.Dorvevan.Combat.CustomEvents
+{
+	public class ActionMessageEventArgs : EventArgs
+	{
+		public ActionMessageEventArgs(string message)
+        {
+			Message = message;
+        }
+
+		public string Message { get; private set; }
+	}
+}

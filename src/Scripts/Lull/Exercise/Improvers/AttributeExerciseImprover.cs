@@ -1,0 +1,25 @@
+using System;
+using Vellezo.Dorvevan.Characters.Attributes;
+
+namespace Vellezo.Dorvevan.Lull.Exercise.Improvers
+{
+    /// <summary>
+    /// Improves one attribute of an attribute set.
+    /// </summary>
+    public class AttributeExerciseImprover : IExerciseImprover
+    {
+        private readonly IAttributeSet attributes;
+        private readonly Action<IAttributeSet> improvement;
+
+        public AttributeExerciseImprover(IAttributeSet attributes, Action<IAttributeSet> improvement)
+        {
+            this.attributes = attributes;
+            this.improvement = improvement;
+        }
+
+        public void Improve()
+        {
+            improvement(attributes);
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace Vellezo.Dorvevan.Lull.Exercise.Improvers
+{
+    /// <summary>
+    /// Improves the exercised value.
+    /// </summary>
+    public interface IExerciseImprover
+    {
+        void Improve();
+    }
+}

@@ -1,0 +1,10 @@
+namespace Vellezo.Dorvevan.Management.Persistence.Serializers
+{
+    /// <summary>
+    /// Converts the data read by a low level serializer into the requested type.
+    /// </summary>
+    public interface IReadDataConverter
+    {
+        T ConvertData<T>();
+    }
+}

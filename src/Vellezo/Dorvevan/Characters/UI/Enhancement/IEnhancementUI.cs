@@ -1,0 +1,7 @@
+namespace Vellezo.Dorvevan.Characters.UI.Enhancement
+{
+    public interface IEnhancementUI
+    {
+        void PointsAvailableChanged();
+    }
+}

@@ -1,0 +1,13 @@
+namespace Vellezo.Dorvevan.Combat.Fighters.Effects
+{
+    public enum EffectType
+    {
+        Fatigued,
+        Tired,
+        Exhausted,
+        Slope,
+        EnclosedWeapon,
+        EnclosedExemptPenalty,
+        EnclosedDefense
+    }
+}

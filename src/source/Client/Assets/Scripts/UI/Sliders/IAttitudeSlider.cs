@@ -1,0 +1,11 @@
+using Vellezo.Dorvevan.Characters.Stats;
+
+namespace Vellezo.Dorvevan.Combat.UI.Sliders
+{
+    public interface IAttitudeSlider
+    {
+        void AttitudeChange();
+        void LoadStats(StatSet statSet);
+        void UnloadStats();
+    }
+}

@@ -1,0 +1,108 @@
+// Stand-in for the Unity engine: UnityEngine.AssetBundle (only what the game calls).
+//
+// The stand-in's own bundle format (Unity's binary bundles are not read). A bundle is a JSON file at the path
+// given to LoadFromFile (or that path + ".json"), or a folder whose *.json files are read together:
+//
+//   { "assets": [
+//       { "name": "Gladius", "type": "Vellezo.Dorvevan.Equipment.WeaponTypeData, Dorvevan",
+//         "fields": { "damage": 5, "icon": "GladiusIcon", "grades": [1, 2] } },
+//       ...
+//   ] }
+//
+// - "type": the asset's full type name (", Dorvevan" may be left off); most assets are ScriptableObjects.
+// - "fields": the asset's serialized fields by field name, with JsonUtility's rules (FromJsonOverwrite):
+//   public or [SerializeField] fields; absent fields keep their initial values; enums as numbers.
+// - A field holding a UnityEngine.Object (or an array/list of them) holds names: each is the asset of that name
+//   in the same bundle; a missing Sprite, AudioClip, Font or Texture is a blank placeholder of that name.
+// Loading creates every asset, fills the fields, then calls Awake and OnEnable as Unity does.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text.Json;
+
+namespace UnityEngine
+{
+    public sealed class AssetBundle : Object
+    {
+        private readonly List<Object> assets = new List<Object>();
+
+        private AssetBundle()
+        {
+        }
+
+        public static AssetBundle LoadFromFile(string path)
+        {
+            string[] files;
+            if (Directory.Exists(path))
+                files = Directory.GetFiles(path, "*.json").OrderBy(f => f, StringComparer.Ordinal).ToArray();
+            else if (File.Exists(path))
+                files = new[] { path };
+            else if (File.Exists(path + ".json"))
+                files = new[] { path + ".json" };
+            else
+            {
+                Debug.LogError("Unable to open archive file: " + path);
+                return null;
+            }
+
+            var bundle = new AssetBundle { name = Path.GetFileNameWithoutExtension(path) };
+            var entries = new List<(Object asset, string fields)>();
+            foreach (var file in files)
+            {
+                using var document = JsonDocument.Parse(File.ReadAllText(file));
+                foreach (var entry in document.RootElement.GetProperty("assets").EnumerateArray())
+                {
+                    string typeName = entry.GetProperty("type").GetString();
+                    Type type = FindType(typeName) ?? throw new InvalidDataException("Unknown asset type " + typeName + " in " + file);
+                    var asset = (Object)Activator.CreateInstance(type, true);
+                    asset.name = entry.GetProperty("name").GetString();
+                    bundle.assets.Add(asset);
+                    entries.Add((asset, entry.TryGetProperty("fields", out var fields) ? fields.GetRawText() : null));
+                }
+            }
+
+            JsonUtility.resolveReference = bundle.Resolve;
+            try
+            {
+                foreach (var (asset, fields) in entries)
+                    JsonUtility.FromJsonOverwrite(fields, asset);
+            }
+            finally
+            {
+                JsonUtility.resolveReference = null;
+            }
+            foreach (var asset in bundle.assets.OfType<ScriptableObject>())
+                Lifecycle.Call(asset, "Awake", "OnEnable");
+            return bundle;
+        }
+
+        public T LoadAsset<T>(string name) where T : Object =>
+            assets.OfType<T>().FirstOrDefault(a => string.Equals(a.name, name, StringComparison.OrdinalIgnoreCase));
+
+        public T[] LoadAllAssets<T>() where T : Object => assets.OfType<T>().ToArray();
+
+        public Object[] LoadAllAssets() => assets.ToArray();
+
+        public void Unload(bool unloadAllLoadedObjects)
+        {
+            if (unloadAllLoadedObjects)
+                foreach (var asset in assets)
+                    Destroy(asset);
+            assets.Clear();
+            Destroy(this);
+        }
+
+        private Object Resolve(string assetName, Type type) =>
+            assets.FirstOrDefault(a => a.name == assetName && type.IsInstanceOfType(a)) ?? JsonUtility.Placeholder(assetName, type);
+
+        private static Type FindType(string typeName)
+        {
+            var type = Type.GetType(typeName);
+            if (type != null)
+                return type;
+            string fullName = typeName.Split(',')[0].Trim();
+            return AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType(fullName)).FirstOrDefault(t => t != null);
+        }
+    }
+}

@@ -1,0 +1,106 @@
+// Stand-in for the Unity engine: UnityEngine.Component and UnityEngine.Behaviour (only what the game calls).
+using System;
+
+namespace UnityEngine
+{
+    public class Component : Object
+    {
+        internal GameObject gameObjectRef;
+
+        public GameObject gameObject => gameObjectRef;
+
+        public Transform transform => gameObjectRef?.transform;
+
+        public override string name
+        {
+            get => gameObjectRef?.name;
+            set => gameObjectRef.name = value;
+        }
+
+        public string tag
+        {
+            get => gameObjectRef.tag;
+            set => gameObjectRef.tag = value;
+        }
+
+        public bool CompareTag(string tag) => gameObjectRef.CompareTag(tag);
+
+        public T GetComponent<T>() => gameObjectRef.GetComponent<T>();
+
+        public Component GetComponent(Type type) => gameObjectRef.GetComponent(type);
+
+        public bool TryGetComponent<T>(out T component) => gameObjectRef.TryGetComponent(out component);
+
+        public T[] GetComponents<T>() => gameObjectRef.GetComponents<T>();
+
+        public T GetComponentInChildren<T>() => gameObjectRef.GetComponentInChildren<T>();
+
+        public T GetComponentInChildren<T>(bool includeInactive) => gameObjectRef.GetComponentInChildren<T>(includeInactive);
+
+        public T[] GetComponentsInChildren<T>() => gameObjectRef.GetComponentsInChildren<T>();
+
+        public T[] GetComponentsInChildren<T>(bool includeInactive) => gameObjectRef.GetComponentsInChildren<T>(includeInactive);
+
+        public T GetComponentInParent<T>() => gameObjectRef.GetComponentInParent<T>();
+
+        // Destroy(component): OnDisable, OnDestroy, then it leaves its GameObject.
+        internal override void DestroyNow()
+        {
+            if (destroyed)
+                return;
+            if (this is Transform)
+            {
+                gameObjectRef.DestroyNow();
+                return;
+            }
+            if (gameObjectRef.activeInHierarchy)
+                Activation.Disable(this);
+            Dispose();
+        }
+
+        internal void Dispose()
+        {
+            if (destroyed)
+                return;
+            if (this is Behaviour b && b.awoken)
+                Lifecycle.Call(this, "OnDestroy");
+            if (this is MonoBehaviour mb)
+            {
+                mb.StopAllCoroutines();
+                Frames.Unregister(mb);
+            }
+            destroyed = true;
+            gameObjectRef.components.Remove(this);
+        }
+    }
+
+    public class Behaviour : Component
+    {
+        [SerializeField]
+        private bool m_Enabled = true;
+        internal bool awoken;
+        internal bool onEnableCalled;
+
+        public bool enabled
+        {
+            get => m_Enabled;
+            set
+            {
+                if (m_Enabled == value)
+                    return;
+                m_Enabled = value;
+                if (gameObject == null || !gameObject.activeInHierarchy)
+                    return;
+                if (value)
+                    Activation.Wake(this);
+                else if (onEnableCalled)
+                {
+                    onEnableCalled = false;
+                    Lifecycle.Call(this, "OnDisable");
+                }
+            }
+        }
+
+        public bool isActiveAndEnabled => m_Enabled && !destroyed && gameObject != null && gameObject.activeInHierarchy;
+    }
+}

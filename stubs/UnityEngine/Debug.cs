@@ -1,0 +1,102 @@
+// Stand-in for the Unity engine: UnityEngine.Debug, LogType, ILogger, UnityException and UnityEngine.Assertions.Assert (only what the game calls).
+// Messages go to the console: logs to standard output, warnings, errors and exceptions to standard error.
+using System;
+
+namespace UnityEngine
+{
+    public enum LogType
+    {
+        Error = 0,
+        Assert = 1,
+        Warning = 2,
+        Log = 3,
+        Exception = 4,
+    }
+
+    public interface ILogger
+    {
+        LogType filterLogType { get; set; }
+    }
+
+    public class UnityException : Exception
+    {
+        public UnityException(string message) : base(message)
+        {
+        }
+    }
+
+    public static class Debug
+    {
+        private sealed class Logger : ILogger
+        {
+            public LogType filterLogType { get; set; } = LogType.Log;
+        }
+
+        public static ILogger unityLogger { get; } = new Logger();
+
+        public static bool isDebugBuild => true;
+
+        private static void Write(LogType type, object message)
+        {
+            if (type != LogType.Exception && (int)type > (int)unityLogger.filterLogType)
+                return;
+            if (type == LogType.Log)
+                Console.WriteLine(message);
+            else
+                Console.Error.WriteLine(type + ": " + message);
+        }
+
+        public static void Log(object message) => Write(LogType.Log, message);
+
+        public static void Log(object message, Object context) => Write(LogType.Log, message);
+
+        public static void LogFormat(string format, params object[] args) => Write(LogType.Log, string.Format(format, args));
+
+        public static void LogWarning(object message) => Write(LogType.Warning, message);
+
+        public static void LogWarning(object message, Object context) => Write(LogType.Warning, message);
+
+        public static void LogError(object message) => Write(LogType.Error, message);
+
+        public static void LogError(object message, Object context) => Write(LogType.Error, message);
+
+        public static void LogException(Exception exception) => Write(LogType.Exception, exception);
+
+        public static void Assert(bool condition)
+        {
+            if (!condition)
+                Write(LogType.Assert, "Assertion failed");
+        }
+
+        public static void Assert(bool condition, object message)
+        {
+            if (!condition)
+                Write(LogType.Assert, message);
+        }
+    }
+}
+
+namespace UnityEngine.Assertions
+{
+    public class AssertionException : Exception
+    {
+        public AssertionException(string message) : base(message)
+        {
+        }
+    }
+
+    public static class Assert
+    {
+        public static void IsTrue(bool condition, string message = null)
+        {
+            if (!condition)
+                throw new AssertionException(message ?? "Value was False");
+        }
+
+        public static void IsNotNull(object value, string message = null)
+        {
+            if (value == null || value is Object o && o == null)
+                throw new AssertionException(message ?? "Value was Null");
+        }
+    }
+}

@@ -1,0 +1,111 @@
+// Stand-in for the Unity engine: the player loop. Frames.Step() is the one thing the stand-in adds
+// (Unity runs frames by itself): it advances Time by a fixed step, calls Start once on each new enabled
+// behaviour, then Update, resumes the coroutines, calls LateUpdate, then resumes WaitForEndOfFrame.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace UnityEngine
+{
+    public static class Frames
+    {
+        private static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
+        private static readonly List<(Object obj, float time)> delayedDestroys = new List<(Object, float)>();
+        internal static readonly List<AsyncOperation> operations = new List<AsyncOperation>();
+
+        internal static void Register(MonoBehaviour mb) => behaviours.Add(mb);
+
+        internal static void Unregister(MonoBehaviour mb) => behaviours.Remove(mb);
+
+        internal static void DestroyLater(Object obj, float delay) => delayedDestroys.Add((obj, Time.time + delay));
+
+        /// <summary>Runs one frame.</summary>
+        public static void Step()
+        {
+            Time.Advance();
+
+            foreach (var (obj, time) in delayedDestroys.Where(d => d.time <= Time.time).ToList())
+            {
+                delayedDestroys.Remove((obj, time));
+                Object.Destroy(obj);
+            }
+
+            foreach (var op in operations.ToList())
+                op.Tick();
+
+            var current = behaviours.ToList();
+            foreach (var mb in current)
+            {
+                if (mb.started || !mb.isActiveAndEnabled)
+                    continue;
+                mb.started = true;
+                if (Lifecycle.Call(mb, "Start") is System.Collections.IEnumerator routine)
+                    mb.StartCoroutine(routine);
+            }
+
+            Call(current, "Update");
+
+            foreach (var mb in current)
+                foreach (var c in mb.coroutines.ToList())
+                    if (c.ReadyThisFrame(false))
+                        c.Resume();
+
+            Call(current, "LateUpdate");
+
+            foreach (var mb in behaviours.ToList())
+                foreach (var c in mb.coroutines.ToList())
+                    if (c.ReadyThisFrame(true))
+                        c.Resume();
+        }
+
+        /// <summary>Runs the given number of frames.</summary>
+        public static void Step(int frames)
+        {
+            for (int i = 0; i < frames; i++)
+                Step();
+        }
+
+        private static void Call(List<MonoBehaviour> current, string message)
+        {
+            foreach (var mb in current)
+                if (mb.started && mb.isActiveAndEnabled && Lifecycle.Find(mb.GetType(), message) != null)
+                    Lifecycle.Call(mb, message);
+        }
+
+        internal static void CallAll(string message)
+        {
+            foreach (var mb in behaviours.ToList())
+                if (mb.isActiveAndEnabled && Lifecycle.Find(mb.GetType(), message) != null)
+                    Lifecycle.Call(mb, message);
+        }
+    }
+
+    public static class Time
+    {
+        // Every frame lasts this long (unscaled), whatever the machine.
+        internal const float FrameStep = 0.05f;
+
+        public static float timeScale { get; set; } = 1f;
+
+        public static float deltaTime { get; private set; }
+
+        public static float unscaledDeltaTime { get; private set; }
+
+        public static float time { get; private set; }
+
+        public static float unscaledTime { get; private set; }
+
+        public static float realtimeSinceStartup => unscaledTime;
+
+        public static int frameCount { get; private set; }
+
+        internal static void Advance()
+        {
+            frameCount++;
+            unscaledDeltaTime = FrameStep;
+            unscaledTime += FrameStep;
+            deltaTime = FrameStep * timeScale;
+            time += deltaTime;
+        }
+    }
+}

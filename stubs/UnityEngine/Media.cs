@@ -1,0 +1,88 @@
+// Stand-in for the Unity engine: the art and sound of UnityEngine (Sprite, Font, Material, Texture, FilterMode,
+// SpriteRenderer, AudioClip, AudioSource, Camera; only what the game calls). No art is loaded or shown and no
+// sound is played: a Sprite, Font or AudioClip is a blank placeholder, an AudioSource records what it plays.
+namespace UnityEngine
+{
+    public enum FilterMode
+    {
+        Point = 0,
+        Bilinear = 1,
+        Trilinear = 2,
+    }
+
+    public class Texture : Object
+    {
+        public FilterMode filterMode { get; set; } = FilterMode.Bilinear;
+    }
+
+    public class Material : Object
+    {
+        public Texture mainTexture { get; set; } = new Texture();
+    }
+
+    public sealed class Sprite : Object
+    {
+    }
+
+    public sealed class Font : Object
+    {
+        public Material material { get; set; } = new Material();
+    }
+
+    public sealed class SpriteRenderer : Behaviour
+    {
+        public Sprite sprite { get; set; }
+
+        public Color color { get; set; } = Color.white;
+    }
+
+    public sealed class AudioClip : Object
+    {
+        public float length { get; set; }
+    }
+
+    public sealed class AudioSource : Behaviour
+    {
+        public AudioClip clip { get; set; }
+
+        public float volume { get; set; } = 1f;
+
+        public float pitch { get; set; } = 1f;
+
+        public bool loop { get; set; }
+
+        public bool isPlaying { get; private set; }
+
+        public void Play() => isPlaying = clip != null;
+
+        public void Stop() => isPlaying = false;
+
+        public void Pause() => isPlaying = false;
+
+        public void PlayOneShot(AudioClip clip, float volumeScale)
+        {
+        }
+
+        public void PlayOneShot(AudioClip clip) => PlayOneShot(clip, 1f);
+    }
+
+    public sealed class Camera : Behaviour
+    {
+        public float orthographicSize { get; set; } = 5f;
+
+        // The first enabled camera tagged MainCamera.
+        public static Camera main
+        {
+            get
+            {
+                foreach (var go in GameObject.FindGameObjectsWithTag("MainCamera"))
+                {
+                    var camera = go.GetComponent<Camera>();
+                    if (camera != null && camera.enabled)
+                        return camera;
+                }
+                return null;
+            }
+        }
+    }
+}

@@ -1,0 +1,97 @@
+// Stand-in for the Unity engine: UnityEngine.Transform and UnityEngine.RectTransform (only what the game calls).
+// Positions are plain offsets from the parent (rotation and scale do not move children).
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace UnityEngine
+{
+    public class Transform : Component, IEnumerable
+    {
+        internal Transform parentRef;
+        internal List<Transform> children = new List<Transform>();
+
+        public Vector3 localPosition { get; set; }
+
+        public Vector3 localScale { get; set; } = Vector3.one;
+
+        public Quaternion localRotation { get; set; } = Quaternion.identity;
+
+        public Vector3 position
+        {
+            get => parentRef == null ? localPosition : parentRef.position + localPosition;
+            set => localPosition = parentRef == null ? value : value - parentRef.position;
+        }
+
+        public Quaternion rotation
+        {
+            get => localRotation;
+            set => localRotation = value;
+        }
+
+        public Transform parent
+        {
+            get => parentRef;
+            set => SetParent(value);
+        }
+
+        public Transform root => parentRef == null ? this : parentRef.root;
+
+        public int childCount => children.Count;
+
+        public Transform GetChild(int index) => children[index];
+
+        public void SetParent(Transform parent) => SetParent(parent, true);
+
+        public void SetParent(Transform parent, bool worldPositionStays)
+        {
+            if (parentRef == parent)
+                return;
+            bool wasActive = gameObject.activeInHierarchy;
+            Vector3 world = position;
+            parentRef?.children.Remove(this);
+            parentRef = parent;
+            parent?.children.Add(this);
+            if (worldPositionStays)
+                position = world;
+            Activation.Changed(gameObject, wasActive);
+        }
+
+        public Transform Find(string name) => children.FirstOrDefault(c => c.name == name);
+
+        public int GetSiblingIndex() => parentRef == null ? 0 : parentRef.children.IndexOf(this);
+
+        public void SetSiblingIndex(int index)
+        {
+            if (parentRef == null)
+                return;
+            parentRef.children.Remove(this);
+            parentRef.children.Insert(Mathf.Clamp(index, 0, parentRef.children.Count), this);
+        }
+
+        public void SetAsFirstSibling() => SetSiblingIndex(0);
+
+        public void SetAsLastSibling() => SetSiblingIndex(int.MaxValue);
+
+        public void Translate(Vector3 translation) => localPosition += translation;
+
+        public void Translate(float x, float y, float z) => Translate(new Vector3(x, y, z));
+
+        public IEnumerator GetEnumerator() => children.ToList().GetEnumerator();
+    }
+
+    public class RectTransform : Transform
+    {
+        public Vector2 anchoredPosition { get; set; }
+
+        public Vector2 sizeDelta { get; set; } = new Vector2(100f, 100f);
+
+        public Vector2 anchorMin { get; set; } = new Vector2(0.5f, 0.5f);
+
+        public Vector2 anchorMax { get; set; } = new Vector2(0.5f, 0.5f);
+
+        public Vector2 pivot { get; set; } = new Vector2(0.5f, 0.5f);
+
+        public Rect rect => new Rect(-pivot.x * sizeDelta.x, -pivot.y * sizeDelta.y, sizeDelta.x, sizeDelta.y);
+    }
+}

@@ -1,0 +1,45 @@
+using System;
+using UnityEngine;
+using UnityEngine.UI;
+using Vellezo.Dorvevan.Common.UI;
+using Xunit;
+
+namespace Dorvevan.Tests.Combat
+{
+    // Scene objects of the combat jobs, their fields set before they wake, as a scene loads them.
+    internal static class Scene
+    {
+        public static T Make<T>(Action<T> fill = null) where T : Component
+        {
+            var go = new GameObject(typeof(T).Name);
+            go.SetActive(false);
+            var component = go.AddComponent<T>();
+            fill?.Invoke(component);
+            go.SetActive(true);
+            return component;
+        }
+
+        // A plain control (Text, Button, CanvasGroup...) on its own GameObject.
+        public static T Ui<T>() where T : Component => new GameObject(typeof(T).Name).AddComponent<T>();
+
+        public static T Asset<T>(Action<T> fill = null) where T : ScriptableObject
+        {
+            var asset = ScriptableObject.CreateInstance<T>();
+            fill?.Invoke(asset);
+            return asset;
+        }
+
+        public static PlainFader Fader() =>
+            Make<PlainFader>(f => f.Set("fader", f.gameObject.AddComponent<CanvasGroup>()).Set("fadeDuration", 0.05f));
+
+        // Runs frames until done (as Unity would keep running them), failing if it never comes.
+        public static void StepUntil(Func<bool> done, int maxFrames = 2000)
+        {
+            for (int i = 0; i < maxFrames && !done(); i++)
+            {
+                Frames.Step();
+            }
+            Assert.True(done(), "the awaited state never came");
+        }
+    }
+}

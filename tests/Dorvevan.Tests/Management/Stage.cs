@@ -1,0 +1,36 @@
+using System;
+using UnityEngine;
+using Vellezo.Dorvevan.Common.UI;
+using Xunit;
+
+namespace Dorvevan.Tests.Management
+{
+    // Scene objects of the management jobs, their fields set before they wake, as a scene loads them.
+    internal static class Stage
+    {
+        public static T Make<T>(Action<T> fill = null) where T : Component
+        {
+            var go = new GameObject(typeof(T).Name);
+            go.SetActive(false);
+            var component = go.AddComponent<T>();
+            fill?.Invoke(component);
+            go.SetActive(true);
+            return component;
+        }
+
+        public static PlainFader Fader() =>
+            Make<PlainFader>(f => f.Set("fader", f.gameObject.AddComponent<CanvasGroup>()).Set("fadeDuration", 0.05f));
+
+        public static T Asset<T>() where T : ScriptableObject => ScriptableObject.CreateInstance<T>();
+
+        // Runs frames until done (as Unity would keep running them), failing if it never comes.
+        public static void StepUntil(Func<bool> done, int maxFrames = 1000)
+        {
+            for (int i = 0; i < maxFrames && !done(); i++)
+            {
+                Frames.Step();
+            }
+            Assert.True(done(), "the awaited state never came");
+        }
+    }
+}
