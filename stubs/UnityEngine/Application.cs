@@ -54,8 +54,6 @@ namespace UnityEngine
 
     public static class Screen
     {
-        public static int width { get; private set; } = 1920;
-
         public static int height { get; private set; } = 1080;
 
         public static bool fullScreen { get; set; } = true;
@@ -64,7 +62,6 @@ namespace UnityEngine
 
         public static void SetResolution(int width, int height, bool fullscreen)
         {
-            Screen.width = width;
             Screen.height = height;
             fullScreen = fullscreen;
         }

@@ -1,7 +1,5 @@
 // Stand-in for the Unity engine: Canvas, CanvasGroup, TextAnchor (UnityEngine) and CanvasScaler and the
 // layout groups (UnityEngine.UI); only what the game calls. Nothing is laid out: they keep their values.
-using System;
-
 namespace UnityEngine
 {
     public enum TextAnchor
@@ -21,10 +19,6 @@ namespace UnityEngine
     {
         public float scaleFactor { get; set; } = 1f;
 
-        public int sortingOrder { get; set; }
-
-        public Camera worldCamera { get; set; }
-
         public static void ForceUpdateCanvases()
         {
         }
@@ -37,8 +31,6 @@ namespace UnityEngine
         public bool interactable { get; set; } = true;
 
         public bool blocksRaycasts { get; set; } = true;
-
-        public bool ignoreParentGroups { get; set; }
     }
 }
 
@@ -54,19 +46,6 @@ namespace UnityEngine.UI
         public TextAnchor childAlignment { get; set; }
     }
 
-    public abstract class HorizontalOrVerticalLayoutGroup : LayoutGroup
-    {
-        public float spacing { get; set; }
-    }
-
-    public class HorizontalLayoutGroup : HorizontalOrVerticalLayoutGroup
-    {
-    }
-
-    public class VerticalLayoutGroup : HorizontalOrVerticalLayoutGroup
-    {
-    }
-
     public class GridLayoutGroup : LayoutGroup
     {
         public enum Corner
@@ -77,21 +56,8 @@ namespace UnityEngine.UI
             LowerRight = 3,
         }
 
-        public enum Constraint
-        {
-            Flexible = 0,
-            FixedColumnCount = 1,
-            FixedRowCount = 2,
-        }
-
         public Corner startCorner { get; set; }
 
-        public Constraint constraint { get; set; }
-
         public int constraintCount { get; set; } = 2;
-
-        public Vector2 cellSize { get; set; } = new Vector2(100f, 100f);
-
-        public Vector2 spacing { get; set; }
     }
 }

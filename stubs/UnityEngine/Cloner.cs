@@ -25,6 +25,8 @@ namespace UnityEngine
                 CopyFields(source, copy, map);
             if (parent != null)
             {
+                foreach (var go in root.Hierarchy())
+                    go.scene = parent.gameObject.scene;
                 root.transform.parentRef = parent;
                 parent.children.Add(root.transform);
             }
@@ -43,8 +45,7 @@ namespace UnityEngine
             Transform from = original.transform, to = copy.transform;
             map[from] = to;
             to.localPosition = from.localPosition;
-            to.localRotation = from.localRotation;
-            to.localScale = from.localScale;
+            to.rotation = from.rotation;
             if (from is RectTransform rf && to is RectTransform rt)
             {
                 rt.anchoredPosition = rf.anchoredPosition;
@@ -83,19 +84,15 @@ namespace UnityEngine
                 field.SetValue(copy, CopyValue(field.GetValue(source), map, 0));
         }
 
+        // Serialized fields; the stand-in's own components (Text, Button...) keep their state in plain fields.
         private static IEnumerable<FieldInfo> FieldsToCopy(Type type)
         {
-            foreach (var field in SerializedFields.Of(type))
-                yield return field;
-            // The stand-in's own components (Text, Button...) keep their state in plain fields.
-            for (var t = type; t != null && t != typeof(MonoBehaviour) && t != typeof(Behaviour) && t != typeof(Component); t = t.BaseType)
-            {
-                if (t.Assembly != typeof(Object).Assembly)
-                    continue;
+            for (var t = type; !SerializedFields.IsEngineBase(t); t = t.BaseType)
                 foreach (var field in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                    if (!field.IsNotSerialized && !typeof(UnityEventBase).IsAssignableFrom(field.FieldType))
+                {
+                    if (t.Assembly == typeof(Object).Assembly ? !field.IsNotSerialized && !typeof(UnityEventBase).IsAssignableFrom(field.FieldType) : SerializedFields.IsSerialized(field))
                         yield return field;
-            }
+                }
         }
 
         private static object CopyValue(object value, Dictionary<Object, Object> map, int depth)

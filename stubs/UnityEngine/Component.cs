@@ -1,5 +1,4 @@
 // Stand-in for the Unity engine: UnityEngine.Component and UnityEngine.Behaviour (only what the game calls).
-using System;
 
 namespace UnityEngine
 {
@@ -17,19 +16,7 @@ namespace UnityEngine
             set => gameObjectRef.name = value;
         }
 
-        public string tag
-        {
-            get => gameObjectRef.tag;
-            set => gameObjectRef.tag = value;
-        }
-
-        public bool CompareTag(string tag) => gameObjectRef.CompareTag(tag);
-
         public T GetComponent<T>() => gameObjectRef.GetComponent<T>();
-
-        public Component GetComponent(Type type) => gameObjectRef.GetComponent(type);
-
-        public bool TryGetComponent<T>(out T component) => gameObjectRef.TryGetComponent(out component);
 
         public T[] GetComponents<T>() => gameObjectRef.GetComponents<T>();
 
@@ -40,8 +27,6 @@ namespace UnityEngine
         public T[] GetComponentsInChildren<T>() => gameObjectRef.GetComponentsInChildren<T>();
 
         public T[] GetComponentsInChildren<T>(bool includeInactive) => gameObjectRef.GetComponentsInChildren<T>(includeInactive);
-
-        public T GetComponentInParent<T>() => gameObjectRef.GetComponentInParent<T>();
 
         // Destroy(component): OnDisable, OnDestroy, then it leaves its GameObject.
         internal override void DestroyNow()
@@ -70,7 +55,8 @@ namespace UnityEngine
                 Frames.Unregister(mb);
             }
             destroyed = true;
-            gameObjectRef.components.Remove(this);
+            if (!(this is Transform))
+                gameObjectRef.components.Remove(this);
         }
     }
 

@@ -168,20 +168,15 @@ namespace UnityEngine
 
         public float progress => isDone ? 1f : 0.9f * framesDone / FramesToComplete;
 
-        public bool allowSceneActivation { get; set; } = true;
-
-        public event Action<AsyncOperation> completed;
-
         internal void Tick()
         {
             if (framesDone < FramesToComplete)
                 framesDone++;
-            if (framesDone < FramesToComplete || !allowSceneActivation)
+            if (framesDone < FramesToComplete)
                 return;
             Frames.operations.Remove(this);
             isDone = true;
             onComplete?.Invoke();
-            completed?.Invoke(this);
         }
     }
 }

@@ -60,19 +60,7 @@ namespace UnityEngine
 
         public static void LogError(object message, Object context) => Write(LogType.Error, message);
 
-        public static void LogException(Exception exception) => Write(LogType.Exception, exception);
-
-        public static void Assert(bool condition)
-        {
-            if (!condition)
-                Write(LogType.Assert, "Assertion failed");
-        }
-
-        public static void Assert(bool condition, object message)
-        {
-            if (!condition)
-                Write(LogType.Assert, message);
-        }
+        internal static void LogException(Exception exception) => Write(LogType.Exception, exception);
     }
 }
 
@@ -91,12 +79,6 @@ namespace UnityEngine.Assertions
         {
             if (!condition)
                 throw new AssertionException(message ?? "Value was False");
-        }
-
-        public static void IsNotNull(object value, string message = null)
-        {
-            if (value == null || value is Object o && o == null)
-                throw new AssertionException(message ?? "Value was Null");
         }
     }
 }

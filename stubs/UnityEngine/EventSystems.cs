@@ -70,8 +70,6 @@ namespace UnityEngine.EventSystems
         public InputButton button { get; set; }
 
         public Vector2 delta { get; set; }
-
-        public Vector2 position { get; set; }
     }
 
     public class EventSystem : MonoBehaviour

@@ -1,7 +1,7 @@
 // Stand-in for the Unity engine: the player loop. Frames.Step() is the one thing the stand-in adds
 // (Unity runs frames by itself): it advances Time by a fixed step, calls Start once on each new enabled
-// behaviour, then Update, resumes the coroutines, calls LateUpdate, then resumes WaitForEndOfFrame.
-using System;
+// behaviour, then Update, resumes the coroutines, calls LateUpdate, then resumes WaitForEndOfFrame;
+// the keys put in Input.keysDown / keysUp count for that one frame.
 using System.Collections.Generic;
 using System.Linq;
 
@@ -10,25 +10,16 @@ namespace UnityEngine
     public static class Frames
     {
         private static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
-        private static readonly List<(Object obj, float time)> delayedDestroys = new List<(Object, float)>();
         internal static readonly List<AsyncOperation> operations = new List<AsyncOperation>();
 
         internal static void Register(MonoBehaviour mb) => behaviours.Add(mb);
 
         internal static void Unregister(MonoBehaviour mb) => behaviours.Remove(mb);
 
-        internal static void DestroyLater(Object obj, float delay) => delayedDestroys.Add((obj, Time.time + delay));
-
         /// <summary>Runs one frame.</summary>
         public static void Step()
         {
             Time.Advance();
-
-            foreach (var (obj, time) in delayedDestroys.Where(d => d.time <= Time.time).ToList())
-            {
-                delayedDestroys.Remove((obj, time));
-                Object.Destroy(obj);
-            }
 
             foreach (var op in operations.ToList())
                 op.Tick();
@@ -56,6 +47,10 @@ namespace UnityEngine
                 foreach (var c in mb.coroutines.ToList())
                     if (c.ReadyThisFrame(true))
                         c.Resume();
+
+            // A key goes down or up for one frame.
+            Input.keysDown.Clear();
+            Input.keysUp.Clear();
         }
 
         /// <summary>Runs the given number of frames.</summary>
@@ -93,11 +88,9 @@ namespace UnityEngine
 
         public static float time { get; private set; }
 
-        public static float unscaledTime { get; private set; }
+        internal static float unscaledTime { get; private set; }
 
-        public static float realtimeSinceStartup => unscaledTime;
-
-        public static int frameCount { get; private set; }
+        internal static int frameCount { get; private set; }
 
         internal static void Advance()
         {

@@ -12,7 +12,6 @@ namespace UnityEngine
 
         internal readonly List<Component> components = new List<Component>();
         private bool active = true;
-        internal bool dontDestroyOnLoad;
 
         public GameObject() : this("New Game Object")
         {
@@ -25,12 +24,6 @@ namespace UnityEngine
             scene = SceneManager.GetActiveScene();
             components.Add(new RectTransform { gameObjectRef = this });
             live.Add(this);
-        }
-
-        public GameObject(string name, params Type[] components) : this(name)
-        {
-            foreach (var type in components)
-                AddComponent(type);
         }
 
         internal static IEnumerable<GameObject> All() => live.ToArray();
@@ -47,15 +40,8 @@ namespace UnityEngine
 
         public bool activeInHierarchy => active && !destroyed && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
 
-        public GameObject gameObject => this;
-
-        public bool CompareTag(string tag) => this.tag == tag;
-
         public static GameObject FindGameObjectWithTag(string tag) =>
             live.FirstOrDefault(go => go.tag == tag && go.activeInHierarchy);
-
-        public static GameObject[] FindGameObjectsWithTag(string tag) =>
-            live.Where(go => go.tag == tag && go.activeInHierarchy).ToArray();
 
         public static GameObject Find(string name) =>
             live.FirstOrDefault(go => go.name == name && go.activeInHierarchy);
@@ -95,12 +81,6 @@ namespace UnityEngine
 
         public Component GetComponent(Type type) => components.FirstOrDefault(c => type.IsInstanceOfType(c) && !c.destroyed);
 
-        public bool TryGetComponent<T>(out T component)
-        {
-            component = GetComponent<T>();
-            return component != null;
-        }
-
         public T[] GetComponents<T>() => components.Where(c => c is T && !c.destroyed).Cast<T>().ToArray();
 
         public T GetComponentInChildren<T>() => GetComponentInChildren<T>(false);
@@ -111,17 +91,6 @@ namespace UnityEngine
 
         public T[] GetComponentsInChildren<T>(bool includeInactive) =>
             Hierarchy().Where(go => includeInactive || go.activeInHierarchy).SelectMany(go => go.GetComponents<T>()).ToArray();
-
-        public T GetComponentInParent<T>()
-        {
-            for (var t = transform; t != null; t = t.parent)
-            {
-                var found = t.gameObject.GetComponent<T>();
-                if (found != null)
-                    return found;
-            }
-            return default;
-        }
 
         // This object and all its descendants, depth first.
         internal IEnumerable<GameObject> Hierarchy()
@@ -144,10 +113,10 @@ namespace UnityEngine
                         foreach (var c in go.components.ToArray())
                             Activation.Disable(c);
             }
+            transform.parent?.children.Remove(transform);
             foreach (var go in all)
                 foreach (var c in go.components.ToArray())
                     c.Dispose();
-            transform.parent?.children.Remove(transform);
             foreach (var go in all)
             {
                 go.destroyed = true;

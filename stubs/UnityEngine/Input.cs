@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine: UnityEngine.Input and KeyCode (only what the game calls).
-// No device is read: nothing is pressed unless a test puts keys in Input.keysDown / keysUp / keysHeld
-// (cleared by hand), sets Input.axes or Input.mousePosition.
+// No device is read: nothing is pressed unless a test puts keys in Input.keysDown / keysUp (pressed or
+// released during the next frame: Frames.Step clears them at its end), sets Input.axes or Input.mousePosition.
 using System.Collections.Generic;
 using System.Linq;
 
@@ -26,14 +26,11 @@ namespace UnityEngine
     {
         public static readonly HashSet<KeyCode> keysDown = new HashSet<KeyCode>();
         public static readonly HashSet<KeyCode> keysUp = new HashSet<KeyCode>();
-        public static readonly HashSet<KeyCode> keysHeld = new HashSet<KeyCode>();
         public static readonly Dictionary<string, float> axes = new Dictionary<string, float>();
 
         public static bool GetKeyDown(KeyCode key) => keysDown.Contains(key);
 
         public static bool GetKeyUp(KeyCode key) => keysUp.Contains(key);
-
-        public static bool GetKey(KeyCode key) => keysHeld.Contains(key) || keysDown.Contains(key);
 
         public static bool anyKeyDown => keysDown.Any();
 

@@ -93,7 +93,7 @@ namespace UnityEngine
             foreach (var field in SerializedFields.Of(type))
             {
                 var property = info.CreateJsonPropertyInfo(field.FieldType, field.Name);
-                property.Get = field.GetValue;
+                property.Get = obj => field.GetValue(obj) ?? SerializedFields.EmptyValue(field.FieldType);
                 property.Set = field.SetValue;
                 info.Properties.Add(property);
             }
@@ -158,16 +158,23 @@ namespace UnityEngine
                 if (cache.TryGetValue(type, out var known))
                     return known;
                 var chain = new List<Type>();
-                for (var t = type; t != null && t != typeof(object) && t.Assembly != typeof(Object).Assembly; t = t.BaseType)
+                for (var t = type; t != null && !IsEngineBase(t); t = t.BaseType)
                     chain.Insert(0, t);
                 var fields = chain
                     .SelectMany(t => t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                    .Where(f => (f.IsPublic || f.IsDefined(typeof(SerializeField), false)) && !f.IsNotSerialized && !f.IsInitOnly && IsSerializable(f.FieldType, 0))
+                    .Where(IsSerialized)
                     .ToArray();
                 cache[type] = fields;
                 return fields;
             }
         }
+
+        // The engine's own base classes, whose state is not serialized data.
+        internal static bool IsEngineBase(Type t) =>
+            t == typeof(object) || t == typeof(Object) || t == typeof(Component) || t == typeof(Behaviour) || t == typeof(MonoBehaviour) || t == typeof(ScriptableObject);
+
+        internal static bool IsSerialized(FieldInfo f) =>
+            (f.IsPublic || f.IsDefined(typeof(SerializeField), false)) && !f.IsNotSerialized && !f.IsInitOnly && IsSerializable(f.FieldType, 0);
 
         internal static bool IsSerializable(Type type, int depth)
         {
@@ -183,6 +190,19 @@ namespace UnityEngine
         private static bool IsSerializableCustom(Type type) =>
             !type.IsAbstract && !type.IsInterface && !typeof(Delegate).IsAssignableFrom(type) && !typeof(IEnumerable).IsAssignableFrom(type) &&
             (type.IsSerializable || type.IsDefined(typeof(SerializableAttribute), false));
+
+        // What Unity writes for a null field: "" for a string, an empty array or list, a default object; null for a reference to an Object.
+        internal static object EmptyValue(Type type)
+        {
+            if (type == typeof(string))
+                return "";
+            if (type.IsArray)
+                return Array.CreateInstance(type.GetElementType(), 0);
+            if (typeof(Object).IsAssignableFrom(type) || Of(type).Any(f => f.FieldType == type || f.FieldType.GetElementType() == type ||
+                f.FieldType.IsGenericType && f.FieldType.GetGenericArguments()[0] == type))
+                return null;
+            return Create(type);
+        }
 
         internal static object Create(Type type)
         {

@@ -89,8 +89,6 @@ namespace UnityEngine
 
         public static Vector3 zero => new Vector3(0f, 0f, 0f);
 
-        public static Vector3 one => new Vector3(1f, 1f, 1f);
-
         public float sqrMagnitude => x * x + y * y + z * z;
 
         public float magnitude => (float)Math.Sqrt(sqrMagnitude);
@@ -116,9 +114,6 @@ namespace UnityEngine
             currentVelocity = new Vector3(vx, vy, vz);
             return result;
         }
-
-        public static Vector3 SmoothDamp(Vector3 current, Vector3 target, ref Vector3 currentVelocity, float smoothTime) =>
-            SmoothDamp(current, target, ref currentVelocity, smoothTime, float.PositiveInfinity, Time.deltaTime);
 
         public static Vector3 operator +(Vector3 a, Vector3 b) => new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);
 
@@ -178,10 +173,6 @@ namespace UnityEngine
 
         public static Color white => new Color(1f, 1f, 1f, 1f);
 
-        public static Color black => new Color(0f, 0f, 0f, 1f);
-
-        public static Color clear => new Color(0f, 0f, 0f, 0f);
-
         public static Color Lerp(Color a, Color b, float t)
         {
             t = Mathf.Clamp01(t);
@@ -222,9 +213,6 @@ namespace UnityEngine
 
     public static class Mathf
     {
-        public const float PI = (float)Math.PI;
-        public const float Infinity = float.PositiveInfinity;
-
         public static int RoundToInt(float f) => (int)Math.Round(f, MidpointRounding.ToEven);
 
         public static int FloorToInt(float f) => (int)Math.Floor(f);

@@ -32,13 +32,10 @@ namespace UnityEngine
     public sealed class SpriteRenderer : Behaviour
     {
         public Sprite sprite { get; set; }
-
-        public Color color { get; set; } = Color.white;
     }
 
     public sealed class AudioClip : Object
     {
-        public float length { get; set; }
     }
 
     public sealed class AudioSource : Behaviour
@@ -49,21 +46,15 @@ namespace UnityEngine
 
         public float pitch { get; set; } = 1f;
 
-        public bool loop { get; set; }
-
         public bool isPlaying { get; private set; }
 
         public void Play() => isPlaying = clip != null;
 
         public void Stop() => isPlaying = false;
 
-        public void Pause() => isPlaying = false;
-
         public void PlayOneShot(AudioClip clip, float volumeScale)
         {
         }
-
-        public void PlayOneShot(AudioClip clip) => PlayOneShot(clip, 1f);
     }
 
     public sealed class Camera : Behaviour
@@ -75,9 +66,9 @@ namespace UnityEngine
         {
             get
             {
-                foreach (var go in GameObject.FindGameObjectsWithTag("MainCamera"))
+                foreach (var go in GameObject.All())
                 {
-                    var camera = go.GetComponent<Camera>();
+                    var camera = go.tag == "MainCamera" && go.activeInHierarchy ? go.GetComponent<Camera>() : null;
                     if (camera != null && camera.enabled)
                         return camera;
                 }

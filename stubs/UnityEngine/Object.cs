@@ -1,7 +1,5 @@
 // Stand-in for the Unity engine: UnityEngine.Object (only what the game calls).
 using System;
-using System.Collections;
-using System.Collections.Generic;
 using System.Reflection;
 
 namespace UnityEngine
@@ -9,7 +7,7 @@ namespace UnityEngine
     public class Object
     {
         private static int nextInstanceId = 1;
-        private readonly int instanceId = nextInstanceId++;
+        private int instanceId = nextInstanceId++;
         private string objectName;
 
         internal bool destroyed;
@@ -57,7 +55,7 @@ namespace UnityEngine
                 case Component component:
                     return (T)(Object)Cloner.Clone(component.gameObject, parent, component);
                 default:
-                    var copy = (Object)original.MemberwiseClone();
+                    var copy = (Object)((Object)original).MemberwiseClone();
                     copy.InitCopy();
                     copy.name = original.name + "(Clone)";
                     if (copy is ScriptableObject so)
@@ -66,32 +64,16 @@ namespace UnityEngine
             }
         }
 
-        internal virtual void InitCopy()
+        internal void InitCopy()
         {
-            typeof(Object).GetField("instanceId", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(this, nextInstanceId++);
+            instanceId = nextInstanceId++;
+            destroyed = false;
         }
 
-        public static void Destroy(Object obj) => Destroy(obj, 0f);
-
-        public static void Destroy(Object obj, float t)
+        public static void Destroy(Object obj)
         {
-            if (IsNull(obj))
-                return;
-            if (t > 0f)
-            {
-                Frames.DestroyLater(obj, t);
-                return;
-            }
-            obj.DestroyNow();
-        }
-
-        public static void DestroyImmediate(Object obj) => Destroy(obj);
-
-        public static void DontDestroyOnLoad(Object target)
-        {
-            GameObject go = target as GameObject ?? (target as Component)?.gameObject;
-            if (go != null)
-                go.transform.root.gameObject.dontDestroyOnLoad = true;
+            if (!IsNull(obj))
+                obj.DestroyNow();
         }
 
         internal virtual void DestroyNow()
@@ -101,19 +83,6 @@ namespace UnityEngine
             if (this is ScriptableObject)
                 Lifecycle.Call(this, "OnDisable", "OnDestroy");
             destroyed = true;
-        }
-
-        public static T FindObjectOfType<T>() where T : Object
-        {
-            foreach (var go in GameObject.All())
-            {
-                if (!go.activeInHierarchy)
-                    continue;
-                var c = go.GetComponent<T>();
-                if (c != null)
-                    return c;
-            }
-            return null;
         }
     }
 

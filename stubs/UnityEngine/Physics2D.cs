@@ -10,11 +10,9 @@ namespace UnityEngine
     {
         public Vector2 size { get; set; } = Vector2.one;
 
-        public Vector2 offset { get; set; }
-
         internal bool Contains(Vector2 point)
         {
-            Vector2 centre = (Vector2)transform.position + offset;
+            Vector2 centre = transform.position;
             return Mathf.Abs(point.x - centre.x) <= size.x / 2f && Mathf.Abs(point.y - centre.y) <= size.y / 2f;
         }
     }
@@ -26,15 +24,11 @@ namespace UnityEngine
             get => transform.position;
             set => transform.position = value;
         }
-
-        public void MovePosition(Vector2 position) => this.position = position;
     }
 
     public struct RaycastHit2D
     {
         public Collider2D collider { get; internal set; }
-
-        public Vector2 point { get; internal set; }
     }
 
     public struct LayerMask
@@ -68,7 +62,7 @@ namespace UnityEngine
                     continue;
                 var hit = go.GetComponents<Collider2D>().FirstOrDefault(c => c.enabled && (c.Contains(origin) || c.Contains(end)));
                 if (hit != null)
-                    return new RaycastHit2D { collider = hit, point = origin };
+                    return new RaycastHit2D { collider = hit };
             }
             return new RaycastHit2D();
         }

@@ -56,16 +56,7 @@ namespace UnityEngine
 
         public static void SetString(string key, string value) => Set(key, s => s.Strings[key] = value);
 
-        public static void DeleteKey(string key) => Set(key, s => { });
-
-        public static void DeleteAll()
-        {
-            store = new Store();
-            storePath = FilePath;
-            Save();
-        }
-
-        public static void Save()
+        internal static void Save()
         {
             if (store != null)
                 File.WriteAllText(storePath, JsonSerializer.Serialize(store));

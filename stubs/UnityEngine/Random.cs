@@ -3,11 +3,7 @@ namespace UnityEngine
 {
     public static class Random
     {
-        private static System.Random generator = new System.Random();
-
-        public static void InitState(int seed) => generator = new System.Random(seed);
-
-        public static float value => (float)generator.NextDouble();
+        private static readonly System.Random generator = new System.Random();
 
         // Float range: max inclusive.
         public static float Range(float minInclusive, float maxInclusive) =>

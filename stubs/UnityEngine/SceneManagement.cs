@@ -21,7 +21,7 @@ namespace UnityEngine.SceneManagement
 
         public int buildIndex { get; internal set; }
 
-        public bool isLoaded
+        internal bool isLoaded
         {
             get
             {
@@ -29,8 +29,6 @@ namespace UnityEngine.SceneManagement
                 return h != 0 && SceneManager.loaded.Any(s => s.handle == h);
             }
         }
-
-        public bool IsValid() => handle != 0;
 
         public bool Equals(Scene other) => handle == other.handle;
 
@@ -53,12 +51,6 @@ namespace UnityEngine.SceneManagement
         internal static readonly List<Scene> loaded = new List<Scene> { NewScene(FirstSceneName) };
         private static Scene active = loaded[0];
 
-        public static event Action<Scene, LoadSceneMode> sceneLoaded;
-
-        public static event Action<Scene> sceneUnloaded;
-
-        public static event Action<Scene, Scene> activeSceneChanged;
-
         public static int sceneCount => loaded.Count;
 
         public static Scene GetActiveScene() => active;
@@ -69,28 +61,17 @@ namespace UnityEngine.SceneManagement
         {
             if (!scene.isLoaded)
                 return false;
-            var previous = active;
             active = scene;
-            activeSceneChanged?.Invoke(previous, scene);
             return true;
         }
 
-        public static void LoadScene(string sceneName) => LoadScene(sceneName, LoadSceneMode.Single);
-
-        public static void LoadScene(string sceneName, LoadSceneMode mode) => Load(sceneName, mode);
-
-        public static AsyncOperation LoadSceneAsync(string sceneName) => LoadSceneAsync(sceneName, LoadSceneMode.Single);
+        public static void LoadScene(string sceneName) => Load(sceneName, LoadSceneMode.Single);
 
         public static AsyncOperation LoadSceneAsync(string sceneName, LoadSceneMode mode) => new AsyncOperation(() => Load(sceneName, mode));
 
-        public static AsyncOperation UnloadSceneAsync(int sceneBuildIndex) =>
-            UnloadSceneAsync(loaded.FirstOrDefault(s => s.buildIndex == sceneBuildIndex));
-
-        public static AsyncOperation UnloadSceneAsync(string sceneName) =>
-            UnloadSceneAsync(loaded.FirstOrDefault(s => s.name == sceneName));
-
-        public static AsyncOperation UnloadSceneAsync(Scene scene)
+        public static AsyncOperation UnloadSceneAsync(int sceneBuildIndex)
         {
+            var scene = loaded.FirstOrDefault(s => s.buildIndex == sceneBuildIndex);
             if (!scene.isLoaded || loaded.Count == 1)
                 return null;
             return new AsyncOperation(() => Unload(scene));
@@ -119,18 +100,16 @@ namespace UnityEngine.SceneManagement
             }
             else
                 loaded.Add(scene);
-            sceneLoaded?.Invoke(scene, mode);
         }
 
         private static void Unload(Scene scene)
         {
             foreach (var go in GameObject.All())
-                if (go.scene == scene && go.transform.parent == null && !go.dontDestroyOnLoad)
+                if (go.scene == scene && go.transform.parent == null)
                     Object.Destroy(go);
             loaded.Remove(scene);
             if (active == scene && loaded.Count > 0)
                 SetActiveScene(loaded[0]);
-            sceneUnloaded?.Invoke(scene);
         }
     }
 }

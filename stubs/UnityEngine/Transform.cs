@@ -13,29 +13,19 @@ namespace UnityEngine
 
         public Vector3 localPosition { get; set; }
 
-        public Vector3 localScale { get; set; } = Vector3.one;
-
-        public Quaternion localRotation { get; set; } = Quaternion.identity;
-
         public Vector3 position
         {
             get => parentRef == null ? localPosition : parentRef.position + localPosition;
             set => localPosition = parentRef == null ? value : value - parentRef.position;
         }
 
-        public Quaternion rotation
-        {
-            get => localRotation;
-            set => localRotation = value;
-        }
+        public Quaternion rotation { get; set; }
 
         public Transform parent
         {
             get => parentRef;
             set => SetParent(value);
         }
-
-        public Transform root => parentRef == null ? this : parentRef.root;
 
         public int childCount => children.Count;
 
@@ -57,11 +47,9 @@ namespace UnityEngine
             Activation.Changed(gameObject, wasActive);
         }
 
-        public Transform Find(string name) => children.FirstOrDefault(c => c.name == name);
-
         public int GetSiblingIndex() => parentRef == null ? 0 : parentRef.children.IndexOf(this);
 
-        public void SetSiblingIndex(int index)
+        private void SetSiblingIndex(int index)
         {
             if (parentRef == null)
                 return;
@@ -73,9 +61,7 @@ namespace UnityEngine
 
         public void SetAsLastSibling() => SetSiblingIndex(int.MaxValue);
 
-        public void Translate(Vector3 translation) => localPosition += translation;
-
-        public void Translate(float x, float y, float z) => Translate(new Vector3(x, y, z));
+        public void Translate(float x, float y, float z) => localPosition += new Vector3(x, y, z);
 
         public IEnumerator GetEnumerator() => children.ToList().GetEnumerator();
     }

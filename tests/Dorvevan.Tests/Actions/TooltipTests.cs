@@ -19,7 +19,7 @@ namespace Dorvevan.Tests.Actions
         public TooltipTests()
         {
             // keys come back untranslated, so the texts show which keys were composed
-            typeof(TranslationLocator).GetMethod("Provide", BindingFlags.Static | BindingFlags.NonPublic)
+            typeof(NullLocalizer).Assembly.GetType("Vellezo.Dorvevan.Interface.Localization.TranslationLocator").GetMethod("Provide", BindingFlags.Static | BindingFlags.NonPublic)
                 .Invoke(null, new object[] { new NullLocalizer() });
         }
 

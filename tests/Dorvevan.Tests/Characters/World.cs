@@ -6,6 +6,7 @@ using UnityEngine;
 using Vellezo.Dorvevan.Characters;
 using Vellezo.Dorvevan.Characters.Anatomy;
 using Vellezo.Dorvevan.Characters.Attributes;
+using Vellezo.Dorvevan.Characters.Defeat;
 using Vellezo.Dorvevan.Characters.Ranks;
 using Vellezo.Dorvevan.Characters.Relationships;
 using Vellezo.Dorvevan.Characters.Skills;
@@ -28,7 +29,7 @@ namespace Dorvevan.Tests.Characters
     internal static class World
     {
         // A GameObject holding T, its fields set before it wakes, as a scene loads it.
-        public static T Make<T>(Action<T> fill = null) where T : MonoBehaviour
+        public static T Make<T>(Action<T> fill = null) where T : Component
         {
             var go = new GameObject(typeof(T).Name);
             go.SetActive(false);
@@ -38,9 +39,16 @@ namespace Dorvevan.Tests.Characters
             return component;
         }
 
-        public static void ProvideLocalizer()
+        // The game's localizer over a text table holding the given (key, text) pairs; other keys read as themselves.
+        public static void ProvideLocalizer(params (string key, string text)[] texts)
         {
-            var localizer = Make<DsLocalizer>(l => l.Set("localizedText", Asset<TextTable>("Texts")));
+            var fields = new List<TextTable.Field>();
+            foreach (var (key, text) in texts)
+            {
+                fields.Add(new TextTable.Field { fieldName = key, texts = new List<string> { text } });
+            }
+            var table = Asset<TextTable>("Texts").Set("languages", new List<string> { "en" }).Set("fields", fields);
+            var localizer = Make<DsLocalizer>(l => l.Set("localizedText", table));
             typeof(DsLocalizer).Assembly.GetType("Vellezo.Dorvevan.Interface.Localization.TranslationLocator").GetMethod("Provide", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, new object[] { localizer });
         }
 
@@ -71,6 +79,34 @@ namespace Dorvevan.Tests.Characters
                 .Set("naturalParameters", Asset<BodyParameters>("Fists").Set("minDamage", 1).Set("maxDamage", 2))
                 .Set("multiActionSetup", new MultiActionSetup());
         }
+
+        // An enemy as its prefab holds it: a humanoid character fighting, with what it yields to the player when defeated.
+        public static Character Enemy(string name, PlayerGain gains, PlayerGain deathAlterations = null)
+        {
+            return Make<Character>(c =>
+            {
+                var go = c.gameObject;
+                c.Set("characterTypeFactory", Asset<Vellezo.Dorvevan.Characters.TypeFactories.HumanCharacterTypeFactory>("Human").Set("body", Body()))
+                    .Set("initialAttributes", Attributes(40))
+                    .Set("initialSkills", Skills(30))
+                    .Set("initialStats", Asset<StatsDataInitializer>("Stats").Set("mood", 50).Set("virtue", 0))
+                    .Set("invInitializer", Asset<InventoryInitializer>("Inventory").Set("inventoryMaker", HumanoidMaker())
+                        .Set("wornArmorPieces", new List<Vellezo.Dorvevan.Equipment.Armors.ArmorSpecificData>())
+                        .Set("storageWeapons", new List<Vellezo.Dorvevan.Equipment.Weapons.WeaponSpecificData>())
+                        .Set("storageArmorPieces", new List<Vellezo.Dorvevan.Equipment.Armors.ArmorSpecificData>()))
+                    .Set("charName", name);
+                go.AddComponent<Vellezo.Dorvevan.Combat.Fighters.Fighter>();
+                go.AddComponent<Vellezo.Dorvevan.Characters.Defeat.DefeatByPlayerProcessor>().Set("gains", gains);
+                if (deathAlterations != null)
+                {
+                    go.AddComponent<Vellezo.Dorvevan.Characters.Defeat.KoProcessor>().Set("deathAlterations", deathAlterations);
+                }
+            });
+        }
+
+        public static PlayerGain Gain(int mood, int comrades, int superior, int commander, int score, bool hidden = false) =>
+            Asset<PlayerGain>("Gain").Set("mood", mood).Set("comradesOp", comrades).Set("superiorOp", superior)
+                .Set("commanderOp", commander).Set("score", score).Set("hiddenScore", hidden);
 
         // The player as the game scene holds it, provided to the locators as GameInitializer does.
         public static PlayerCharacter Player(int attributes = 50, int skills = 40, int money = 100, RanksData ranks = null)

@@ -1,4 +1,5 @@
 using System;
+using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 using Vellezo.Dorvevan.Common.UI;
@@ -19,8 +20,38 @@ namespace Dorvevan.Tests.Combat
             return component;
         }
 
+        // A component of a type the game keeps to itself, its fields set before it wakes.
+        public static Component Make(Type type, Action<Component> fill = null)
+        {
+            var go = new GameObject(type.Name);
+            go.SetActive(false);
+            var component = go.AddComponent(type);
+            fill?.Invoke(component);
+            go.SetActive(true);
+            return component;
+        }
+
         // A plain control (Text, Button, CanvasGroup...) on its own GameObject.
         public static T Ui<T>() where T : Component => new GameObject(typeof(T).Name).AddComponent<T>();
+
+        // A scene object's transform (a RectTransform), as the parent of instantiated controls.
+        public static RectTransform Container() => (RectTransform)new GameObject("Container").transform;
+
+        // Fills every serialized Text or Button field of a control left empty, as the designer links them.
+        public static T WithControls<T>(this T component) where T : Component
+        {
+            for (var t = component.GetType(); t != null && t != typeof(MonoBehaviour); t = t.BaseType)
+            {
+                foreach (var field in t.GetFields(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly))
+                {
+                    if ((field.FieldType == typeof(Text) || field.FieldType == typeof(Button)) && field.GetValue(component) == null)
+                    {
+                        field.SetValue(component, new GameObject(field.Name).AddComponent(field.FieldType));
+                    }
+                }
+            }
+            return component;
+        }
 
         public static T Asset<T>(Action<T> fill = null) where T : ScriptableObject
         {

@@ -9,7 +9,7 @@ namespace Dorvevan.Tests.Lull
 {
     public class IdleActivityTests
     {
-        private static TurnRunner Turns() => LullTurnTests.Lull(turns: 10).TurnRunner;
+        private static TurnRunner Turns() => LullTurnTests.MakeLull(turns: 10).TurnRunner;
 
         [Fact]
         public void HangingAroundRaisesComradesOpinionAndMoodAndSpendsATurn()

@@ -3,6 +3,7 @@ using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Vellezo.Dorvevan.CustomFields;
+using Vellezo.Dorvevan.Inventory.UI;
 using Vellezo.Dorvevan.Lull;
 using Vellezo.Dorvevan.Lull.Happenings;
 using Vellezo.Dorvevan.Lull.Happenings.OpinionBased;
@@ -36,38 +37,36 @@ namespace Dorvevan.Tests.Lull
                 .Set("forbiddenTurnIntervals", new List<ForbiddenHappeningTurnInterval>());
 
         // The lull scene: its initializer with the configurable data, and the lull prefab it makes.
-        internal static LullScene Lull(int turns, int coldStart = 99, int coldEnd = 99, int[] payTurns = null,
-            RandomHappeningSelector randomSelector = null, TraitBasedHappeningSelector traitBased = null, OpinionIncidentSelector opinionIncidents = null)
+        internal static LullScene MakeLull(int turns, int coldStart = 99, int coldEnd = 99, int[] payTurns = null,
+            RandomHappeningSelector randomSelector = null, TraitBasedHappeningSelector traitBased = null, OpinionIncidentSelector opinionIncidents = null,
+            System.Action<ExtraDuty> extraDutySetup = null, ExtraDutyInitData extraPatrol = null)
         {
-            var prefab = new GameObject("Lull");
-            prefab.transform.SetParent(Prefabs().transform);
+            var prefab = Child(Prefabs(), "Lull");
             var gateway = prefab.AddComponent<LullInitGateway>();
 
-            var turnRunner = new GameObject("Turns").AddComponent<TurnRunner>();
-            turnRunner.transform.SetParent(prefab.transform);
+            var turnRunner = Child(prefab, "Turns").AddComponent<TurnRunner>();
             turnRunner.Set("coldSeasonTracker", turnRunner.gameObject.AddComponent<ColdSeasonTracker>())
                 .Set("payHandler", turnRunner.gameObject.AddComponent<PayHandler>().Set("messageTpl", MoneyMessages()));
 
-            var shop = new GameObject("Shop");
-            shop.transform.SetParent(prefab.transform);
-            var details = shop.AddComponent<ShopItemDetailsView>().Set("canvasGroup", shop.AddComponent<CanvasGroup>());
-            var moveOn = new GameObject("MoveOn").AddComponent<MoveOnButton>();
-            moveOn.transform.SetParent(prefab.transform);
+            var shop = Child(prefab, "Shop");
+            var details = shop.AddComponent<ShopItemDetailsView>().Set("canvasGroup", shop.AddComponent<CanvasGroup>())
+                .Set("detailsView", shop.AddComponent<ItemDetailsView>().Set("txtDetails", shop.AddComponent<Text>()));
+            var moveOn = Child(prefab, "MoveOn").AddComponent<MoveOnButton>();
             moveOn.Set("btnMoveOn", moveOn.gameObject.AddComponent<Button>());
-            var title = new GameObject("Title").AddComponent<LullPartTitle>();
-            title.transform.SetParent(prefab.transform);
+            var title = Child(prefab, "Title").AddComponent<LullPartTitle>();
             title.Set("txtPartNumber", title.gameObject.AddComponent<Text>());
-            var extraDuty = new GameObject("ExtraDuty").AddComponent<ExtraDuty>();
-            extraDuty.transform.SetParent(prefab.transform);
+            var extraDuty = Child(prefab, "ExtraDuty").AddComponent<ExtraDuty>();
+            extraDutySetup?.Invoke(extraDuty);
 
             gateway.Set("turnRunner", turnRunner).Set("moveOnButton", moveOn).Set("extraPatrolDuty", extraDuty).Set("lullPartTitle", title)
-                .Set("shopHandler", shop.AddComponent<ShopHandler>().Set("detailsView", details).Set("turnRunner", turnRunner));
+                .Set("shopHandler", shop.AddComponent<ShopHandler>().Set("detailsView", details).Set("turnRunner", turnRunner)
+                    .Set("afterTradeValidator", Asset<AfterTradeValidator>().Set("noWeaponMessage", "No weapon!")));
 
             var initializer = Inactive<LullInitializer>("LullInitializer")
                 .Set("shopGenerator", Asset<ShopGenerator>())
                 .Set("turnInitLengthData", Asset<TurnInitLengthData>().Set("minTurns", turns).Set("maxTurns", turns)
                     .Set("coldSeasonStart", coldStart).Set("coldSeasonEnd", coldEnd).Set("payTurns", (payTurns ?? new int[0]).ToList()))
-                .Set("extraPatrolInitData", Asset<ExtraDutyInitData>().Set("narrationChance", 0f))
+                .Set("extraPatrolInitData", extraPatrol ?? Asset<ExtraDutyInitData>().Set("narrationChance", 0f))
                 .Set("randomHappeningSelector", randomSelector ?? RandomSelector())
                 .Set("foragingHappeningSelector", Asset<ForagingHappeningSelector>().Set("turnSelector", NoTurns()))
                 .Set("traitBasedHappeningSelector", traitBased ?? Asset<TraitBasedHappeningSelector>().Set("happenings", new TraitBasedHappening[0]))
@@ -91,7 +90,7 @@ namespace Dorvevan.Tests.Lull
             var player = Start(money: 100);
             var alerts = Alerts();
 
-            var lull = Lull(turns: 6, coldStart: 3, coldEnd: 4, payTurns: new[] { 2 });
+            var lull = MakeLull(turns: 6, coldStart: 3, coldEnd: 4, payTurns: new[] { 2 });
             var seasons = new List<bool>();
             for (int i = 0; i < 5; i++)
             {
@@ -99,7 +98,7 @@ namespace Dorvevan.Tests.Lull
                 seasons.Add(lull.ColdSeason.IsColdSeason);
             }
 
-            Assert.Equal("II", lull.Initializer.GetComponentInChildren<Text>().text);
+            Assert.Equal("II", lull.Initializer.GetComponentInChildren<LullPartTitle>().GetComponent<Text>().text);
             Assert.Equal(1, lull.TurnRunner.RemainingTurns);
             Assert.Equal(new[] { false, false, true, true, false }, seasons);
             Assert.Equal(100 + 80, player.Money.Wealth); // half the yearly wage (200) less half the fixed costs (40)
@@ -110,7 +109,7 @@ namespace Dorvevan.Tests.Lull
         public void NoTurnIsSpentOnceTheLullIsOver()
         {
             Start();
-            var lull = Lull(turns: 2);
+            var lull = MakeLull(turns: 2);
 
             lull.TurnRunner.SpendTurns(5);
 
@@ -122,7 +121,7 @@ namespace Dorvevan.Tests.Lull
         public void SavedTurnsAreLoadedBack()
         {
             Start();
-            var lull = Lull(turns: 8, coldStart: 5, coldEnd: 7);
+            var lull = MakeLull(turns: 8, coldStart: 5, coldEnd: 7);
             var saved = new Vellezo.Dorvevan.Management.Persistence.Data.SavedTurnRunner(8, 2, new[] { 3 }, new[] { 4 }, new[] { "TBH_1" });
 
             lull.TurnRunner.LoadData(saved);

@@ -40,6 +40,13 @@ namespace Dorvevan.Tests.Lull
             return holder;
         }
 
+        public static GameObject Child(GameObject parent, string name)
+        {
+            var child = new GameObject(name);
+            child.transform.SetParent(parent.transform);
+            return child;
+        }
+
         // Adds a component to an inactive object, so that its fields are set before Awake (as in a scene).
         public static T Inactive<T>(string name = null) where T : Component
         {
@@ -76,6 +83,7 @@ namespace Dorvevan.Tests.Lull
                 .Set("initialSkills", Asset<SkillsData>().Set("shortSword", 10).Set("shield", 10).Set("javelin", 5))
                 .Set("initialStats", Asset<StatsDataInitializer>().Set("mood", mood).Set("virtue", 0))
                 .Set("invInitializer", Asset<InventoryInitializer>().Set("inventoryMaker", Items.HumanoidMaker())
+                    .Set("heldWeapon", Asset<Vellezo.Dorvevan.Equipment.Weapons.WeaponSpecificData>().Set("weaponTypeData", Items.WeaponType("WPN_GLADIUS")))
                     .Set("wornArmorPieces", new List<Vellezo.Dorvevan.Equipment.Armors.ArmorSpecificData>())
                     .Set("storageWeapons", new List<Vellezo.Dorvevan.Equipment.Weapons.WeaponSpecificData>())
                     .Set("storageArmorPieces", new List<Vellezo.Dorvevan.Equipment.Armors.ArmorSpecificData>()))
@@ -94,6 +102,7 @@ namespace Dorvevan.Tests.Lull
                 .Set("broadcaster", go.AddComponent<PlayerBroadcaster>())
                 .Set("narrationReporter", go.AddComponent<NarrationReporter>());
             player.Wake();
+            player.InitInventory(null, null);
             player.PlayerOpinions.Comrades.Score = comrades;
             PlayerLocator.ProvidePlayer(player);
             return player;
@@ -105,6 +114,14 @@ namespace Dorvevan.Tests.Lull
             var alerts = new List<string>();
             typeof(AlertDispatcher).GetField("MessageDispatched", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
             AlertDispatcher.MessageDispatched += (sender, e) => alerts.Add(e.Message);
+            return alerts;
+        }
+
+        public static List<AlertEventArgs> AlertEvents()
+        {
+            var alerts = new List<AlertEventArgs>();
+            typeof(AlertDispatcher).GetField("MessageDispatched", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+            AlertDispatcher.MessageDispatched += (sender, e) => alerts.Add(e);
             return alerts;
         }
 

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.SceneManagement;
-using Vellezo.Dorvevan.CustomFields;
 using Vellezo.Dorvevan.Management;
 using Vellezo.Dorvevan.Management.LevelLoading;
 using Xunit;
@@ -9,48 +8,52 @@ namespace Dorvevan.Tests.Management
 {
     public class SceneChangeTests
     {
-        private static (SceneChanger changer, LevelLoader loader, SceneChangeLoadOperator fadeOperator, InputDisablingFlaggerOnLoad flagger) MakeManagement(string startingScene)
+        internal static (LevelLoader loader, SceneChangeLoadOperator fadeOperator, InputDisablingFlaggerOnLoad flagger) MakeManagement()
         {
             var loader = Stage.Make<LevelLoader>();
             var fadeOperator = Stage.Make<SceneChangeLoadOperator>(o => o.Set("fader", Stage.Fader()));
             var changer = Stage.Make<SceneChanger>(c => c.Set("sceneChangeHelper", fadeOperator).Set("levelLoader", loader));
-            var first = Stage.Make<FirstSceneLoader>(f => f.Set("levelLoader", loader).Set("fadeOperator", fadeOperator)
-                .Set("startingScene", new SceneField().Set("sceneName", startingScene)));
+            var firstLoader = new GameObject("FirstSceneLoader");
+            firstLoader.SetActive(false);
             var savedOperator = Stage.Make<SavedGameLoadOperator>();
             var flagger = Stage.Make<InputDisablingFlaggerOnLoad>(f => f.Set("sceneChangerLoadOperator", fadeOperator)
-                .Set("savedLoadOperator", savedOperator).Set("firstSceneLoadOperator", first));
+                .Set("savedLoadOperator", savedOperator).Set("firstSceneLoadOperator", firstLoader.AddComponent<FirstSceneLoader>()));
             GameManagementLocator.ProvideSceneChanger(changer);
-            return (changer, loader, fadeOperator, flagger);
+            return (loader, fadeOperator, flagger);
+        }
+
+        internal static void LoadAndWait(string sceneName, InputDisablingFlaggerOnLoad flagger)
+        {
+            GameManagementLocator.SceneChanger.LoadScene(sceneName);
+            Frames.Step();
+            Assert.True(flagger.IsInputDisabled);
+            Stage.StepUntil(() => !flagger.IsInputDisabled);
+            Frames.Step();
         }
 
         [Fact]
         public void SceneChangerSwapsTheSecondarySceneBehindAFadeWithInputDisabled()
         {
-            SceneManager.LoadScene("Management");
-            var (changer, loader, fadeOperator, flagger) = MakeManagement("MainMenu");
-            Stage.StepUntil(() => loader.GetActiveSecondaryScene().name == "MainMenu" && !flagger.IsInputDisabled);
+            var (loader, fadeOperator, flagger) = MakeManagement();
+            LoadAndWait("MainMenu", flagger);
+            int scenes = SceneManager.sceneCount;
 
-            GameManagementLocator.SceneChanger.LoadScene("Lull");
-            Frames.Step();
-            Assert.True(flagger.IsInputDisabled);
-            Stage.StepUntil(() => !flagger.IsInputDisabled);
+            LoadAndWait("Lull", flagger);
 
             Assert.Equal("Lull", loader.GetActiveSecondaryScene().name);
             Assert.Equal("Lull", SceneManager.GetActiveScene().name);
-            Assert.Equal(2, SceneManager.sceneCount);
+            Assert.Equal(scenes, SceneManager.sceneCount);
             Assert.Equal(0f, ((CanvasGroup)fadeOperator.Get("fader").Get("fader")).alpha);
         }
 
         [Fact]
         public void ALoadAskedWhileLoadingIsIgnored()
         {
-            SceneManager.LoadScene("Management");
-            var (changer, loader, _, flagger) = MakeManagement("MainMenu");
-            Stage.StepUntil(() => !flagger.IsInputDisabled && loader.GetActiveSecondaryScene().name == "MainMenu");
+            var (loader, _, flagger) = MakeManagement();
 
-            changer.LoadScene("Lull");
-            changer.LoadScene("Battle");
-            Stage.StepUntil(() => !flagger.IsInputDisabled);
+            GameManagementLocator.SceneChanger.LoadScene("Lull");
+            GameManagementLocator.SceneChanger.LoadScene("Battle");
+            Stage.StepUntil(() => loader.GetActiveSecondaryScene().name != null && !flagger.IsInputDisabled);
 
             Assert.Equal("Lull", loader.GetActiveSecondaryScene().name);
         }

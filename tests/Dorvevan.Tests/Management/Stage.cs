@@ -23,6 +23,30 @@ namespace Dorvevan.Tests.Management
 
         public static T Asset<T>() where T : ScriptableObject => ScriptableObject.CreateInstance<T>();
 
+        // Points the persistent data folder (saves, player prefs) at a fresh temporary folder, removed on dispose.
+        public static IDisposable TempData() => new TempDataFolder();
+
+        private sealed class TempDataFolder : IDisposable
+        {
+            private readonly string path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "dorvevan-" + Guid.NewGuid().ToString("N"));
+
+            public TempDataFolder() => Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH", path);
+
+            public void Dispose()
+            {
+                Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH", null);
+                if (System.IO.Directory.Exists(path))
+                {
+                    System.IO.Directory.Delete(path, true);
+                }
+            }
+        }
+
+        // Calls a message handler as Unity would send it.
+        public static void Send(Component target, string message) =>
+            target.GetType().GetMethod(message, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic)
+                .Invoke(target, null);
+
         // Runs frames until done (as Unity would keep running them), failing if it never comes.
         public static void StepUntil(Func<bool> done, int maxFrames = 1000)
         {

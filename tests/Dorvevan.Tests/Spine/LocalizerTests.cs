@@ -23,11 +23,13 @@ namespace Dorvevan.Tests.Spine
         public void LocalizesKeyInCurrentLanguageAndFillsParams(string language, string expected)
         {
             ILocalizer localizer = MakeLocalizer();
+            string previous = localizer.GetCurrentLanguage();
             localizer.SetLanguage(language);
 
             string text = localizer.LocalizeKey("MSG_LOSS");
             text = localizer.SetParam(text, "PERC", "25%");
             text = localizer.SetParam(text, "PERC2", 30);
+            localizer.SetLanguage(previous);
 
             Assert.Equal(expected, text);
         }
@@ -36,7 +38,6 @@ namespace Dorvevan.Tests.Spine
         public void UnknownKeyStaysAsIs()
         {
             ILocalizer localizer = MakeLocalizer();
-            localizer.SetLanguage("en");
 
             Assert.Equal("MSG_UNKNOWN", localizer.LocalizeKey("MSG_UNKNOWN"));
         }

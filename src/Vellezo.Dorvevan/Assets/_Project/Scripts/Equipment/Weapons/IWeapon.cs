@@ -30,8 +30,6 @@ namespace Vellezo.Dorvevan.Equipment.Weapons
         /// </summary>
         bool IsReal { get; }
 
-        string Description();
-
         IEnclosedExemptPenaltyTracker MakeEnclosedExemptPenaltyTracker(ISpatialSettings spatialSettings, bool isEnclosedSpace);
     }
 }

@@ -1,0 +1,90 @@
+using System.Linq;
+using UnityEngine;
+using UnityEngine.UI;
+using Vellezo.Dorvevan.Characters.Skills;
+using Vellezo.Dorvevan.Characters.UI;
+using Vellezo.Dorvevan.Combat.ActionHandlers;
+using Vellezo.Dorvevan.Combat.Fighters.Details;
+using Vellezo.Dorvevan.Combat.Fighters.Details.Reach;
+using Vellezo.Dorvevan.Combat.Fighters.Details.UI;
+using Vellezo.Dorvevan.Combat.Fighters.Details.UI.Reach;
+using Vellezo.Dorvevan.Combat.Fighters.Effects;
+using Vellezo.Dorvevan.Combat.UI;
+using Xunit;
+using static Dorvevan.Tests.Combat.Scene;
+
+namespace Dorvevan.Tests.Combat
+{
+    public class FighterDetailsTests
+    {
+        private static EffectData Effect(EffectType type) => Asset<EffectData>(e => e.Set("effectType", type).Set("description", type.ToString()));
+
+        private static MainFighterDetails DetailsScreen()
+        {
+            var effects = Asset<EffectDataRepository>(r => r.Set("effects", new[] { Effect(EffectType.EnclosedWeapon), Effect(EffectType.EnclosedDefense), Effect(EffectType.Slope) }));
+            typeof(EffectDataRepository).GetMethod("OnEnable", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(effects, null);
+            var reachIcon = Make<ReachIcon>(i => i.gameObject.AddComponent<Image>());
+            var icons = Asset<ReachIconSelector>(s => s
+                .Set("advantageOpponent", Asset<ReachIconInitializer>(i => i.Set("tooltipMessage", "advantage")))
+                .Set("disadvantageOpponent", Asset<ReachIconInitializer>(i => i.Set("tooltipMessage", "disadvantage"))));
+            var reachDisplay = Make(typeof(MainFighterDetails).Assembly.GetType("Vellezo.Dorvevan.Combat.Fighters.Details.UI.Reach.ReachComparisonDisplay"));
+
+            return Make<MainFighterDetails>(d => d
+                .Set("nameDisplay", Make<FighterNameDisplay>(n => n.WithControls()))
+                .Set("attributesDisplay", Make<AttributesDisplayContainer>(a => a.gameObject.AddComponent<TextAttributesDisplay>().WithControls()))
+                .Set("skillsDisplay", Make<FighterSkillsDisplayContainer>(s => s.Set("characterLimits", Dorvevan.Tests.Characters.World.Limits()).gameObject.AddComponent<TextFighterSkillsDisplay>().WithControls()))
+                .Set("statsDisplay", Make<StatsDisplayContainer>(s => s.gameObject.AddComponent<NullStatsDisplay>()))
+                .Set("effectsDisplay", Make<EffectsDisplayContainer>(e => e.Set("effectsRepository", effects).Set("buttonsContainerTransform", Container())
+                    .Set("effectButtonPrefab", Make<EffectButton>(b => b.Set("imgEffect", Ui<Image>()).WithControls()))))
+                .Set("equipmentDisplay", Make<FighterEquipmentDisplayContainer>(e => e.gameObject.AddComponent<NPFighterEquipmentDisplay>().WithControls()))
+                .Set("reachDisplay", reachDisplay.Set("txtOwnReachValue", Ui<Text>())
+                    .Set("rowsContainer", Make<OpponentReachRowsContainer>(r => r.Set("reachIconInitializerSelector", icons).WithControls()
+                        .Set("rowPrefab", Make<OpponentReachRow>(row => row.Set("reachComparisonIcon", reachIcon).WithControls()))))));
+        }
+
+        [Fact]
+        public void TheDetailsOfAFighterShowHisEquipmentSkillsEffectsAndReachAgainstEachOpponent()
+        {
+            var player = Arena.Player<UIActionHandler>();
+            player.Inventory.WieldWeapon(Arena.Weapon("gladius", 2, WeaponSkillType.ShortSword).MakeWeapon());
+            var spearman = Arena.Npc<AIActionHandler>("Spearman", Arena.Weapon("hasta", 4, WeaponSkillType.Polearm));
+            Arena.Face(player, spearman, enclosed: true);
+            var positions = new FighterUIPositionTracker();
+            positions.AddFighterCharacter(player, 0);
+            var screen = DetailsScreen();
+
+            screen.DisplayCharacter(spearman, positions);
+
+            Assert.Equal("Spearman", Text(screen, "nameDisplay", "txtName"));
+            Assert.Equal("hasta", Text(screen, "equipmentDisplay", "txtWeapon", typeof(NPFighterEquipmentDisplay)));
+            Assert.Equal("40", Text(screen, "skillsDisplay", "txtThrowingSkill", typeof(TextFighterSkillsDisplay)));
+            var effects = ((RectTransform)((EffectsDisplayContainer)screen.Get("effectsDisplay")).Get("buttonsContainerTransform")).GetComponentsInChildren<EffectButton>();
+            Assert.Equal(new[] { "EnclosedDefense", "EnclosedWeapon" }, effects.Select(b => (string)b.Get("infoLocKey")).OrderBy(k => k));
+            var rows = ((Component)((Component)screen.Get("reachDisplay")).Get("rowsContainer")).GetComponentsInChildren<OpponentReachRow>();
+            Assert.Equal("Player", ((Text)rows.Single().Get("txtOpponentName")).text);
+            Assert.Equal("2", ((Text)rows.Single().Get("txtOpponentReach")).text);
+            Assert.Equal("disadvantage", ((ReachIcon)rows.Single().Get("reachComparisonIcon")).Get("tooltipMessage"));
+        }
+
+        [Theory]
+        [InlineData(4, 2, false, false, ReachComparison.DisadvantageOpponent)]
+        [InlineData(4, 2, true, false, ReachComparison.DeniedDisadvantageOpponent)]
+        [InlineData(2, 4, false, false, ReachComparison.AdvantageOpponent)]
+        [InlineData(2, 4, false, true, ReachComparison.DeniedAdvantageOpponent)]
+        [InlineData(3, 3, true, true, ReachComparison.Equals)]
+        public void ReachIsComparedFromTheViewOfTheFighterShown(int ownReach, int opponentReach, bool ownPenalty, bool opponentPenalty, ReachComparison expected)
+        {
+            var own = Arena.Weapon("own", ownReach, WeaponSkillType.ShortSword).MakeWeapon();
+            var opponent = Arena.Weapon("opponent", opponentReach, WeaponSkillType.ShortSword).MakeWeapon();
+
+            Assert.Equal(expected, new OpponentReachComparer().CompareReach(own, opponent, ownPenalty, opponentPenalty));
+        }
+
+        private static string Text(MainFighterDetails screen, string part, string field, System.Type display = null)
+        {
+            var component = (Component)screen.Get(part);
+            object holder = display == null ? component : component.GetComponents<Component>().First(display.IsInstanceOfType);
+            return ((Text)holder.Get(field)).text;
+        }
+    }
+}

@@ -1,0 +1,98 @@
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+using UnityEngine.UI;
+using Vellezo.Dorvevan.Characters.Skills;
+using Vellezo.Dorvevan.Combat.Looting;
+using Vellezo.Dorvevan.Combat.Looting.Display;
+using Vellezo.Dorvevan.Combat.Looting.Display.UI;
+using Vellezo.Dorvevan.Equipment.Armors;
+using Vellezo.Dorvevan.Equipment.Weapons;
+using Vellezo.Dorvevan.Inventory.UI;
+using Vellezo.Dorvevan.Lull.Shop.UI;
+using Dorvevan.Tests.Characters;
+using Xunit;
+using static Dorvevan.Tests.Combat.Scene;
+using static Dorvevan.Tests.Equipment.Items;
+
+namespace Dorvevan.Tests.Combat
+{
+    public class LootingTests
+    {
+        private static WeaponTypeData Sword(string id, WeaponSkillType skill, int price)
+        {
+            var type = WeaponType(id, price);
+            ((WeaponCategoryData)type.Get("category")).Set("skillType", skill);
+            return type;
+        }
+
+        private static LootingDisplay LootDisplayPrefab()
+        {
+            var row = Make<ItemRow>(r => r
+                .Set("txtName", Ui<Text>())
+                .Set("picture", Make<ItemPicture>(p => p.Set("imgIcon", Ui<Image>()).Set("txtCraftingQuality", Ui<Text>()).Set("txtMaterialQuality", Ui<Text>())))
+                .Set("btnSelect", Ui<Button>()));
+            return Make<LootingDisplay>(d =>
+            {
+                var screen = d.gameObject.AddComponent<LootingScreenUI>()
+                    .Set("lootItemsContainer", Container())
+                    .Set("txtNoLoot", Ui<Text>())
+                    .Set("itemRowPrefab", row)
+                    .Set("detailsView", Make<LootItemDetailsView>(v => v.Set("detailsView", Make<ItemDetailsView>(i => i.Set("txtDetails", Ui<Text>()))).Set("canvasGroup", Ui<CanvasGroup>())))
+                    .Set("fightSpoilsTitle", "spoils")
+                    .Set("txtTitle", Ui<Text>())
+                    .Set("additionalMoney", Make<AdditionalMoneyText>(m => m.gameObject.AddComponent<Text>()))
+                    .Set("btnCloseLooting", Ui<Button>())
+                    .Set("btnUndoEquip", Ui<Button>());
+                d.Set("wrapperMaker", d.gameObject.AddComponent<LootWrapperMaker>()).Set("screenUI", screen);
+            });
+        }
+
+        [Fact]
+        public void CombatLootGoesToThePlayerAndItsScreenListsItUntilClosed()
+        {
+            var player = World.Player(money: 100);
+            var maker = Asset<PredefinedLootMaker>(m => m
+                .Set("weapons", new List<WeaponSpecificData> { Asset<WeaponSpecificData>(w => w.Set("weaponTypeData", Sword("gladius", WeaponSkillType.ShortSword, 80))) })
+                .Set("armors", new List<ArmorSpecificData>())
+                .Set("money", 30));
+            ILootProcessor processor = Asset<LootProcessor>(p => p.Set("lootDisplayPrefab", LootDisplayPrefab()));
+
+            ILoot loot = maker.MakeLoot();
+            processor.AcquireLoot(player, loot);
+            var display = processor.InstantiateLootDisplay();
+            bool closed = false;
+            display.Closed += (s, e) => closed = true;
+            display.DisplayCombatLoot(loot);
+
+            Assert.Equal(130, player.Money.Wealth);
+            Assert.Equal("gladius", player.Inventory.Weapon.Stash.GetItems().Single().ItemId);
+            var screen = ((LootingDisplay)display).GetComponent<LootingScreenUI>();
+            var rows = ((RectTransform)screen.Get("lootItemsContainer")).GetComponentsInChildren<ItemRow>();
+            Assert.Single(rows);
+            Assert.Equal("gladius", ((Text)rows[0].Get("txtName")).text);
+
+            ((Button)screen.Get("btnCloseLooting")).onClick.Invoke();
+            Assert.True(closed);
+        }
+
+        [Fact]
+        public void ADefeatedFoeLeavesHisArmorAndHisShortSwordsButOtherWeaponsOnlyAsScrapMoney()
+        {
+            var foe = World.Player(money: 0);
+            foe.Inventory.WearArmor(Armor("lorica", Vellezo.Dorvevan.Equipment.EquipmentType.Armor));
+            foe.Inventory.WieldWeapon(new Weapon(Sword("spatha", WeaponSkillType.LongSword, 100), null));
+            foe.Inventory.ToStorage(new Weapon(Sword("gladius", WeaponSkillType.ShortSword, 80), null));
+            var maker = Asset<DefeatedLootMaker>(m => m.Set("scrapper", Asset<LootMoneyScrapper>(s => s.Set("scrapMultiplier", 0.5f))));
+
+            ILoot loot = maker.MakeLoot();
+            Assert.True(loot.IsEmpty);
+            loot.PlunderDefeated(foe);
+
+            Assert.False(loot.IsEmpty);
+            Assert.Equal("lorica", loot.ContainedArmors.Single().ItemId);
+            Assert.Equal("gladius", loot.ContainedWeapons.Single().ItemId);
+            Assert.Equal(new Weapon(Sword("spatha", WeaponSkillType.LongSword, 100), null).Price() / 2, loot.MoneyEquivalent);
+        }
+    }
+}

@@ -1,0 +1,140 @@
+using System;
+using System.Collections.Generic;
+using PixelCrushers.DialogueSystem;
+using UnityEngine;
+using UnityEngine.UI;
+using Dorvevan.Tests.Characters;
+using Dorvevan.Tests.Equipment;
+using Vellezo.Dorvevan.Characters;
+using Vellezo.Dorvevan.Characters.Decorations;
+using Vellezo.Dorvevan.Characters.Decorations.Database;
+using Vellezo.Dorvevan.Common;
+using Vellezo.Dorvevan.Common.UI;
+using Vellezo.Dorvevan.Dialogue.Persistence;
+using Vellezo.Dorvevan.Equipment.Armors;
+using Vellezo.Dorvevan.Equipment.Shields;
+using Vellezo.Dorvevan.Equipment.Weapons;
+using Vellezo.Dorvevan.Management;
+using Vellezo.Dorvevan.Management.LevelLoading;
+using Vellezo.Dorvevan.Management.Persistence;
+using Vellezo.Dorvevan.Management.Persistence.Serializers;
+using Xunit;
+
+namespace Dorvevan.Tests.Management
+{
+    public class GamePersistenceTests : IDisposable
+    {
+        private readonly IDisposable data = Stage.TempData();
+
+        public void Dispose() => data.Dispose();
+
+        internal static FileGameSerializer FileSerializer() =>
+            Stage.Asset<FileGameSerializer>().Set("saveDir", "Saves").Set("fileName", "game.sav")
+                .Set("fileReaderFactory", Stage.Asset<BinaryLowLevelSerializerFactory>())
+                .Set("fileWriterFactory", Stage.Asset<BinaryLowLevelSerializerFactory>());
+
+        internal static FileHallOfFameSerializer HallOfFameSerializer(int sizeLimit = 10) =>
+            Stage.Asset<FileHallOfFameSerializer>().Set("sizeLimit", sizeLimit).Set("saveDir", "HallOfFame").Set("fileName", "hof.json")
+                .Set("tempFileName", "hof.tmp").Set("fileReaderFactory", Stage.Asset<JsonLowLevelSerializerFactory>())
+                .Set("fileWriterFactory", Stage.Asset<JsonLowLevelSerializerFactory>());
+
+        private static readonly ShieldTypeData Scutum = Items.Asset<ShieldTypeData>("scutum").Set("itemId", "scutum");
+
+        private static readonly WeaponTypeData Pilum = Items.WeaponType("pilum");
+
+        // The player of the game scene, with his shield and his hall of fame.
+        internal static PlayerCharacter Player(int money)
+        {
+            var player = World.Player(money: money);
+            player.Get("hofHandler").Set("hallOfFameSerializer", HallOfFameSerializer());
+            player.Inventory.HoldShield(new Shield(Scutum));
+            player.Inventory.Javelin.CarriedJavelin = new Weapon(Pilum, new PlainWeaponQuality(4, 6));
+            player.Inventory.CarryJavelins(2);
+            return player;
+        }
+
+        // The game management objects of the first scene, joined as GameInitializer joins them.
+        internal static (GamePersistence persistence, InputDisablingFlaggerOnLoad flagger) MakeGamePersistence(PlayerCharacter player, GameSerializer serializer)
+        {
+            var (loader, _, flagger) = SceneChangeTests.MakeManagement();
+            var savedOperator = (SavedGameLoadOperator)flagger.Get("savedLoadOperator");
+            savedOperator.Set("fader", Stage.Fader())
+                .Set("progressBar", Stage.Make<LoadingSlider>(s => s.Set("label", s.gameObject.AddComponent<Text>())));
+            var persistence = Stage.Make<GamePersistence>(p => p.Set("gameSerializer", serializer).Set("levelLoader", loader)
+                .Set("loadOperator", savedOperator).Set("player", player));
+            persistence.InitItemsDatabase(new ItemsDatabase(new List<ArmorTypeData>(), new List<WeaponTypeData> { Pilum }, new List<ShieldTypeData> { Scutum }));
+            persistence.InitDecorationsDatabase(new DecorationDatabase(new List<Decoration>()));
+            persistence.InitDialogueDataWrapper(new DialogueSystemDataWrapper());
+            persistence.CreateSaveStructureIfNotExists();
+            GameManagementLocator.ProvideGamePersistence(persistence);
+            GameManagementLocator.ProvideGameContextOverseer(new GameContextOverseer());
+            return (persistence, flagger);
+        }
+
+        [Fact]
+        public void ASavedGameLoadsBackThePlayerTheDialogueAndTheScene()
+        {
+            var player = Player(120);
+            var (persistence, flagger) = MakeGamePersistence(player, FileSerializer());
+            SceneChangeTests.LoadAndWait("Lull", flagger);
+            Lua.Run("Variable[\"SurvivedCarthagoNova\"] = true");
+            int carthagoNova = 0;
+            player.NarrationReporter.CarthagoNova += (s, e) => carthagoNova++;
+
+            persistence.Save();
+            player.Money.OverrideMoney(3);
+            player.SetPlayerName("Someone else");
+            player.Stats.Kill();
+            player.Inventory.ConsumeJavelin();
+            Lua.Run("Variable[\"SurvivedCarthagoNova\"] = false");
+            SceneChangeTests.LoadAndWait("Battle", flagger);
+
+            Assert.True(persistence.HasSavedGame);
+            persistence.Load();
+            Frames.Step();
+            Assert.True(flagger.IsInputDisabled);
+            Stage.StepUntil(() => !flagger.IsInputDisabled);
+
+            Assert.Equal(120, player.Money.Wealth);
+            Assert.Equal("Player", player.CharName);
+            Assert.True(player.Stats.Health > 0);
+            Assert.Equal(2, player.Inventory.Javelin.Javelins);
+            Assert.Equal("scutum", player.Inventory.Shield.HeldShield.ItemId);
+            Assert.True(DialogueLua.GetVariable("SurvivedCarthagoNova").AsBool);
+            Assert.Equal(1, carthagoNova);
+            Assert.Equal("Lull", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
+        }
+
+        [Fact]
+        public void QuittingSavesTheGameUnlessItCannotSaveNow()
+        {
+            var player = Player(77);
+            var (persistence, flagger) = MakeGamePersistence(player, FileSerializer());
+            SceneChangeTests.LoadAndWait("Lull", flagger);
+            var saver = Stage.Make<OnQuitSaver>();
+
+            saver.CanSaveNow = false;
+            Stage.Send(saver, "OnApplicationQuit");
+            Assert.False(persistence.HasSavedGame);
+
+            saver.CanSaveNow = true;
+            Stage.Send(saver, "OnApplicationQuit");
+            Assert.True(persistence.HasSavedGame);
+            Assert.Equal(77, GamePersistenceTests.FileSerializer().Read().SavedPlayer.Wealth);
+        }
+
+        [Fact]
+        public void ResetBringsThePlayerAndTheDialogueBackToTheGameStart()
+        {
+            var player = Player(50);
+            var (persistence, _) = MakeGamePersistence(player, FileSerializer());
+            player.Money.OverrideMoney(999);
+            Lua.Run("Variable[\"SurvivedCarthagoNova\"] = true");
+
+            persistence.Reset();
+
+            Assert.Equal(50, player.Money.Wealth);
+            Assert.False(DialogueLua.GetVariable("SurvivedCarthagoNova").AsBool);
+        }
+    }
+}

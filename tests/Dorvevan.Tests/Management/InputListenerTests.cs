@@ -1,0 +1,66 @@
+using UnityEngine;
+using UnityEngine.UI;
+using Vellezo.Dorvevan.Interface.UInput;
+using Vellezo.Dorvevan.Interface.UInput.Triggers;
+using Xunit;
+
+namespace Dorvevan.Tests.Management
+{
+    public class InputListenerTests
+    {
+        private static int Press(KeyCode key, Button button)
+        {
+            int clicks = 0;
+            button.onClick.AddListener(() => clicks++);
+            Input.keysDown.Add(key);
+            Frames.Step();
+            Input.keysDown.Clear();
+            button.onClick.RemoveAllListeners();
+            return clicks;
+        }
+
+        private static (InputListener listener, Button button) MakePanel()
+        {
+            var listener = Stage.Make<InputListener>();
+            var button = Stage.Make<Button>();
+            Stage.Make<ConfirmButtonKeyTrigger>(t => t.Set("listener", listener).Set("confirmButton", button));
+            Frames.Step(2);
+            return (listener, button);
+        }
+
+        [Fact]
+        public void TheLastOpenedListenerTakesTheKeysAndGivesThemBackWhenClosed()
+        {
+            var (_, _, flagger) = SceneChangeTests.MakeManagement();
+            InputListenerTrackerLocator.ProvideTracker(new InputListenerTracker(flagger));
+            var (_, mainButton) = MakePanel();
+            Assert.Equal(1, Press(KeyCode.Return, mainButton));
+
+            var (popup, popupButton) = MakePanel();
+            Assert.Equal(0, Press(KeyCode.Return, mainButton));
+            Assert.Equal(1, Press(KeyCode.Return, popupButton));
+
+            popup.gameObject.SetActive(false);
+            Frames.Step();
+            Assert.Equal(1, Press(KeyCode.Return, mainButton));
+        }
+
+        [Fact]
+        public void KeysAreIgnoredWhileLoadingAndOnANonInteractableButton()
+        {
+            var (_, _, flagger) = SceneChangeTests.MakeManagement();
+            InputListenerTrackerLocator.ProvideTracker(new InputListenerTracker(flagger));
+            var (_, button) = MakePanel();
+
+            Vellezo.Dorvevan.Management.GameManagementLocator.SceneChanger.LoadScene("Lull");
+            Frames.Step();
+            Assert.Equal(0, Press(KeyCode.Return, button));
+            Stage.StepUntil(() => !flagger.IsInputDisabled);
+
+            button.interactable = false;
+            Assert.Equal(0, Press(KeyCode.Return, button));
+            button.interactable = true;
+            Assert.Equal(1, Press(KeyCode.Return, button));
+        }
+    }
+}

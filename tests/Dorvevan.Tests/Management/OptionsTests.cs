@@ -1,0 +1,83 @@
+using System;
+using UnityEngine;
+using UnityEngine.UI;
+using Vellezo.Dorvevan.Assets.Scripts.Options.UI;
+using Vellezo.Dorvevan.Audio;
+using Vellezo.Dorvevan.Options;
+using Vellezo.Dorvevan.Options.Audio;
+using Vellezo.Dorvevan.Options.UI;
+using Xunit;
+
+namespace Dorvevan.Tests.Management
+{
+    public class OptionsTests : IDisposable
+    {
+        private readonly IDisposable data = Stage.TempData();
+
+        public void Dispose() => data.Dispose();
+
+        [Fact]
+        public void VolumeSlidersSetThePlayersVolumesAndKeepThem()
+        {
+            var sfxSource = Stage.Make<AudioSource>();
+            var musicSource = Stage.Make<AudioSource>();
+            musicSource.volume = 0.8f;
+            AudioPlayerLocator.ProvideSfxPlayer(new AudioPlayer(sfxSource, "sfxVolume", false));
+            AudioPlayerLocator.ProvideMusicPlayer(new AudioPlayer(musicSource, "musicVolume", true));
+            var sfxSlider = Stage.Make<VolumeSlider>();
+            var musicSlider = Stage.Make<VolumeSlider>();
+            Stage.Make<MainVolumeController>(c => c.Set("sfxSlider", sfxSlider).Set("musicSlider", musicSlider));
+            Frames.Step();
+            Assert.Equal(0.8f, musicSlider.GetComponent<Slider>().value);
+
+            sfxSlider.GetComponent<Slider>().value = 0.25f;
+            musicSlider.GetComponent<Slider>().value = 0.5f;
+
+            Assert.Equal(0.25f, sfxSource.volume);
+            Assert.Equal(0.5f, musicSource.volume);
+            Assert.Equal(0.25f, PlayerPrefs.GetFloat("sfxVolume"));
+            Assert.Equal(0.5f, PlayerPrefs.GetFloat("musicVolume"));
+        }
+
+        [Theory]
+        [InlineData(1f, 2f)]
+        [InlineData(0f, 0.5f)]
+        [InlineData(0.3f, 1f)]
+        public void CombatSpeedSliderStoresTheChosenSpeed(float position, float expectedSpeed)
+        {
+            var options = Stage.Asset<PrefCombatOptionsWrapper>().Set("combatSpeedOptionName", "combat.speed");
+            float announced = 0f;
+            options.CombatSpeedChanged += (s, speed) => announced = speed;
+            var slider = Stage.Make<CombatSpeedSlider>(c => c.Set("minSpeed", 0.5f).Set("normalSpeed", 1f).Set("maxSpeed", 2f)
+                .Set("combatOptionsWrapper", options)).GetComponent<Slider>();
+            Assert.Equal(0.5f, slider.normalizedValue);
+
+            slider.normalizedValue = position;
+
+            Assert.Equal(expectedSpeed, options.CurrentCombatSpeed);
+            Assert.Equal(expectedSpeed, announced);
+            Assert.Equal(expectedSpeed, ((ICombatOptionsWrapper)options).CurrentCombatSpeed);
+        }
+
+        [Fact]
+        public void DisplayAndInputTogglesApplyAndKeepTheirSetting()
+        {
+            var vsync = Stage.Make<ToggleVSync>(t => t.Set("vsyncOptionName", "vsync"));
+            var keyboard = Stage.Make<ForceKeyboardToggle>();
+            var timeScale = Stage.Make<TimeScaleSlider>();
+            Frames.Step();
+            Assert.True(vsync.GetComponent<Toggle>().isOn);
+            Assert.False(keyboard.GetComponent<Toggle>().isOn);
+
+            vsync.GetComponent<Toggle>().isOn = false;
+            keyboard.GetComponent<Toggle>().isOn = true;
+            timeScale.GetComponent<Slider>().value = 0.5f;
+
+            Assert.Equal(0, QualitySettings.vSyncCount);
+            Assert.Equal(0, PlayerPrefs.GetInt("vsync", 1));
+            Assert.True(PrefInputOptionsWrapper.IsForceKeyboardEnabled());
+            Assert.Equal(0.5f, Time.timeScale);
+            Time.timeScale = 1f;
+        }
+    }
+}

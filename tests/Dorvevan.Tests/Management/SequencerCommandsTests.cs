@@ -1,0 +1,91 @@
+using System;
+using PixelCrushers.DialogueSystem;
+using UnityEngine;
+using UnityEngine.UI;
+using Vellezo.Dorvevan.Audio;
+using Vellezo.Dorvevan.Common.UI;
+using Vellezo.Dorvevan.Dialogue;
+using Vellezo.Dorvevan.Dialogue.Extentions;
+using Vellezo.Dorvevan.Dialogue.UI;
+using Xunit;
+
+namespace Dorvevan.Tests.Management
+{
+    public class SequencerCommandsTests : IDisposable
+    {
+        private MainDialoguePanel window;
+
+        public void Dispose()
+        {
+            if (window != null)
+            {
+                UnityEngine.Object.Destroy(window.gameObject);
+            }
+        }
+
+        private static CheckOutcomeDisplayer Displayer() =>
+            Stage.Make<CheckOutcomeDisplayer>(d => d.Set("txtOutcome", Stage.Make<Text>()).Set("fader", Stage.Fader()).Set("displayTime", 0.1f));
+
+        // The main dialogue window of the dialogue scene, as the sequencer commands find it by its tag.
+        private MainDialoguePanel MakeDialogueWindow(AudioClip battle, AudioClip titles)
+        {
+            var panel = Stage.Make<MainDialoguePanel>(p =>
+            {
+                p.gameObject.tag = SequencerTags.MAIN_DIALOGUE_TAG;
+                p.Set("successDisplayer", Displayer()).Set("failureDisplayer", Displayer())
+                    .Set("skipDialogueButton", Stage.Make<SkipDialogueButton>(b => b.Set("canvasGroup", b.gameObject.AddComponent<CanvasGroup>())))
+                    .Set("openLogButtonShowController", Stage.Make<ShowOnConversationStart>(s => s.Set("canvasGroup", s.gameObject.AddComponent<CanvasGroup>())));
+                p.gameObject.AddComponent<DialogueJukebox>().Set("battleMusic", battle).Set("titlesMusic", titles);
+            });
+            panel.SkipDialogueButton.gameObject.SetActive(false);
+            window = panel;
+            return panel;
+        }
+
+        [Fact]
+        public void ALinesSequenceDrivesTheDialogueWindow()
+        {
+            var music = Stage.Make<AudioSource>();
+            AudioPlayerLocator.ProvideMusicPlayer(new AudioPlayer(music, "musicVolume", true));
+            var battle = new AudioClip();
+            var panel = MakeDialogueWindow(battle, new AudioClip());
+
+            DialogueManager.PlaySequence("CheckOutcome(success, Strength); AllowSkipping(); DisableLogButton(); ActionMusic()");
+            Frames.Step();
+
+            Assert.Equal("Strength", ((Text)panel.SuccessDisplayer.Get("txtOutcome")).text);
+            Assert.Equal(string.Empty, ((Text)panel.FailureDisplayer.Get("txtOutcome")).text ?? string.Empty);
+            Assert.True(panel.SkipDialogueButton.gameObject.activeSelf);
+            Assert.Equal(0f, ((CanvasGroup)panel.OpenLogButtonShowController.Get("canvasGroup")).alpha);
+            Assert.Same(battle, music.clip);
+            Assert.True(music.isPlaying);
+            Assert.Null(GameObject.Find("Sequencer: CheckOutcome"));
+        }
+
+        [Fact]
+        public void ChangeSceneCommandLoadsTheScene()
+        {
+            var (loader, _, flagger) = SceneChangeTests.MakeManagement();
+
+            DialogueManager.PlaySequence("ChangeScene(Camp)");
+            Frames.Step();
+            Stage.StepUntil(() => !flagger.IsInputDisabled);
+
+            Assert.Equal("Camp", loader.GetActiveSecondaryScene().name);
+        }
+
+        [Theory]
+        [InlineData("CheckOutcome(none)")]
+        [InlineData("CheckOutcome()")]
+        public void CheckOutcomeWithoutAnOutcomeShowsNothing(string sequence)
+        {
+            var panel = MakeDialogueWindow(new AudioClip(), new AudioClip());
+
+            DialogueManager.PlaySequence(sequence);
+            Frames.Step();
+
+            Assert.True(string.IsNullOrEmpty(((Text)panel.SuccessDisplayer.Get("txtOutcome")).text));
+            Assert.True(string.IsNullOrEmpty(((Text)panel.FailureDisplayer.Get("txtOutcome")).text));
+        }
+    }
+}
