@@ -13,7 +13,8 @@
 // - "fields": the asset's serialized fields by field name, with JsonUtility's rules (FromJsonOverwrite):
 //   public or [SerializeField] fields; absent fields keep their initial values; enums as numbers.
 // - A field holding a UnityEngine.Object (or an array/list of them) holds names: each is the asset of that name
-//   in the same bundle; a missing Sprite, AudioClip, Font or Texture is a blank placeholder of that name.
+//   in the same bundle (else in another bundle already loaded); a missing Sprite, AudioClip, Font or Texture is
+//   a blank placeholder of that name; any other missing name is null.
 // Loading creates every asset, fills the fields, then calls Awake and OnEnable as Unity does.
 using System;
 using System.Collections.Generic;
@@ -25,6 +26,8 @@ namespace UnityEngine
 {
     public sealed class AssetBundle : Object
     {
+        private static readonly List<AssetBundle> loadedBundles = new List<AssetBundle>();
+
         private readonly List<Object> assets = new List<Object>();
 
         private AssetBundle()
@@ -47,6 +50,7 @@ namespace UnityEngine
             }
 
             var bundle = new AssetBundle { name = Path.GetFileNameWithoutExtension(path) };
+            loadedBundles.Add(bundle);
             var entries = new List<(Object asset, string fields)>();
             foreach (var file in files)
             {
@@ -90,11 +94,14 @@ namespace UnityEngine
                 foreach (var asset in assets)
                     Destroy(asset);
             assets.Clear();
+            loadedBundles.Remove(this);
             Destroy(this);
         }
 
+        // An asset of this bundle, else of another loaded bundle, else a placeholder for missing art.
         private Object Resolve(string assetName, Type type) =>
-            assets.FirstOrDefault(a => a.name == assetName && type.IsInstanceOfType(a)) ?? JsonUtility.Placeholder(assetName, type);
+            assets.Concat(loadedBundles.SelectMany(b => b.assets)).FirstOrDefault(a => a.name == assetName && type.IsInstanceOfType(a))
+            ?? JsonUtility.Placeholder(assetName, type);
 
         private static Type FindType(string typeName)
         {

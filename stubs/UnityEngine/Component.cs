@@ -38,8 +38,7 @@ namespace UnityEngine
                 gameObjectRef.DestroyNow();
                 return;
             }
-            if (gameObjectRef.activeInHierarchy)
-                Activation.Disable(this);
+            Activation.Disable(this);
             Dispose();
         }
 

@@ -20,11 +20,8 @@ namespace UnityEngine
         internal Coroutine(MonoBehaviour owner, IEnumerator routine)
         {
             this.owner = owner;
-            Root = routine;
             stack.Push(routine);
         }
-
-        internal IEnumerator Root { get; }
 
         internal bool Done { get; private set; }
 

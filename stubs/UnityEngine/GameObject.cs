@@ -12,6 +12,7 @@ namespace UnityEngine
 
         internal readonly List<Component> components = new List<Component>();
         private bool active = true;
+        private bool destroying;
 
         public GameObject() : this("New Game Object")
         {
@@ -103,16 +104,13 @@ namespace UnityEngine
 
         internal override void DestroyNow()
         {
-            if (destroyed)
+            if (destroyed || destroying)
                 return;
+            destroying = true;
             var all = Hierarchy().ToList();
-            if (activeInHierarchy)
-            {
-                foreach (var go in all)
-                    if (go.activeInHierarchy)
-                        foreach (var c in go.components.ToArray())
-                            Activation.Disable(c);
-            }
+            foreach (var go in all)
+                foreach (var c in go.components.ToArray())
+                    Activation.Disable(c);
             transform.parent?.children.Remove(transform);
             foreach (var go in all)
                 foreach (var c in go.components.ToArray())

@@ -30,20 +30,11 @@ namespace UnityEngine
             coroutines.Remove(routine);
         }
 
-        public void StopCoroutine(IEnumerator routine)
-        {
-            foreach (var c in coroutines.ToArray())
-                if (c.Root == routine)
-                    StopCoroutine(c);
-        }
-
         public void StopAllCoroutines()
         {
             foreach (var c in coroutines.ToArray())
                 c.Stop();
             coroutines.Clear();
         }
-
-        public static void print(object message) => Debug.Log(message);
     }
 }

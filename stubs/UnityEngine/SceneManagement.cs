@@ -67,6 +67,8 @@ namespace UnityEngine.SceneManagement
 
         public static void LoadScene(string sceneName) => Load(sceneName, LoadSceneMode.Single);
 
+        public static void LoadScene(string sceneName, LoadSceneMode mode) => Load(sceneName, mode);
+
         public static AsyncOperation LoadSceneAsync(string sceneName, LoadSceneMode mode) => new AsyncOperation(() => Load(sceneName, mode));
 
         public static AsyncOperation UnloadSceneAsync(int sceneBuildIndex)

@@ -2,8 +2,16 @@ using UnityEngine;
 using Vellezo.Dorvevan.Characters;
 using Vellezo.Dorvevan.Characters.Anatomy;
 using Vellezo.Dorvevan.Characters.Attributes;
+using Vellezo.Dorvevan.Characters.Stats;
 using Vellezo.Dorvevan.Combat.Actions.Helpers;
+using Vellezo.Dorvevan.Combat.Actions.Helpers.AttackFactors;
+using Vellezo.Dorvevan.Combat.Actions.Helpers.CheckFormulas;
 using Vellezo.Dorvevan.Combat.Actions.Helpers.Shared;
+using Vellezo.Dorvevan.Combat.Actions.Helpers.Sub;
+using Vellezo.Dorvevan.Combat.Actions.Helpers.Support;
+using Vellezo.Dorvevan.Combat.Actions.Types.SubActions;
+using Vellezo.Dorvevan.Combat.Actions.Types.SubActions.Containers;
+using Vellezo.Dorvevan.Combat.Fighters.Regeneration;
 using Vellezo.Dorvevan.Combat.Actions.Input;
 using Vellezo.Dorvevan.Combat.Actions.Types;
 using Vellezo.Dorvevan.Combat.Messages.Containers;
@@ -44,7 +52,7 @@ namespace Dorvevan.Tests.Actions
         [Fact]
         public void AttackThatHitsWoundsTheDefenderAtThePeakOfTheDepiction()
         {
-            Open(checksSucceed: true);
+            Open(true);
             var (attacker, defender) = Duel();
             var aim = new ActionAim(attacker) { Target = defender, BpTarget = Torso(defender) };
             int damage = Mathf.FloorToInt(attacker.Inventory.Weapon.HeldWeapon.MinDamage * 1.5f);
@@ -58,6 +66,318 @@ namespace Dorvevan.Tests.Actions
             Assert.True(defender.Fighter.WasAttackedSinceLastAction);
             Assert.Equal(new[] { "attack.opening", "attack.success" }, Messages);
             Assert.Equal("defender loses " + damage, LogMessages[1]);
+        }
+
+        [Fact]
+        public void AttackThatMissesCostsTheAttackerStanceAndFatigue()
+        {
+            Open(false);
+            var (attacker, defender) = Duel();
+            bool ended = false;
+            attacker.Fighter.EndOfAction += (s, e) => ended = true;
+
+            Attack().MakeCommand(new ActionAim(attacker) { Target = defender, BpTarget = Torso(defender) }).Execute();
+            Depict();
+
+            Assert.True(ended);
+            Assert.Equal(30, defender.Stats.Health);
+            Assert.Equal(0.9f, attacker.Stats.Stance, 3);
+            Assert.Equal(2, attacker.Stats.Fatigue);
+            Assert.Equal(new[] { "attack.opening", "attack.failure" }, Messages);
+        }
+
+        private static ResistableEffectSet Sounds() =>
+            Asset<ResistableEffectSet>("Sounds").Set("success", Sound()).Set("failure", Sound()).Set("resisted", Sound());
+
+        private static ResistableActionMessageContainer Resistable(string action) =>
+            Container<ResistableActionMessageContainer>(action).Set("resist", Template(action + ".resist"));
+
+        private static SimpleMultiplierAttackFactor Factor() => Asset<SimpleMultiplierAttackFactor>("Factor").Set("multiplier", 1f);
+
+        // hit and contest: the feint lands, is resisted, or misses
+        [Theory]
+        [InlineData(new[] { true, true }, 0.8f, "feint.success")]
+        [InlineData(new[] { true, false }, 0.9f, "feint.resist")]
+        [InlineData(new[] { false }, 1f, "feint.failure")]
+        public void FeintMakesTheDefenderLoseStanceUnlessItMissesOrIsResisted(bool[] checks, float defenderStance, string message)
+        {
+            Open(checks);
+            var (attacker, defender) = Duel();
+            var subAction = Asset<FeintSubAction>("QuickFeint").Set("description", "feint.quick")
+                .Set("helper", Asset<FeintSubActionHelper>("QuickFeintHelper").Set("stanceLossMultiplier", 1f)
+                    .Set("checkFormula", Asset<QuickFeintCheckFormula>("Formula")).Set("attackFactor", Factor()))
+                .Set("feintMessageContainer", Resistable("feint"));
+            var feint = Asset<FeintActionType>("Feint").Set("description", "action.feint")
+                .Set("helper", Asset<FeintActionHelper>("FeintHelper").Set("mainSettings", Settings())
+                    .Set("scoreCalculator", ScoreCalculator()).Set("inCombatChecker", Checker()).Set("feintSounds", Sounds()))
+                .Set("subActionContainer", new FeintSubActionContainer().Set("subActions", new[] { subAction }));
+
+            feint.MakeCommand(new ActionAim(attacker) { Target = defender }, feint.SubActions[0]).Execute();
+            Depict();
+
+            Assert.Equal(defenderStance, defender.Stats.Stance, 3);
+            Assert.Equal(1f, attacker.Stats.Stance, 3);
+            Assert.Equal(1, attacker.Stats.Fatigue);
+            Assert.Equal(new[] { "feint.opening", message }, Messages);
+        }
+
+        // hit and contest: the knockdown lands, is resisted (both lose stance), or misses (the attacker loses stance)
+        [Theory]
+        [InlineData(new[] { true, true }, 0.7f, 1f, "knockdown.success")]
+        [InlineData(new[] { true, false }, 0.85f, 0.925f, "knockdown.resist")]
+        [InlineData(new[] { false }, 1f, 0.85f, "knockdown.failure")]
+        public void KnockdownTakesStanceFromTheLoser(bool[] checks, float defenderStance, float attackerStance, string message)
+        {
+            Open(checks);
+            var (attacker, defender) = Duel();
+            attacker.Body.NaturalParameters.Set("knockdownCoeff", 1f);
+            var subAction = Asset<KnockdownSubAction>("Shove").Set("description", "knockdown.shove")
+                .Set("helper", Asset<KnockdownSubActionHelper>("ShoveHelper").Set("victimStanceLossMultiplier", 1f)
+                    .Set("defenderOpposedCheckFactor", 1f).Set("attackFactor", Factor()))
+                .Set("knockdownMessageContainer", Resistable("knockdown"));
+            var knockdown = Asset<KnockdownActionType>("Knockdown").Set("description", "action.knockdown")
+                .Set("helper", Asset<KnockdownActionHelper>("KnockdownHelper").Set("mainSettings", Settings())
+                    .Set("scoreCalculator", ScoreCalculator()).Set("inCombatChecker", Checker())
+                    .Set("knockdownSupport", Asset<NaturalKnockdownSupport>("Natural")).Set("knockdownSounds", Sounds()))
+                .Set("subActionContainer", new KnockdownSubActionContainer().Set("subActions", new[] { subAction }));
+
+            knockdown.MakeCommand(new ActionAim(attacker) { Target = defender }, knockdown.SubActions[0]).Execute();
+            Depict();
+
+            Assert.Equal(defenderStance, defender.Stats.Stance, 3);
+            Assert.Equal(attackerStance, attacker.Stats.Stance, 3);
+            Assert.Equal(3, attacker.Stats.Fatigue);
+            Assert.Equal(new[] { "knockdown.opening", message }, Messages);
+        }
+
+        private static RecoverActionType Recover() =>
+            Asset<RecoverActionType>("Recover").Set("description", "action.recover")
+                .Set("helper", Asset<RecoverActionHelper>("RecoverHelper").Set("mainSettings", Settings())
+                    .Set("recoverCalculator", Asset<RecoverCalculator>("RecoverCalculator").Set("baseChance", 0.2f).Set("chanceDivisor", 100f)
+                        .Set("fatigueController", Asset<FatigueController>("Fatigue").Set("fatigueSettings", Tiers()))
+                        .Set("moodController", Asset<MoodController>("Mood").Set("moodSettings", Tiers()))
+                        .Set("minFailures", 3).Set("baseQuantity", 0.1f).Set("quantityDivisor", 250f)))
+                .Set("recoverMessageContainer", Container<BasicMessageContainer>("recover"));
+
+        [Fact]
+        public void RecoverGivesBackStanceWhenNotAttackedSinceTheLastAction()
+        {
+            Open(false);
+            var (soldier, _) = Duel();
+            soldier.Stats.Stance = 0.5f;
+
+            Recover().MakeCommand(new ActionAim(soldier)).Execute();
+            Depict();
+
+            Assert.Equal(0.5f + 0.1f + 50 / 250f, soldier.Stats.Stance, 3);
+            Assert.Equal(1, soldier.Stats.Fatigue);
+            Assert.Equal(new[] { "recover.opening", "recover.success" }, Messages);
+        }
+
+        [Fact]
+        public void FailedRecoverCountsTheFailureAndLeavesTheStance()
+        {
+            Open(false);
+            var (soldier, _) = Duel();
+            soldier.Stats.Stance = 0.5f;
+            soldier.Fighter.WasAttackedSinceLastAction = true;
+
+            Recover().MakeCommand(new ActionAim(soldier)).Execute();
+            Depict();
+
+            Assert.Equal(0.5f, soldier.Stats.Stance, 3);
+            Assert.Equal(1, soldier.Fighter.RecoverCounter.ConsecutiveRecoversFailed);
+            Assert.Equal(new[] { "recover.opening", "recover.failure" }, Messages);
+        }
+
+        [Theory]
+        [InlineData(true, 2, "respite.success")]
+        [InlineData(false, 3, "respite.failure")]
+        public void RespiteTakesAwayOneFatigueWhenItSucceeds(bool check, int fatigue, string message)
+        {
+            Open(check);
+            var (soldier, _) = Duel();
+            soldier.Stats.Fatigue = 3;
+            var respite = Asset<RespiteActionType>("Respite").Set("description", "action.respite")
+                .Set("helper", Asset<RespiteActionHelper>("RespiteHelper").Set("mainSettings", Settings())
+                    .Set("respiteDifficulty", 50).Set("inCombatChecker", Checker()))
+                .Set("respiteMessageContainer", Container<BasicMessageContainer>("respite"));
+
+            respite.MakeCommand(new ActionAim(soldier)).Execute();
+            Depict();
+
+            Assert.Equal(fatigue, soldier.Stats.Fatigue);
+            Assert.Equal(new[] { "respite.opening", message }, Messages);
+        }
+
+        [Fact]
+        public void PhalanxRegenerateHealsAndStartsTheCooldown()
+        {
+            Open(true);
+            var phalanx = Soldier("phalanx", regenerates: true);
+            var cooldown = phalanx.GetComponent<RegenerateCooldownRegulator>();
+            Frames.Step();
+            phalanx.Stats.Health = 20;
+            var regenerate = Asset<PhalanxRegenerateActionType>("Regenerate").Set("description", "action.regenerate")
+                .Set("helper", Asset<PhalanxRegenerateActionHelper>("RegenerateHelper").Set("mainSettings", Settings())
+                    .Set("regenerateMin", 4).Set("regenerateMax", 8).Set("cooldown", 3).Set("sound", Sound()))
+                .Set("regenerateMessageContainer", Container<BasicMessageContainer>("regenerate"));
+
+            regenerate.MakeCommand(new ActionAim(phalanx)).Execute();
+            Depict();
+
+            Assert.Equal(24, phalanx.Stats.Health);
+            Assert.True(cooldown.IsCooldown());
+            Assert.Equal(new[] { "regenerate.opening", "regenerate.success" }, Messages);
+        }
+
+        [Fact]
+        public void CloseInDoesNothingButEndTheAction()
+        {
+            Open(true);
+            var (soldier, _) = Duel();
+            bool ended = false;
+            soldier.Fighter.EndOfAction += (s, e) => ended = true;
+
+            Asset<CloseInActionType>("CloseIn").MakeCommand(new ActionAim(soldier)).Execute();
+            Depict();
+
+            Assert.True(ended);
+            Assert.Equal(1f, soldier.Stats.Stance, 3);
+            Assert.Equal(0, soldier.Stats.Fatigue);
+            Assert.Equal(new[] { string.Empty, string.Empty }, Messages);
+        }
+
+        private static ThrowActionType Throw()
+        {
+            var settings = Settings();
+            var helper = Asset<ThrowActionHelper>("ThrowHelper").Set("mainSettings", settings)
+                .Set("scoreCalculator", ScoreCalculator()).Set("inCombatChecker", Checker())
+                .Set("strengthDamageMultiplier", Asset<StrengthDamageMultiplier>("Strength")
+                    .Set("avgStrength", 50).Set("avgDamageMultiplier", 1f).Set("maxStrength", 100).Set("maxDamageMultiplier", 2f).Set("minDamage", 1))
+                .Set("armorBypassCalculator", Asset<ArmorBypassCalculator>("Bypass").Set("settings", settings.Get("armorBypassSettings")))
+                .Set("bodyPartTargetSelector", Asset<RangedTargetSelector>("Selector").Set("armorBypassSettings", settings.Get("armorBypassSettings")))
+                .Set("onTargetDifficulty", 40).Set("pickBodyPartDifficulty", 40).Set("criticalDifficulty", 60).Set("criticalMultiplier", 2f)
+                .Set("shieldBrokenJavelinCoeff", 1).Set("shieldBrokenShieldCoeff", 1).Set("shieldBrokenDefenderFactor", 1f).Set("defenderApproachQckFactor", 1f)
+                .Set("throwSounds", Asset<ThrowEffectSet>("ThrowSounds").Set("hit", Sound()).Set("metalArmorHit", Sound())
+                    .Set("nonMetalArmorHit", Sound()).Set("miss", Sound()).Set("shieldBroken", Sound()));
+            var container = Container<ThrowActionMessageContainer>("throw")
+                .Set("success", Template("throw.success", "[DEFENDER] loses [HP][ARMOR][CRITICAL]"))
+                .Set("failure", Template("throw.failure", "[ATTACKER] misses[APPROACH]"))
+                .Set("armor", Template("throw.armor")).Set("critical", Template("throw.critical", ", critical"))
+                .Set("shieldBroken", Template("throw.shield")).Set("failApproach", Template("throw.approach", ", [DEFENDER] closes in"));
+            return Asset<ThrowActionType>("Throw").Set("description", "action.throw").Set("helper", helper).Set("throwMessageContainer", container);
+        }
+
+        private static (Character thrower, Character defender) ThrowingDuel()
+        {
+            var (thrower, defender) = Duel();
+            thrower.Inventory.Javelin.CarriedJavelin = Weapon("pilum");
+            thrower.Inventory.CarryJavelins(3);
+            return (thrower, defender);
+        }
+
+        [Fact]
+        public void ThrowOnTargetHitsABodyPartAndSpendsAJavelin()
+        {
+            Open(true);
+            var (thrower, defender) = ThrowingDuel();
+            Torso(defender);
+            int damage = Mathf.FloorToInt(thrower.Inventory.Javelin.CarriedJavelin.MinDamage * 2 * 1.5f);
+
+            Throw().MakeCommand(new ActionAim(thrower) { Target = defender }).Execute();
+            Depict();
+
+            Assert.Equal(30 - damage, defender.Stats.Health);
+            Assert.Equal(2, thrower.Inventory.Javelin.Javelins);
+            Assert.Equal(new[] { "throw.opening", "throw.success" }, Messages);
+            Assert.Equal("defender loses " + damage + ", critical", LogMessages[1]);
+        }
+
+        [Fact]
+        public void ThrowOffTargetLetsTheDefenderCloseInOnTheUnpreparedThrower()
+        {
+            Open(false);
+            var (thrower, defender) = ThrowingDuel();
+
+            Throw().MakeCommand(new ActionAim(thrower) { Target = defender }).Execute();
+            Depict();
+
+            Assert.Equal(30, defender.Stats.Health);
+            Assert.Equal(2, thrower.Inventory.Javelin.Javelins);
+            Assert.Equal(0.95f, thrower.Stats.Stance, 3);
+            Assert.Equal("attacker misses, defender closes in", LogMessages[1]);
+        }
+
+        [Fact]
+        public void SpearwallPushThrowsTheDefenderOffBalance()
+        {
+            Open(true);
+            var (phalanx, defender) = Duel();
+            var push = Asset<PhalanxSpearwallPushActionType>("SpearwallPush").Set("description", "action.spearwall")
+                .Set("helper", Asset<PhalanxSpearwallPushActionHelper>("SpearwallHelper").Set("mainSettings", Settings())
+                    .Set("scoreCalculator", ScoreCalculator()).Set("inCombatChecker", Checker())
+                    .Set("attackFactor", Factor()).Set("stanceLossMultiplier", 1.5f).Set("sounds", Sounds()))
+                .Set("messageContainer", Resistable("spearwall"));
+
+            push.MakeCommand(new ActionAim(phalanx) { Target = defender }).Execute();
+            Depict();
+
+            Assert.Equal(1f - 0.3f * 1.5f, defender.Stats.Stance, 3);
+            Assert.Equal(1f, phalanx.Stats.Stance, 3);
+            Assert.Equal(new[] { "spearwall.opening", "spearwall.success" }, Messages);
+        }
+
+        [Fact]
+        public void AttackAgainstAPhalanxWoundsItsNearestMan()
+        {
+            Open(true);
+            var (attacker, phalanx) = Duel();
+            var attack = Asset<VsPhalanxAttackActionType>("VsPhalanxAttack").Set("description", "action.vsphalanx.attack")
+                .Set("helper", Asset<VsPhalanxAttackActionHelper>("VsPhalanxAttackHelper").Set("mainSettings", Settings())
+                    .Set("scoreCalculator", ScoreCalculator())
+                    .Set("strengthDamageMultiplier", Asset<StrengthDamageMultiplier>("Strength")
+                        .Set("avgStrength", 50).Set("avgDamageMultiplier", 1f).Set("maxStrength", 100).Set("maxDamageMultiplier", 2f).Set("minDamage", 1))
+                    .Set("attackFactor", Factor()).Set("failedStanceLossMultiplier", 1f).Set("damageMultiplier", 2f)
+                    .Set("attackSounds", Sounds()))
+                .Set("attackMessageContainer", Container<AttackMessageContainer>("vsphalanx").Set("armor", Template("vsphalanx.armor")));
+            int damage = attacker.Inventory.Weapon.HeldWeapon.MinDamage * 2;
+
+            attack.MakeCommand(new ActionAim(attacker) { Target = phalanx }).Execute();
+            Depict();
+
+            Assert.Equal(30 - damage, phalanx.Stats.Health);
+            Assert.Equal(2, attacker.Stats.Fatigue);
+            Assert.Equal(new[] { "vsphalanx.opening", "vsphalanx.success" }, Messages);
+        }
+
+        [Fact]
+        public void DecoyAndPushAgainstAPhalanxTakeStanceFromItsNearestMan()
+        {
+            Open(true);
+            var (attacker, phalanx) = Duel();
+            attacker.Body.NaturalParameters.Set("knockdownCoeff", 1f);
+            var decoy = Asset<VsPhalanxDecoyActionType>("Decoy").Set("description", "action.decoy")
+                .Set("helper", Asset<VsPhalanxDecoyActionHelper>("DecoyHelper").Set("mainSettings", Settings())
+                    .Set("scoreCalculator", ScoreCalculator()).Set("inCombatChecker", Checker()).Set("stanceLossMultiplier", 1f)
+                    .Set("checkFormula", Asset<QuickFeintCheckFormula>("Formula")).Set("attackFactor", Factor())
+                    .Set("knockdownSupport", Asset<NaturalKnockdownSupport>("Natural")).Set("sounds", Sounds()))
+                .Set("messageContainer", Resistable("decoy"));
+            var push = Asset<VsPhalanxPushActionType>("Push").Set("description", "action.push")
+                .Set("helper", Asset<VsPhalanxPushActionHelper>("PushHelper").Set("mainSettings", Settings())
+                    .Set("scoreCalculator", ScoreCalculator()).Set("inCombatChecker", Checker())
+                    .Set("knockdownSupport", Asset<NaturalKnockdownSupport>("Natural")).Set("attackFactor", Factor())
+                    .Set("victimStanceLossMultiplier", 1f).Set("attackerStanceLossMultiplier", 1f).Set("sounds", Sounds()))
+                .Set("messageContainer", Resistable("push"));
+
+            decoy.MakeCommand(new ActionAim(attacker) { Target = phalanx }).Execute();
+            Depict();
+            Assert.Equal(0.8f, phalanx.Stats.Stance, 3);
+
+            push.MakeCommand(new ActionAim(attacker) { Target = phalanx }).Execute();
+            Depict();
+            Assert.Equal(0.5f, phalanx.Stats.Stance, 3);
+            Assert.Equal(new[] { "decoy.opening", "decoy.success", "push.opening", "push.success" }, Messages);
         }
     }
 }

@@ -8,6 +8,7 @@ using Vellezo.Dorvevan.Characters.Stats;
 using Vellezo.Dorvevan.Characters.TypeFactories;
 using Vellezo.Dorvevan.Combat.Depictions;
 using Vellezo.Dorvevan.Combat.Fighters;
+using Vellezo.Dorvevan.Combat.Fighters.Regeneration;
 using Vellezo.Dorvevan.Combat.Messages;
 using Vellezo.Dorvevan.Combat.Messages.Containers;
 using Vellezo.Dorvevan.Combat.Settings;
@@ -21,17 +22,27 @@ using static Dorvevan.Tests.Equipment.Items;
 
 namespace Dorvevan.Tests.Actions
 {
-    // A dice that always lands the same way: every check succeeds (or fails), every interval gives its lower end.
+    // A dice whose checks land as told, in turn (the last one repeats); a sure or impossible chance lands as it must.
+    // Every interval gives its lower end.
     internal class Dice : IRandom
     {
-        private readonly bool success;
+        private readonly bool[] outcomes;
+        private int next;
 
-        public Dice(bool success) => this.success = success;
+        public Dice(params bool[] outcomes) => this.outcomes = outcomes;
 
-        public bool Roll(float p) => success;
+        public bool Roll(float p)
+        {
+            if (p >= 1f || p <= 0f)
+            {
+                return p >= 1f;
+            }
+            return outcomes[System.Math.Min(next++, outcomes.Length - 1)];
+        }
+
         public int RollInterval(int min, int max) => min;
         public float RollInterval(float min, float max) => min;
-        public bool RollOneToN(int n) => success;
+        public bool RollOneToN(int n) => Roll(1f / n);
     }
 
     // The combat scene's fighters and the assets of the combat actions, filled in as the designers fill them.
@@ -47,12 +58,12 @@ namespace Dorvevan.Tests.Actions
         }
 
         // Locators as the game start provides them; the dice decides every check.
-        public static void Open(bool checksSucceed)
+        public static void Open(params bool[] checks)
         {
             typeof(NullLocalizer).Assembly.GetType("Vellezo.Dorvevan.Interface.Localization.TranslationLocator")
                 .GetMethod("Provide", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic)
                 .Invoke(null, new object[] { new NullLocalizer() });
-            RandomLocator.ProvideRandomGenerator(new Dice(checksSucceed));
+            RandomLocator.ProvideRandomGenerator(new Dice(checks));
             AudioPlayerLocator.ProvideSfxPlayer(new AudioPlayer(new GameObject("sfx").AddComponent<AudioSource>(), "sfx"));
             Messages.Clear();
             LogMessages.Clear();
@@ -98,14 +109,25 @@ namespace Dorvevan.Tests.Actions
         public static T Container<T>(string action) where T : BasicMessageContainer, new() =>
             new T().Set("opening", Template(action + ".opening")).Set("success", Template(action + ".success")).Set("failure", Template(action + ".failure"));
 
+        // An asset as loaded from disk: its fields are set when it is enabled.
+        public static T Loaded<T>(T asset) where T : ScriptableObject
+        {
+            typeof(T).GetMethod("OnEnable", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)?.Invoke(asset, null);
+            return asset;
+        }
+
         // A soldier of the combat scene: the character, its fighter and its depiction on the same object.
-        public static Character Soldier(string name, int constitution = 30)
+        public static Character Soldier(string name, bool regenerates = false)
         {
             var character = Make<Character>(c =>
             {
                 c.gameObject.AddComponent<Fighter>().Set("spatialSettings", Spatial());
                 c.gameObject.AddComponent<CombatDepiction>();
-                c.Set("initialAttributes", Attributes(50).Set("constitution", constitution))
+                if (regenerates)
+                {
+                    c.gameObject.AddComponent<RegenerateCooldownRegulator>();
+                }
+                c.Set("initialAttributes", Attributes(50).Set("constitution", 30))
                     .Set("initialSkills", Skills(40))
                     .Set("initialStats", Asset<StatsDataInitializer>("Stats").Set("mood", 50).Set("virtue", 0))
                     .Set("invInitializer", Asset<InventoryInitializer>("Inventory").Set("inventoryMaker", HumanoidMaker())
@@ -113,7 +135,7 @@ namespace Dorvevan.Tests.Actions
                         .Set("storageWeapons", new List<Vellezo.Dorvevan.Equipment.Weapons.WeaponSpecificData>())
                         .Set("storageArmorPieces", new List<Vellezo.Dorvevan.Equipment.Armors.ArmorSpecificData>()))
                     .Set("charName", name)
-                    .Set("characterTypeFactory", Asset<HumanCharacterTypeFactory>("Humanoid").Set("body", Body()));
+                    .Set("characterTypeFactory", Asset<HumanCharacterTypeFactory>("Humanoid").Set("body", Loaded(Body().Set("parts", null))));
             });
             character.InitInventory(Weapon("gladius"), null);
             return character;

@@ -115,5 +115,28 @@ namespace Dorvevan.Tests.Characters
             Assert.Equal("galea0", player.Inventory.Helmet.WornItem.ItemId);
             Assert.Equal(101, player.Money.Wealth);
         }
+
+        [Theory]
+        [InlineData(1000, 98, 648)]
+        [InlineData(30, 50, 25)]
+        [InlineData(10, 50, 0)]
+        public void AnAttributeRisesWhilePointsAndLimitsAllowAndLoweringItRefunds(int points, int initial, int expectedSpent)
+        {
+            var tracker = new EnhancementPoints(points);
+            var attribute = new AttributeEnhancement(initial, new AttributeEnhancementHelper(tracker, World.Limits(), AttributeCost()));
+
+            attribute.Increase();
+            attribute.Increase();
+            attribute.Increase();
+
+            Assert.Equal(expectedSpent, tracker.Spent);
+            Assert.InRange(attribute.EnhancedValue, initial, 100);
+            while (attribute.CanDecrease())
+            {
+                attribute.Decrease();
+            }
+            Assert.Equal(0, tracker.Spent);
+            Assert.Equal(initial, attribute.EnhancedValue);
+        }
     }
 }

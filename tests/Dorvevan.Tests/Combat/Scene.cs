@@ -3,6 +3,10 @@ using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 using Vellezo.Dorvevan.Common.UI;
+using Vellezo.Dorvevan.Interface.Localization;
+using Vellezo.Dorvevan.Interface.UInput;
+using Vellezo.Dorvevan.Management;
+using Vellezo.Dorvevan.Management.LevelLoading;
 using Xunit;
 
 namespace Dorvevan.Tests.Combat
@@ -62,6 +66,23 @@ namespace Dorvevan.Tests.Combat
 
         public static PlainFader Fader() =>
             Make<PlainFader>(f => f.Set("fader", f.gameObject.AddComponent<CanvasGroup>()).Set("fadeDuration", 0.05f));
+
+        // The localizer the game's locator holds (the locator is internal to the game).
+        public static ILocalizer Translator() =>
+            (ILocalizer)typeof(ILocalizer).Assembly.GetType("Vellezo.Dorvevan.Interface.Localization.TranslationLocator")
+                .GetProperty("Translator", BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).GetValue(null);
+
+        // The input listeners' tracker, provided as the game's management provides it.
+        public static void ProvideInputTracker()
+        {
+            var firstLoader = new GameObject("FirstSceneLoader");
+            firstLoader.SetActive(false);
+            var flagger = Make<InputDisablingFlaggerOnLoad>(f => f
+                .Set("sceneChangerLoadOperator", Make<SceneChangeLoadOperator>(o => o.Set("fader", Fader())))
+                .Set("savedLoadOperator", Make<SavedGameLoadOperator>())
+                .Set("firstSceneLoadOperator", firstLoader.AddComponent<FirstSceneLoader>()));
+            InputListenerTrackerLocator.ProvideTracker(new InputListenerTracker(flagger));
+        }
 
         // Runs frames until done (as Unity would keep running them), failing if it never comes.
         public static void StepUntil(Func<bool> done, int maxFrames = 2000)

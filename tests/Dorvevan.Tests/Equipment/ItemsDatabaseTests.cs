@@ -12,7 +12,7 @@ namespace Dorvevan.Tests.Equipment
     {
         private const string Common = "Vellezo.Dorvevan.Equipment.";
 
-        // The item bundles in the streaming assets, as the game ships them; each type bundle holds the components its types use.
+        // The item bundles in the streaming assets, as the game ships them: the types refer to the components and common features loaded before.
         private static IItemsDatabase LoadDatabase()
         {
             var root = Path.Combine(Path.GetTempPath(), "dorvevan-items-" + Guid.NewGuid().ToString("N"));
@@ -23,26 +23,29 @@ namespace Dorvevan.Tests.Equipment
             string Asset(string name, string type, string fields) =>
                 "{ \"name\": \"" + name + "\", \"type\": \"" + Common + type + "\", \"fields\": { " + fields + " } }";
 
-            foreach (var empty in new[] { "common", "pictures", "armorcomponents", "weaponcomponents", "armorspecific", "weaponspecific" })
+            foreach (var empty in new[] { "pictures", "armorspecific", "weaponspecific" })
             {
                 Bundle(empty, string.Empty);
             }
-            string quality = Asset("Quality3", "Quality.FeatureQualityApplier", "\"baseQuality\": 3");
-            string multiplier = Asset("Mult", "Prices.PriceMultiplier", "\"positiveMult\": 0.2, \"negativeMult\": 0.8");
-            Bundle("armortypes", string.Join(",", quality, multiplier,
+            Bundle("common", string.Join(",",
+                Asset("Quality3", "Quality.FeatureQualityApplier", "\"baseQuality\": 3"),
+                Asset("Mult", "Prices.PriceMultiplier", "\"positiveMult\": 0.2, \"negativeMult\": 0.8")));
+            Bundle("armorcomponents", string.Join(",",
                 Asset("LoricaCover", "Armors.ArmorCover", "\"torso\": 4, \"arm\": 2"),
                 Asset("LoricaProtection", "Armors.ProtectionData", "\"damageProtection\": 3, \"antiArmorResistance\": 2"),
-                Asset("LoricaPenalty", "Armors.ArmorPenalty", "\"awareness\": 1, \"quickness\": 2"),
-                Asset("Lorica", "Armors.ArmorTypeData", "\"itemId\": \"lorica\", \"basePrice\": 100, \"qualityApplier\": \"Quality3\", " +
-                    "\"cover\": \"LoricaCover\", \"protection\": \"LoricaProtection\", \"materialQuality\": 3, \"penalties\": \"LoricaPenalty\", " +
-                    "\"armorType\": " + (int)EquipmentType.Armor + ", \"isMetal\": true, \"qualityPriceMult\": \"Mult\", \"coverPriceMult\": \"Mult\", \"penaltiesPriceMult\": \"Mult\"")));
-            Bundle("weapontypes", string.Join(",", quality, multiplier,
+                Asset("LoricaPenalty", "Armors.ArmorPenalty", "\"awareness\": 1, \"quickness\": 2")));
+            Bundle("weaponcomponents", string.Join(",",
                 Asset("SwordCategory", "Weapons.WeaponCategoryData", "\"reach\": 2, \"handiness\": 0.5"),
                 Asset("GladiusDamage", "Weapons.DamageData", "\"minDamage\": 2, \"maxDamage\": 6, \"antiArmor\": 1"),
-                Asset("GladiusQuality", "Weapons.WeaponQuality", "\"materialQuality\": 3, \"craftingQuality\": 3"),
+                Asset("GladiusQuality", "Weapons.WeaponQuality", "\"materialQuality\": 3, \"craftingQuality\": 3")));
+            Bundle("armortypes",
+                Asset("Lorica", "Armors.ArmorTypeData", "\"itemId\": \"lorica\", \"basePrice\": 100, \"qualityApplier\": \"Quality3\", " +
+                    "\"cover\": \"LoricaCover\", \"protection\": \"LoricaProtection\", \"materialQuality\": 3, \"penalties\": \"LoricaPenalty\", " +
+                    "\"armorType\": " + (int)EquipmentType.Armor + ", \"isMetal\": true, \"qualityPriceMult\": \"Mult\", \"coverPriceMult\": \"Mult\", \"penaltiesPriceMult\": \"Mult\""));
+            Bundle("weapontypes",
                 Asset("Gladius", "Weapons.WeaponTypeData", "\"itemId\": \"gladius\", \"basePrice\": 50, \"qualityApplier\": \"Quality3\", " +
                     "\"category\": \"SwordCategory\", \"damage\": \"GladiusDamage\", \"quality\": \"GladiusQuality\", \"weaponType\": 0, " +
-                    "\"materialQualityPriceMult\": \"Mult\", \"craftingQualityPriceMult\": \"Mult\"")));
+                    "\"materialQualityPriceMult\": \"Mult\", \"craftingQualityPriceMult\": \"Mult\""));
             Bundle("shieldtypes", Asset("Scutum", "Shields.ShieldTypeData", "\"itemId\": \"scutum\", \"basePrice\": 40, \"defense\": 0.4, \"knockdown\": 0.2"));
 
             var config = Items.Asset<AssetBundeItemsConfiguration>("ItemsConfig")

@@ -109,7 +109,7 @@ namespace Dorvevan.Tests.Equipment
             var weaponTab = Ui<WeaponSaleTab>(root, "WeaponTab");
             weaponTab.gameObject.GetComponent<Toggle>().isOn = true;
             weaponTab.Set("salesHandler", sales).Set("modalConfirmFactory", confirms)
-                .Set("equippedOnSaleConfirmData", Asset<ConfirmData>("EquippedOnSale")).Set("noBackupOnSaleConfirmData", Asset<ConfirmData>("NoBackupOnSale"))
+                .Set("equippedOnSaleConfirmData", Asset<ConfirmData>("EquippedOnSale").Set("stopShowingOptionName", "STOP_EQUIPPED_SALE")).Set("noBackupOnSaleConfirmData", Asset<ConfirmData>("NoBackupOnSale"))
                 .Set("labels", WeaponLabels());
             var armorTab = Ui<ArmorArmorSaleTab>(root, "ArmorTab").Set("salesHandler", sales).Set("modalConfirmFactory", confirms)
                 .Set("equippedOnSaleConfirmData", Asset<ConfirmData>("EquippedOnSale")).Set("labels", ArmorLabels());

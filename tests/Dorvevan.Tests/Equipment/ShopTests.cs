@@ -70,7 +70,27 @@ namespace Dorvevan.Tests.Equipment
             Assert.True(scene.Shop.HasItems);
             Assert.Equal("spatha", ((Text)scene.ShopItems.GetComponentsInChildren<ShopItemRow>().Single().Get("txtName")).text);
         }
-    }
+
+        [Fact]
+        public void SellingTheEquippedWeaponWieldsTheSpareOne()
+        {
+            System.Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH", System.IO.Directory.CreateTempSubdirectory().FullName);
+            PlayerPrefs.SetInt("STOP_EQUIPPED_SALE", 1);
+            var scene = Open(money: 100);
+            var spatha = Items.Weapon("spatha");
+            scene.Player.Inventory.ToStorage(spatha);
+
+            Click(scene.BtnSell);
+            Frames.Step();
+            var sales = scene.SaleScreen.GetComponentInChildren<SalesHandler>();
+            var equippedRow = ((RectTransform)sales.Get("inventoryItemsContainer")).GetComponentsInChildren<SellItemRow>()[0];
+            RightClick((RightClickButton)equippedRow.Get("rightClickButton"));
+            Click((Button)((SellingItemList)sales.Get("sellingItemList")).Get("btnConfirm"));
+
+            Assert.Same(spatha, scene.Player.Inventory.Weapon.HeldWeapon);
+            Assert.Empty(scene.Player.Inventory.Weapon.Stash.GetItems());
+            Assert.Equal(125, scene.Player.Money.Wealth);
+        }
 
         [Theory]
         [InlineData(10, 91)]

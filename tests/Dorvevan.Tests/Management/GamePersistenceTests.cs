@@ -26,6 +26,8 @@ namespace Dorvevan.Tests.Management
     {
         private readonly IDisposable data = Stage.TempData();
 
+        public GamePersistenceTests() => Stage.OpenManagementScene();
+
         public void Dispose() => data.Dispose();
 
         internal static FileGameSerializer FileSerializer() =>
@@ -84,7 +86,7 @@ namespace Dorvevan.Tests.Management
             persistence.Save();
             player.Money.OverrideMoney(3);
             player.SetPlayerName("Someone else");
-            player.Stats.Kill();
+            player.Stats.Mood = 5;
             player.Inventory.ConsumeJavelin();
             Lua.Run("Variable[\"SurvivedCarthagoNova\"] = false");
             SceneChangeTests.LoadAndWait("Battle", flagger);
@@ -97,7 +99,7 @@ namespace Dorvevan.Tests.Management
 
             Assert.Equal(120, player.Money.Wealth);
             Assert.Equal("Player", player.CharName);
-            Assert.True(player.Stats.Health > 0);
+            Assert.Equal(50, player.Stats.Mood);
             Assert.Equal(2, player.Inventory.Javelin.Javelins);
             Assert.Equal("scutum", player.Inventory.Shield.HeldShield.ItemId);
             Assert.True(DialogueLua.GetVariable("SurvivedCarthagoNova").AsBool);

@@ -8,6 +8,8 @@ namespace Dorvevan.Tests.Management
 {
     public class InputListenerTests
     {
+        public InputListenerTests() => Stage.OpenManagementScene();
+
         private static int Press(KeyCode key, Button button)
         {
             int clicks = 0;

@@ -8,6 +8,8 @@ namespace Dorvevan.Tests.Management
 {
     public class SceneChangeTests
     {
+        public SceneChangeTests() => Stage.OpenManagementScene();
+
         internal static (LevelLoader loader, SceneChangeLoadOperator fadeOperator, InputDisablingFlaggerOnLoad flagger) MakeManagement()
         {
             var loader = Stage.Make<LevelLoader>();

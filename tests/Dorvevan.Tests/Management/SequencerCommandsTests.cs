@@ -13,6 +13,8 @@ namespace Dorvevan.Tests.Management
 {
     public class SequencerCommandsTests : IDisposable
     {
+        public SequencerCommandsTests() => Stage.OpenManagementScene();
+
         private MainDialoguePanel window;
 
         public void Dispose()

@@ -18,6 +18,14 @@ namespace Dorvevan.Tests.Management
             return component;
         }
 
+        // A fresh first scene, active, for the objects made next: as in the game, the scenes that the level loader
+        // loads and unloads come above it and it stays.
+        public static void OpenManagementScene()
+        {
+            UnityEngine.SceneManagement.SceneManager.LoadScene("Management", UnityEngine.SceneManagement.LoadSceneMode.Additive);
+            UnityEngine.SceneManagement.SceneManager.SetActiveScene(UnityEngine.SceneManagement.SceneManager.GetSceneAt(UnityEngine.SceneManagement.SceneManager.sceneCount - 1));
+        }
+
         public static PlainFader Fader() =>
             Make<PlainFader>(f => f.Set("fader", f.gameObject.AddComponent<CanvasGroup>()).Set("fadeDuration", 0.05f));
 

@@ -33,6 +33,10 @@ namespace Vellezo.Dorvevan.Lull.Shop.UI
                     };
                     modalConfirmFactory.MakeModalConfirm(confirm);
                 }
+                else
+                {
+                    sellingItemList.PutItemOnSale(item);
+                }
             });
         }
     }

@@ -1,0 +1,158 @@
+using System.Collections.Generic;
+using UnityEngine;
+using Vellezo.Dorvevan.Battle.Score;
+using Vellezo.Dorvevan.Battle.Score.Goals;
+using Vellezo.Dorvevan.Characters;
+using Vellezo.Dorvevan.Characters.Checks;
+using Vellezo.Dorvevan.Characters.Skills;
+using Vellezo.Dorvevan.Characters.Training;
+using Vellezo.Dorvevan.Combat;
+using Vellezo.Dorvevan.Combat.ActionHandlers;
+using Vellezo.Dorvevan.Combat.CustomEvents;
+using Vellezo.Dorvevan.Combat.Fighters.Wimpy;
+using Vellezo.Dorvevan.Combat.Messages;
+using Vellezo.Dorvevan.Combat.Rotation;
+using Vellezo.Dorvevan.Combat.Settings;
+using Vellezo.Dorvevan.Combat.Timers;
+using Vellezo.Dorvevan.Common.UI;
+using Vellezo.Dorvevan.Characters.Decorations;
+using Vellezo.Dorvevan.Interface.Localization;
+using Vellezo.Dorvevan.Management.Alerts;
+using Vellezo.Dorvevan.Rng;
+using Dorvevan.Tests.Characters;
+using Xunit;
+using static Dorvevan.Tests.Combat.Scene;
+
+namespace Dorvevan.Tests.Combat
+{
+    public class EndOfCombatTests
+    {
+        private static (PlayerCharacter player, Character enemy, TurnHandler turns) Fight()
+        {
+            var player = Arena.Player<UIActionHandler>();
+            var enemy = Arena.Npc<AIActionHandler>("Enemy", Arena.Weapon("gladius", 2, WeaponSkillType.ShortSword));
+            Arena.Face(player, enemy);
+            Frames.Step();
+            return (player, enemy, new TurnHandler(player, new List<ICharacter> { enemy }, new List<ICharacter>(), Asset<MultiActionChecker>()));
+        }
+
+        [Fact]
+        public void RoundsFollowEachOtherUntilTheRotationWithAnUrgeBeforeIt()
+        {
+            var (_, _, turns) = Fight();
+            var rounds = new List<int>();
+            int urgedAtRound = 0;
+            bool rotation = false;
+            turns.StartRound += (s, e) => rounds.Add(e.Round);
+            turns.AlmostRotation += (s, e) => urgedAtRound = rounds.Count + 1;
+            turns.Rotation += (s, e) => rotation = true;
+            turns.SetRoundLimit(3, 1);
+
+            for (int i = 0; i < 3; i++)
+            {
+                turns.PrepareRound();
+            }
+            Assert.Equal(new[] { 1, 2, 3 }, rounds);
+            Assert.Equal(2, urgedAtRound);
+            Assert.False(rotation);
+
+            turns.PrepareRound();
+            Assert.True(rotation);
+            Assert.Equal(3, rounds.Count);
+        }
+
+        [Fact]
+        public void AFighterLosingAllHisHealthIsReportedDefeated()
+        {
+            var (_, enemy, turns) = Fight();
+            FighterDefeatedEventArgs defeat = null;
+            turns.FighterDefeated += (s, e) => defeat = e;
+
+            enemy.Stats.Health = 0;
+
+            Assert.Same(enemy, defeat.Defeated);
+            Assert.True(defeat.IsKilled);
+        }
+
+        [Theory]
+        [InlineData(5, false, false)]
+        [InlineData(6, false, true)]
+        [InlineData(8, true, false)]
+        public void ATimedCombatEndsAtItsRolledRound(int round, bool ends, bool urged)
+        {
+            var factory = Asset<TimedEndCombatFactory>(f => f.Set("roundMin", 8).Set("roundMax", 8));
+            var settings = Asset<RoundLimitsSettings>(s => s.Set("urgeRoundsLeft", 2));
+
+            ITimedEndCombat timedEnd = factory.MakeTimedEnd(new UnityRandom());
+
+            Assert.Equal(ends, timedEnd.IsRoundLimitReached(round));
+            Assert.Equal(urged, timedEnd.IsRoundLimitAlmostReached(round, settings));
+        }
+
+        [Theory]
+        [InlineData(-0.5f, 40)]
+        [InlineData(0f, 50)]
+        [InlineData(0.5f, 50)]
+        public void ATooDefensiveFighterLosesMoodAtTheEndOfHisTurns(float attitude, int mood)
+        {
+            var (player, _, _) = Fight();
+            var wimpy = player.gameObject.AddComponent<WimpyProcessor>();
+            wimpy.Set("settings", Asset<WimpySettings>(s => s.Set("minCoefficient", 10).Set("maxCoefficient", 10).Set("penaltyWimpyCoefficient", 10)
+                .Set("moodPenalty", 10).Set("logMessage", "ATTACKER loses MOOD")))
+                .Set("characterDataLoader", player.gameObject.AddComponent<WimpyCharacterDataLoader>());
+            Frames.Step();
+            string log = null;
+            System.EventHandler<ActionMessageEventArgs> listener = (s, e) => log = e.Message;
+            CombatMessageStream.LogMessage += listener;
+            player.Stats.Attitude = attitude;
+
+            player.Fighter.OnEndOfTurn();
+            CombatMessageStream.LogMessage -= listener;
+
+            Assert.Equal(mood, player.Stats.Mood);
+            Assert.Equal(mood < 50 ? "Player loses 10" : null, log);
+        }
+
+        [Fact]
+        public void ASimpleSoldierIsToldTheRotationEndsAndFallsBack()
+        {
+            var player = World.Player(ranks: World.Ranks(World.Rank(0, "miles").Set("rotationHandler",
+                Asset<SimpleRotationHandler>(h => h.Set("endRotationMessage", "Fall back!").Set("nextRotationMessage", "Forward!")))));
+            var alerts = new List<string>();
+            System.EventHandler<AlertEventArgs> listener = (s, e) => alerts.Add(e.Message);
+            AlertDispatcher.MessageDispatched += listener;
+            string outcome = null;
+
+            player.CurrentRotationEnd(() => outcome = "fall back", () => outcome = "keep fighting");
+            player.NextRotationBegin();
+            AlertDispatcher.MessageDispatched -= listener;
+
+            Assert.Equal("fall back", outcome);
+            Assert.Equal(new[] { "Fall back!", "Forward!" }, alerts);
+        }
+
+        [Theory]
+        [InlineData(10, 45)]
+        [InlineData(9, 42)]
+        public void AfterTheBattleTheScoreMeterRaisesTheCombatSkillsAndTheBonusOnlyIfItsGoalIsMet(int score, int skill)
+        {
+            var player = World.Player(skills: 40);
+            var meter = Make<ScoreMeter>(m => m
+                .Set("skillIncreaseMessage", Asset<SkillIncreaseMessage>(s => s.Set("skillLocalizationKeys", Asset<SkillLocalizationKeys>())
+                    .Set("skillIncreasedQtyTemplate", "skill up").Set("noticeEmbellisher", Asset<NoticeEmbellisher>()))));
+            meter.InitScoreMeter(2, Asset<SkillBonusGoal>(g => g.Set("skillBonus", 3).Set("scoreGoal", 10)), new DecorationGoal[0]);
+            meter.AddScore(score, false);
+            System.EventHandler<AlertEventArgs> listener = (s, e) => e.ActionOnContinue?.Invoke();
+            AlertDispatcher.MessageDispatched += listener;
+            bool fulfilled = false;
+            meter.Fullfilled += (s, e) => fulfilled = true;
+
+            meter.ProcessAfterBattle(player, null, Translator());
+            AlertDispatcher.MessageDispatched -= listener;
+
+            Assert.True(fulfilled);
+            Assert.Equal(skill, player.Skills.ShortSword);
+            Assert.Equal(skill, player.Skills.Javelin);
+        }
+    }
+}

@@ -1,0 +1,78 @@
+using System;
+using System.Linq;
+using PixelCrushers.DialogueSystem;
+using UnityEngine;
+using UnityEngine.UI;
+using Vellezo.Dorvevan.Audio;
+using Vellezo.Dorvevan.CustomFields;
+using Vellezo.Dorvevan.GameOver;
+using Vellezo.Dorvevan.GameOver.Points;
+using Vellezo.Dorvevan.GameOver.UI;
+using Vellezo.Dorvevan.HallOfFame;
+using Vellezo.Dorvevan.Management.Persistence.Data;
+using Vellezo.Dorvevan.Management.Persistence.Serializers;
+using Xunit;
+
+namespace Dorvevan.Tests.Management
+{
+    public class GameOverTests : IDisposable
+    {
+        private readonly IDisposable data = Stage.TempData();
+
+        public GameOverTests() => Stage.OpenManagementScene();
+
+        public void Dispose() => data.Dispose();
+
+        private static PointsSource Source() =>
+            Stage.Make<PointsSource>(s => s.Set("txtPoints", Stage.Make<Text>())
+                .Set("pointsAnimator", Stage.Make<Animator>()).Set("highlighterAnimator", Stage.Make<Animator>()));
+
+        // The game over prefab, as GameOverGenerator instantiates it.
+        private static GameOverMaster MakeGameOverMaster() =>
+            Stage.Make<GameOverMaster>(m => m
+                .Set("gameOverScreen", Stage.Make<GameOverScreen>(s => s.Set("initialPause", 0.02f).Set("fader", Stage.Fader())
+                    .Set("gameOverScreen", s.gameObject.AddComponent<CanvasGroup>())))
+                .Set("infoDisplay", Stage.Make<GameOverDisplay>(d => d.Set("txtPlayerName", Stage.Make<Text>())
+                    .Set("txtRank", Stage.Make<Text>()).Set("txtScore", Stage.Make<Text>())))
+                .Set("pointsAssigner", Stage.Make<PointsAnimatedAssignment>(p => p.Set("decorationsSource", Source())
+                    .Set("vanquishedSource", Source()).Set("rankSource", Source()).Set("retirementSource", Source())
+                    .Set("txtTotalScore", Stage.Make<Text>()).Set("sumDuration", 0.05f).Set("sumDelay", 0.01f).Set("sumIncrements", 5)
+                    .Set("pointsCounter", Stage.Make<AudioSource>())))
+                .Set("buttonClose", Stage.Make<Button>()));
+
+        [Fact]
+        public void WinningEndsTheGameRecordsItInTheHallAndLeadsThere()
+        {
+            var player = GamePersistenceTests.Player(100);
+            var (persistence, flagger) = GamePersistenceTests.MakeGamePersistence(player, GamePersistenceTests.FileSerializer());
+            var hofHandler = (PlayerHallOfFameHandler)player.Get("hofHandler");
+            hofHandler.Set("mainMenuScene", new SceneField().Set("sceneName", "MainMenu"))
+                .Set("hallOfFameScene", new SceneField().Set("sceneName", "HallOfFame"));
+            AudioPlayerLocator.ProvideSfxPlayer(new AudioPlayer(Stage.Make<AudioSource>(), "sfxVolume", false));
+            SceneChangeTests.LoadAndWait("Lull", flagger);
+            persistence.Save();
+            DialogueManager.StartConversation("Triumph");
+            var master = MakeGameOverMaster();
+            var close = (Button)master.Get("buttonClose");
+
+            Stage.Make<GameOverTrigger>(t => t.Set("gameOverMaster", master).Set("reason", SavedGameOverReason.Won));
+            Frames.Step();
+            Assert.False(close.gameObject.activeSelf);
+            Stage.StepUntil(() => close.gameObject.activeSelf);
+
+            Assert.False(DialogueManager.IsConversationActive);
+            Assert.False(persistence.HasSavedGame);
+            HallOfFameEntry entry = ((HallOfFameSerializer)hofHandler.Get("hallOfFameSerializer")).GetCurrentHallOfFame().Entries.Single();
+            Assert.Equal("Player", entry.PlayerName);
+            Assert.Equal(SavedGameOverReason.Won, entry.GameOverReason);
+            Assert.True(player.IsHallofFameEntry(entry.Timestamp));
+            Assert.Equal("Player", ((Text)master.Get("infoDisplay").Get("txtPlayerName")).text);
+
+            close.onClick.Invoke();
+            Stage.StepUntil(() => !flagger.IsInputDisabled);
+            Frames.Step();
+            Assert.Equal("HallOfFame", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
+            Assert.True(master == null);
+        }
+    }
+}

@@ -1,0 +1,121 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using UnityEngine.UI;
+using Dorvevan.Tests.Characters;
+using Vellezo.Dorvevan.Characters.Ranks;
+using Vellezo.Dorvevan.Common.Confirms;
+using Vellezo.Dorvevan.Common.UI;
+using Vellezo.Dorvevan.CustomFields;
+using Vellezo.Dorvevan.HallOfFame;
+using Vellezo.Dorvevan.HallOfFame.Exceptions;
+using Vellezo.Dorvevan.HallOfFame.UI;
+using Vellezo.Dorvevan.Management.Alerts;
+using Vellezo.Dorvevan.Management.Persistence.Data;
+using Vellezo.Dorvevan.Management.Persistence.Exceptions;
+using Vellezo.Dorvevan.Management.Persistence.Serializers;
+using Xunit;
+
+namespace Dorvevan.Tests.Management
+{
+    public class HallOfFameTests : IDisposable
+    {
+        private readonly IDisposable data = Stage.TempData();
+
+        public HallOfFameTests() => Stage.OpenManagementScene();
+
+        public void Dispose() => data.Dispose();
+
+        private static HallOfFameItem ItemPrefab() =>
+            Stage.Make<HallOfFameItem>(i => i.Set("imgIcon", Stage.Make<Image>()).Set("txtName", Stage.Make<Text>())
+                .Set("txtScore", Stage.Make<Text>()).Set("txtRank", Stage.Make<Text>()).Set("imgBackground", Stage.Make<Image>())
+                .Set("decorationsContainer", Stage.Make<EntryDecorationsContainer>())
+                .Set("iconsContainer", Stage.Asset<HallfOfFameEntryIconContainer>()).Set("btnToDetails", Stage.Make<Button>()));
+
+        private static HallOfFameEntry Entry(string name, int score, string scrt = null) =>
+            new HallOfFameEntry(name, 0, scrt, new SavedDecorationsCase(new List<SavedDecoration>()), new List<SavedVanquishedEnemy>(),
+                new List<SavedVanquishedEnemy>(), new List<SavedVanquishedEnemy>(), new HallOfFameEntryScoreTable(score, 0, 0, 0), 0);
+
+        [Fact]
+        public void AFallenPlayerIsRecordedAndShownInTheHall()
+        {
+            var player = GamePersistenceTests.Player(100);
+            var (persistence, flagger) = GamePersistenceTests.MakeGamePersistence(player, GamePersistenceTests.FileSerializer());
+            Frames.Step();
+            var hofSerializer = (FileHallOfFameSerializer)player.Get("hofHandler").Get("hallOfFameSerializer");
+            hofSerializer.WriteHallOfFame(new HallOfFameList(new List<HallOfFameEntry> { Entry("Gaius", 5000) }));
+
+            player.RegisterCauseOfDeath("killed_by_elephant");
+
+            var noEntries = Stage.Make<Text>();
+            var container = Stage.Make<HallOfFameContainer>(c => c.Set("entryItemPrefab", ItemPrefab()).Set("txtNoEntries", noEntries)
+                .Set("ranksData", World.Ranks(World.Rank(0, "miles"))).Set("highlightColor", new Color(1f, 0f, 0f, 1f)));
+            Stage.Make<HallOfFameMain>(m => m.Set("hallOfFameSerializer", hofSerializer).Set("btnClose", Stage.Make<Button>())
+                .Set("afterCloseScene", new SceneField().Set("sceneName", "MainMenu")).Set("hofContainer", container));
+            Frames.Step();
+
+            var items = container.GetComponentsInChildren<HallOfFameItem>();
+            Assert.Equal(new[] { "1. Gaius", "2. Player" }, items.Select(i => ((Text)i.Get("txtName")).text));
+            Assert.Equal("killed_by_elephant", hofSerializer.GetCurrentHallOfFame().Entries[1].GameOverDescription);
+            Assert.Equal(new Color(1f, 0f, 0f, 1f), ((Image)items[1].Get("imgBackground")).color);
+            Assert.False(noEntries.gameObject.activeSelf);
+        }
+
+        [Fact]
+        public void AFullHallKeepsTheBestScoresInOrder()
+        {
+            var hofSerializer = GamePersistenceTests.HallOfFameSerializer(sizeLimit: 2);
+            var producer = new HallOfFameProducer(hofSerializer);
+
+            Assert.True(producer.AddEntryIfQualify(Entry("Gaius", 200)));
+            Assert.True(producer.AddEntryIfQualify(Entry("Marcus", 300)));
+            Assert.False(producer.AddEntryIfQualify(Entry("Titus", 100)));
+            Assert.True(producer.AddEntryIfQualify(Entry("Quintus", 250)));
+
+            Assert.Equal(new[] { "Marcus", "Quintus" }, hofSerializer.GetCurrentHallOfFame().Entries.Select(e => e.PlayerName));
+        }
+
+        [Fact]
+        public void TheSameGameCannotEnterTheHallTwice()
+        {
+            var producer = new HallOfFameProducer(GamePersistenceTests.HallOfFameSerializer());
+            producer.AddEntryIfQualify(Entry("Gaius", 200, "abc"));
+
+            Assert.Throws<ExistingEntryException>(() => producer.AddEntryIfQualify(Entry("Gaius", 200, "abc")));
+        }
+
+        [Fact]
+        public void ACorruptedHallCanBeRestoredFromItsLastCopy()
+        {
+            World.ProvideLocalizer();
+            var hofSerializer = GamePersistenceTests.HallOfFameSerializer();
+            var okButton = Stage.Make<Button>();
+            var confirmPrefab = Stage.Make<ModalConfirm>(c => c.Set("questionText", Stage.Make<Text>()).Set("okButton", okButton)
+                .Set("cancelButton", Stage.Make<Button>()));
+            hofSerializer.Set("hofRestoreConfirmFactory", Stage.Asset<ModalConfirmFactory>().Set("modalConfirmPrefab", confirmPrefab)
+                .Set("stopOptionHandler", Stage.Asset<PrefConfirmOptionWrapper>()));
+            hofSerializer.WriteHallOfFame(new HallOfFameList(new List<HallOfFameEntry> { Entry("Gaius", 5000) }));
+            File.WriteAllText(Path.Combine(Application.persistentDataPath, "HallOfFame", "hof.json"), "{ broken");
+            var alerts = new List<AlertEventArgs>();
+            EventHandler<AlertEventArgs> collect = (s, e) => alerts.Add(e);
+            AlertDispatcher.MessageDispatched += collect;
+            try
+            {
+                var error = Assert.Throws<HallOfFameCorruptedException>(() => hofSerializer.GetCurrentHallOfFame());
+                Assert.NotNull(error.InnerException);
+
+                alerts.Single().ActionOnContinue();
+                okButton.onClick.Invoke();
+            }
+            finally
+            {
+                AlertDispatcher.MessageDispatched -= collect;
+            }
+
+            Assert.Equal("Gaius", hofSerializer.GetCurrentHallOfFame().Entries.Single().PlayerName);
+            Assert.Equal(2, alerts.Count);
+        }
+    }
+}
