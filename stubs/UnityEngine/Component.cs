@@ -55,7 +55,7 @@ namespace UnityEngine
             }
             destroyed = true;
             if (!(this is Transform))
-                gameObjectRef.components.Remove(this);
+                gameObjectRef.components.RemoveAll(c => ReferenceEquals(c, this)); // by reference: destroyed Objects all equal null
         }
     }
 

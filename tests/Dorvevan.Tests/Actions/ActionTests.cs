@@ -15,6 +15,7 @@ using Vellezo.Dorvevan.Combat.Fighters.Regeneration;
 using Vellezo.Dorvevan.Combat.Actions.Input;
 using Vellezo.Dorvevan.Combat.Actions.Types;
 using Vellezo.Dorvevan.Combat.Messages.Containers;
+using Vellezo.Dorvevan.Combat.Settings;
 using Vellezo.Dorvevan.Combat.Sfx;
 using Xunit;
 using static Dorvevan.Tests.Actions.Arena;
@@ -46,7 +47,7 @@ namespace Dorvevan.Tests.Actions
 
         private static BodyPartType Torso(Character defender)
         {
-            return ((BodyPartType)defender.Body.Get("torso")).Set("targetChance", 1f).Set("damageMultiplier", 1.5f);
+            return ((BodyPartType)defender.Body.Get("torso")).Set("targetChance", 1f).Set("damageMultiplier", 1.5f).Set("fatigueDamageMultiplier", 0.5f);
         }
 
         [Fact]
@@ -62,10 +63,33 @@ namespace Dorvevan.Tests.Actions
             Depict();
 
             Assert.Equal(30 - damage, defender.Stats.Health);
+            Assert.Equal(damage / 2, defender.Stats.Fatigue);
             Assert.Equal(2, attacker.Stats.Fatigue);
             Assert.True(defender.Fighter.WasAttackedSinceLastAction);
             Assert.Equal(new[] { "attack.opening", "attack.success" }, Messages);
             Assert.Equal("defender loses " + damage, LogMessages[1]);
+        }
+
+        [Fact]
+        public void ArmorThatIsNotBypassedAbsorbsPartOfTheDamage()
+        {
+            Open(true);
+            var (attacker, defender) = Duel();
+            defender.Inventory.WearArmor(Armor("lorica", Vellezo.Dorvevan.Equipment.EquipmentType.Armor));
+            var attack = Attack();
+            var helper = (AttackActionHelper)attack.Get("helper");
+            ((MainCombatSettings)helper.Get("mainSettings")).ArmorBypassSettings.Set("normalUnskilledLevel", 100);
+            ((AttackMessageContainer)attack.Get("attackMessageContainer"))
+                .Set("success", Template("hit[ARMOR]", "[DEFENDER] loses [HP][ARMOR]")).Set("armor", Template("armor absorbs [DP]", ", armor absorbs [DP]"));
+
+            attack.MakeCommand(new ActionAim(attacker) { Target = defender, BpTarget = Torso(defender) }).Execute();
+            Depict();
+
+            var log = System.Text.RegularExpressions.Regex.Match(LogMessages[1], @"^defender loses (\d+), armor absorbs (\d+)$");
+            Assert.True(log.Success, LogMessages[1]);
+            Assert.True(int.Parse(log.Groups[2].Value) > 0);
+            Assert.Equal(30 - int.Parse(log.Groups[1].Value), defender.Stats.Health);
+            Assert.Equal("hit" + System.Environment.NewLine + "armor absorbs " + log.Groups[2].Value, Messages[1]);
         }
 
         [Fact]

@@ -64,6 +64,7 @@ namespace Dorvevan.Tests.Actions
                 .GetMethod("Provide", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic)
                 .Invoke(null, new object[] { new NullLocalizer() });
             RandomLocator.ProvideRandomGenerator(new Dice(checks));
+            Time.timeScale = 1f;
             AudioPlayerLocator.ProvideSfxPlayer(new AudioPlayer(new GameObject("sfx").AddComponent<AudioSource>(), "sfx"));
             Messages.Clear();
             LogMessages.Clear();

@@ -8,6 +8,10 @@ using Vellezo.Dorvevan.Manual.Tooltips;
 using Vellezo.Dorvevan.Manual.Tooltips.CombatActions;
 using Vellezo.Dorvevan.Manual.Tooltips.CombatActions.Data;
 using Vellezo.Dorvevan.Manual.Tooltips.CombatNonActions;
+using Vellezo.Dorvevan.Combat.Actions.Helpers.Sub;
+using Vellezo.Dorvevan.Combat.Actions.Types.SubActions;
+using Vellezo.Dorvevan.Combat.Settings;
+using Vellezo.Dorvevan.Utils;
 using Xunit;
 using static Dorvevan.Tests.Characters.World;
 using static Dorvevan.Tests.Equipment.Items;
@@ -60,6 +64,27 @@ namespace Dorvevan.Tests.Actions
         }
 
         [Fact]
+        public void MovingThePointerOverTheElementRestartsTheTooltipDelay()
+        {
+            Input.mousePosition = Vector3.zero;
+            var container = Container();
+            container.gameObject.SetActive(false);
+            var trigger = Asset<TooltipTriggerFactory>("Triggers").Set("hoverDelay", 0.2f).AddTooltipTrigger(new GameObject("status"));
+            new CombatTooltipOpener(container, new NullCombatTooltipMaker()).SetTrigger(trigger);
+            var hover = (HoverTooltipTrigger)trigger;
+
+            hover.OnPointerEnter(Pointer());
+            Frames.Step(2);
+            Input.mousePosition = new Vector3(10f, 0f, 0f);
+            Frames.Step(3);
+            Assert.False(container.gameObject.activeSelf);
+
+            Frames.Step(6);
+            Assert.True(container.gameObject.activeSelf);
+            hover.OnPointerExit(Pointer());
+        }
+
+        [Fact]
         public void TooltipGeneratorPublishesItsMessageOnHoverAndRestoresTheMainText()
         {
             var output = Make<TextTooltipOutput>(o => o
@@ -102,6 +127,33 @@ namespace Dorvevan.Tests.Actions
 
             trigger.OnPointerUp(Pointer());
             Assert.False(container.gameObject.activeSelf);
+        }
+
+        [Theory]
+        [InlineData(1f, "20-30")]
+        [InlineData(2f, "40-60")]
+        public void SubActionTooltipShowsTheStanceLossScaledBySubActionAndTheFatigueCost(float multiplier, string loss)
+        {
+            var colorant = Asset<CombatTooltipColorant>("Colorant").Set("highlight", new Color(1f, 0f, 0f, 1f));
+            var data = Asset<TwoChecksActionTooltipData>("FeintTooltip")
+                .Set("tooltipTemplate", Asset<ActionTooltipTemplate>("Template").Set("colorant", colorant)
+                    .Set("successTitle", "tooltip.success").Set("failureTitle", "tooltip.failure")
+                    .Set("fatigueTitle", "tooltip.fatigue").Set("indicatorsTitle", "tooltip.indicators"))
+                .Set("lossSettings", Asset<StanceLossSettings>("Loss").Set("feintLossMin", 0.2f).Set("feintLossMax", 0.3f).Set("feintResistedCoeff", 0.5f))
+                .Set("fatigueSettings", Asset<FatigueCostSettings>("Fatigue").Set("feint", 1))
+                .Set("successContentTemplateText", "[STAT] loses [VALUE]").Set("damagedStatName", "stance")
+                .Set("failureText", "nothing happens");
+            var subAction = Asset<FeintSubAction>("QuickFeint").Set("description", "feint.quick").Set("tooltipData", data)
+                .Set("helper", Asset<FeintSubActionHelper>("Helper").Set("stanceLossMultiplier", multiplier));
+
+            var maker = subAction.MakeTooltipMaker("action.feint");
+
+            string red(string text) => UIHelper.RichTextEncloseColorTag(text, new Color(1f, 0f, 0f, 1f));
+            Assert.Equal("action.feint - feint.quick", maker.ComposeTitle());
+            string text = maker.ComposeText();
+            Assert.Contains(red("stance") + " loses " + red(loss), text);
+            Assert.Contains("nothing happens", text);
+            Assert.Contains("tooltip.fatigue</color> 1", text);
         }
     }
 }

@@ -12,6 +12,7 @@ using Vellezo.Dorvevan.Common;
 using Vellezo.Dorvevan.Common.UI;
 using Vellezo.Dorvevan.CustomFields;
 using Vellezo.Dorvevan.Management;
+using Vellezo.Dorvevan.Manual;
 using Vellezo.Dorvevan.Management.Persistence.Serializers;
 using Vellezo.Dorvevan.Rng;
 using Xunit;
@@ -56,7 +57,8 @@ namespace Dorvevan.Tests.Characters
 
             var attributesScreen = AttributesScreen(Generator());
             var nameScreen = World.Make<NameAssigner>(n => n.Set("btnConfirm", UI<Button>()).Set("btnBack", UI<Button>()).Set("typedName", UI<InputField>()));
-            var enhancementScreen = World.Make<EnhancementMain>(e => e.Set("mainScreen", World.Make<EnhancementMainUI>()));
+            var enhancementScreen = World.Make<EnhancementMain>(e => e.Set("mainScreen",
+                World.Make<EnhancementMainUI>(m => m.Set("btnHelp", UI<Button>()).Set("helpRunner", UI<EnhancementHelpRunner>()))));
             var creation = World.Make<CharacterCreationMain>(c => c
                 .Set("attributesGenerator", attributesScreen).Set("nameChoice", nameScreen).Set("characterEnhancement", enhancementScreen)
                 .Set("serializer", Asset<FileHallOfFameSerializer>("HallOfFame").Set("sizeLimit", 10).Set("saveDir", "hof").Set("fileName", "hof.dat").Set("tempFileName", "hof.tmp"))

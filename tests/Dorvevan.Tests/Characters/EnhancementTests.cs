@@ -62,6 +62,7 @@ namespace Dorvevan.Tests.Characters
                 .Set("attrContainerFactory", World.Make<AttributeEnhancementContainerFactory>(f => f.Set("costCalculator", AttributeCost()).Set("characterLimits", World.Limits()))));
             var skills = World.Make<SkillsEnhancementContainerUI>(c => c
                 .Set("swordEnhancementUI", SkillOption()).Set("shieldEnhancementUI", shieldMaster)
+                .Set("skillHelp", UI<EnhancementSkillHelp>()).Set("btnHelpNaturalSwordsman", UI<Button>()).Set("btnHelpShieldMaster", UI<Button>())
                 .Set("skillsContainerFactory", World.Make<SkillsEnhancementContainerFactory>(f => f.Set("enhancementData", Asset<SkillsEnhancementData>("Skills")
                     .Set("naturalSwordsman", new SkillEnhancementData().Set("cost", 30).Set("bonus", 10))
                     .Set("shieldMaster", new SkillEnhancementData().Set("cost", 20).Set("bonus", 10))))));

@@ -96,10 +96,9 @@ namespace Dorvevan.Tests.Combat
         public void ATooDefensiveFighterLosesMoodAtTheEndOfHisTurns(float attitude, int mood)
         {
             var (player, _, _) = Fight();
-            var wimpy = player.gameObject.AddComponent<WimpyProcessor>();
-            wimpy.Set("settings", Asset<WimpySettings>(s => s.Set("minCoefficient", 10).Set("maxCoefficient", 10).Set("penaltyWimpyCoefficient", 10)
-                .Set("moodPenalty", 10).Set("logMessage", "ATTACKER loses MOOD")))
-                .Set("characterDataLoader", player.gameObject.AddComponent<WimpyCharacterDataLoader>());
+            Attach<WimpyProcessor>(player.gameObject, w => w.Set("settings", Asset<WimpySettings>(s => s.Set("minCoefficient", 10).Set("maxCoefficient", 10).Set("penaltyWimpyCoefficient", 10)
+                .Set("moodPenalty", 10).Set("logMessage", "[ATTACKER] loses [MOOD]")))
+                .Set("characterDataLoader", player.gameObject.AddComponent<WimpyCharacterDataLoader>()));
             Frames.Step();
             string log = null;
             System.EventHandler<ActionMessageEventArgs> listener = (s, e) => log = e.Message;

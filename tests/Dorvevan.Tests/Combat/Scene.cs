@@ -35,6 +35,16 @@ namespace Dorvevan.Tests.Combat
             return component;
         }
 
+        // A component added to a scene object, its fields set before it wakes.
+        public static T Attach<T>(GameObject go, Action<T> fill) where T : Component
+        {
+            go.SetActive(false);
+            var component = go.AddComponent<T>();
+            fill(component);
+            go.SetActive(true);
+            return component;
+        }
+
         // A plain control (Text, Button, CanvasGroup...) on its own GameObject.
         public static T Ui<T>() where T : Component => new GameObject(typeof(T).Name).AddComponent<T>();
 

@@ -111,9 +111,9 @@ namespace Dorvevan.Tests.Equipment
             weaponTab.Set("salesHandler", sales).Set("modalConfirmFactory", confirms)
                 .Set("equippedOnSaleConfirmData", Asset<ConfirmData>("EquippedOnSale").Set("stopShowingOptionName", "STOP_EQUIPPED_SALE")).Set("noBackupOnSaleConfirmData", Asset<ConfirmData>("NoBackupOnSale"))
                 .Set("labels", WeaponLabels());
-            var armorTab = Ui<ArmorArmorSaleTab>(root, "ArmorTab").Set("salesHandler", sales).Set("modalConfirmFactory", confirms)
+            Ui<ArmorArmorSaleTab>(root, "ArmorTab").Set("salesHandler", sales).Set("modalConfirmFactory", confirms)
                 .Set("equippedOnSaleConfirmData", Asset<ConfirmData>("EquippedOnSale")).Set("labels", ArmorLabels());
-            var ui = root.AddComponent<MainSalesUI>().Set("salesHandler", sales).Set("btnClose", Ui<Button>(root, "Close"))
+            root.AddComponent<MainSalesUI>().Set("salesHandler", sales).Set("btnClose", Ui<Button>(root, "Close"))
                 .Set("btnHelp", Ui<Button>(root, "Help")).Set("helpAlerts", root.AddComponent<AlertSet>());
             return sales;
         }

@@ -29,9 +29,9 @@ namespace Dorvevan.Tests.Management
         public void Dispose() => data.Dispose();
 
         private static HallOfFameItem ItemPrefab() =>
-            Stage.Make<HallOfFameItem>(i => i.Set("imgIcon", Stage.Make<Image>()).Set("txtName", Stage.Make<Text>())
-                .Set("txtScore", Stage.Make<Text>()).Set("txtRank", Stage.Make<Text>()).Set("imgBackground", Stage.Make<Image>())
-                .Set("decorationsContainer", Stage.Make<EntryDecorationsContainer>())
+            Stage.Make<HallOfFameItem>(i => i.Set("imgIcon", Stage.Child<Image>(i)).Set("txtName", Stage.Child<Text>(i))
+                .Set("txtScore", Stage.Child<Text>(i)).Set("txtRank", Stage.Child<Text>(i)).Set("imgBackground", Stage.Child<Image>(i))
+                .Set("decorationsContainer", Stage.Child<EntryDecorationsContainer>(i))
                 .Set("iconsContainer", Stage.Asset<HallfOfFameEntryIconContainer>()).Set("btnToDetails", Stage.Make<Button>()));
 
         private static HallOfFameEntry Entry(string name, int score, string scrt = null) =>
@@ -59,7 +59,8 @@ namespace Dorvevan.Tests.Management
             var items = container.GetComponentsInChildren<HallOfFameItem>();
             Assert.Equal(new[] { "1. Gaius", "2. Player" }, items.Select(i => ((Text)i.Get("txtName")).text));
             Assert.Equal("killed_by_elephant", hofSerializer.GetCurrentHallOfFame().Entries[1].GameOverDescription);
-            Assert.Equal(new Color(1f, 0f, 0f, 1f), ((Image)items[1].Get("imgBackground")).color);
+            Assert.Equal(new Color(1f, 0f, 0f, 1f), ((Text)items[1].Get("txtName")).color);
+            Assert.NotEqual(new Color(1f, 0f, 0f, 1f), ((Text)items[0].Get("txtName")).color);
             Assert.False(noEntries.gameObject.activeSelf);
         }
 

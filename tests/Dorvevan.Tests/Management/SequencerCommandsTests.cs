@@ -3,6 +3,8 @@ using PixelCrushers.DialogueSystem;
 using UnityEngine;
 using UnityEngine.UI;
 using Vellezo.Dorvevan.Audio;
+using Vellezo.Dorvevan.Common;
+using Vellezo.Dorvevan.Common.Achievements;
 using Vellezo.Dorvevan.Common.UI;
 using Vellezo.Dorvevan.Dialogue;
 using Vellezo.Dorvevan.Dialogue.Extentions;
@@ -74,6 +76,43 @@ namespace Dorvevan.Tests.Management
             Stage.StepUntil(() => !flagger.IsInputDisabled);
 
             Assert.Equal("Camp", loader.GetActiveSecondaryScene().name);
+        }
+
+        [Fact]
+        public void AConversationStopsTheSceneUIAndBackToPreviousContextResumesAndSavesIt()
+        {
+            using (Stage.TempData())
+            {
+                var player = GamePersistenceTests.Player(100);
+                var (persistence, flagger) = GamePersistenceTests.MakeGamePersistence(player, GamePersistenceTests.FileSerializer());
+                SceneChangeTests.LoadAndWait("Lull", flagger);
+                var sceneUI = Stage.Make<SecondarySceneUIController>();
+                var listener = Stage.Make<DialogueManagerConversationListener>();
+                Frames.Step();
+
+                Stage.Send(listener, "OnConversationStart", (Transform)null);
+                Assert.False(sceneUI.gameObject.activeSelf);
+                DialogueManager.PlaySequence("BackToPreviousContext()");
+                Frames.Step();
+
+                Assert.True(sceneUI.gameObject.activeSelf);
+                Assert.True(persistence.HasSavedGame);
+            }
+        }
+
+        [Theory]
+        [InlineData("CARTHAGO_NOVA", nameof(INarrationReporter.CarthagoNova))]
+        [InlineData("CONSUL", nameof(INarrationReporter.Consul))]
+        public void SignalEvtReportsTheFeatOfThePlayer(string feat, string reportedEvent)
+        {
+            var player = GamePersistenceTests.Player(100);
+            int reported = 0;
+            typeof(INarrationReporter).GetEvent(reportedEvent).AddEventHandler(player.NarrationReporter, new EventHandler((s, e) => reported++));
+
+            DialogueManager.PlaySequence("SignalEvt(" + feat + ")");
+            Frames.Step();
+
+            Assert.Equal(1, reported);
         }
 
         [Theory]

@@ -18,6 +18,14 @@ namespace Dorvevan.Tests.Management
             return component;
         }
 
+        // A component on a child of the parent's GameObject, as part of the same prefab.
+        public static T Child<T>(Component parent) where T : Component
+        {
+            var component = new GameObject(typeof(T).Name).AddComponent<T>();
+            component.transform.SetParent(parent.transform, false);
+            return component;
+        }
+
         // A fresh first scene, active, for the objects made next: as in the game, the scenes that the level loader
         // loads and unloads come above it and it stays.
         public static void OpenManagementScene()
@@ -51,9 +59,9 @@ namespace Dorvevan.Tests.Management
         }
 
         // Calls a message handler as Unity would send it.
-        public static void Send(Component target, string message) =>
+        public static void Send(Component target, string message, params object[] arguments) =>
             target.GetType().GetMethod(message, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic)
-                .Invoke(target, null);
+                .Invoke(target, arguments.Length == 0 ? null : arguments);
 
         // Runs frames until done (as Unity would keep running them), failing if it never comes.
         public static void StepUntil(Func<bool> done, int maxFrames = 1000)

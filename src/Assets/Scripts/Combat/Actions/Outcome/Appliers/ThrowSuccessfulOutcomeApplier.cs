@@ -17,6 +17,7 @@ namespace Vellezo.Dorvevan.Combat.Actions.Outcome.Appliers
             data.Attacker.Stats.Fatigue += data.FatigueCost;
             data.Target.Fighter.WasAttackedSinceLastAction = true;
             data.Target.Fighter.SuccessfullyAttacked(data.Attacker.IsThePlayer);
+            data.Target.Stats.Fatigue += data.BpTarget.FatigueDamage(data.Damage);
             data.Target.Stats.Health -= data.Damage;
         }
     }

@@ -4,7 +4,6 @@ namespace Vellezo.Dorvevan.Combat.UI.Sliders
 {
     public interface IAttitudeSlider
     {
-        void AttitudeChange();
         void LoadStats(StatSet statSet);
         void UnloadStats();
     }

@@ -1,0 +1,80 @@
+using System;
+using System.Collections.Generic;
+using PixelCrushers.DialogueSystem;
+using UnityEngine;
+using Dorvevan.Tests.Equipment;
+using Vellezo.Dorvevan.Characters.Generators.Spawn.OnDefeat;
+using Vellezo.Dorvevan.Characters.LuaFunctions;
+using Vellezo.Dorvevan.Characters.LuaFunctions.Data;
+using Vellezo.Dorvevan.CustomFields;
+using Vellezo.Dorvevan.Equipment;
+using Vellezo.Dorvevan.Equipment.Armors;
+using Vellezo.Dorvevan.Equipment.Shields;
+using Vellezo.Dorvevan.Equipment.Weapons;
+using Vellezo.Dorvevan.HallOfFame;
+using Vellezo.Dorvevan.Management.Persistence.Data;
+using Vellezo.Dorvevan.Management.Persistence.Serializers;
+using Xunit;
+
+namespace Dorvevan.Tests.Management
+{
+    public class LuaFunctionsTests : IDisposable
+    {
+        private readonly IDisposable data = Stage.TempData();
+
+        public LuaFunctionsTests() => Stage.OpenManagementScene();
+
+        public void Dispose() => data.Dispose();
+
+        [Fact]
+        public void RetirementAskedByADialogueEndsTheCareerAndLoadsTheRetirementScene()
+        {
+            var player = GamePersistenceTests.Player(100);
+            var (persistence, flagger) = GamePersistenceTests.MakeGamePersistence(player, GamePersistenceTests.FileSerializer());
+            SceneChangeTests.LoadAndWait("Lull", flagger);
+            persistence.Save();
+            Lua.Run("Variable[\"CurrentCampaign\"] = 2");
+            Stage.Make<LuaAfterCampaign>(l => l.Set("retirementScene", new SceneField().Set("sceneName", "Retirement"))
+                .Set("nextCampaignScene", new SceneField().Set("sceneName", "Africa")));
+
+            Lua.Run("Retirement(\"campaign_hispania\")");
+            Stage.StepUntil(() => !flagger.IsInputDisabled);
+            Frames.Step();
+
+            var entry = ((HallOfFameSerializer)player.Get("hofHandler").Get("hallOfFameSerializer")).GetCurrentHallOfFame().Entries[0];
+            Assert.Equal(SavedGameOverReason.Retired, entry.GameOverReason);
+            Assert.Equal("campaign_hispania", entry.GameOverDescription);
+            Assert.Equal(200, entry.ScoreComponents.MoneyScore);
+            Assert.False(persistence.HasSavedGame);
+            Assert.Equal("Retirement", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
+        }
+
+        [Fact]
+        public void ItemsGivenByADialogueGoToThePlayersInventory()
+        {
+            var player = GamePersistenceTests.Player(100);
+            var galea = Items.ArmorType("galea", EquipmentType.Helmet, 1, 0);
+            var armors = Stage.Asset<LuaObtainedArmorsSet>().Set("armorPieces", new List<LuaObtainedArmorPiece>
+            {
+                new LuaObtainedArmorPiece().Set("luaId", "centurionHelmet")
+                    .Set("specificArmorPiece", Stage.Asset<ArmorSpecificData>().Set("armorTypeData", galea))
+            });
+            var lua = Stage.Make<LuaInventory>(l => l.Set("obtainedArmors", armors));
+            lua.RegisterItemDatabase(new ItemsDatabase(new List<ArmorTypeData>(), new List<WeaponTypeData>(),
+                new List<ShieldTypeData> { Items.Asset<ShieldTypeData>("parma").Set("itemId", "parma") }));
+
+            Lua.Run("ObtainArmor(\"centurionHelmet\"); ObtainShield(\"parma\")");
+
+            Assert.Contains(player.Inventory.Helmet.Stash.GetItems(), a => a.ItemId == "galea");
+            Assert.Equal("parma", player.Inventory.Shield.HeldShield.ItemId);
+        }
+
+        [Fact]
+        public void AnOnDefeatExecutorRunsItsLua()
+        {
+            new LuaOnDefeatExecutor("Variable[\"KilledGiant\"] = true").Execute();
+
+            Assert.True(DialogueLua.GetVariable("KilledGiant").AsBool);
+        }
+    }
+}
