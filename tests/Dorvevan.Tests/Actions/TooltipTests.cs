@@ -82,6 +82,7 @@ namespace Dorvevan.Tests.Actions
             Frames.Step(6);
             Assert.True(container.gameObject.activeSelf);
             hover.OnPointerExit(Pointer());
+            Input.mousePosition = Vector3.zero;
         }
 
         [Fact]

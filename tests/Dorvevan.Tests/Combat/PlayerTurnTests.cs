@@ -8,7 +8,11 @@ using Vellezo.Dorvevan.Combat.Actions.Helpers;
 using Vellezo.Dorvevan.Combat.Actions.Types;
 using Vellezo.Dorvevan.Combat.CustomEvents;
 using Vellezo.Dorvevan.Combat.UI;
+using Vellezo.Dorvevan.Combat.Depictions;
 using Vellezo.Dorvevan.Combat.UI.Buttons;
+using Vellezo.Dorvevan.Combat.UI.Effects;
+using Vellezo.Dorvevan.Combat.UI.Messages;
+using Vellezo.Dorvevan.Combat.UI.Stats.Texts;
 using Vellezo.Dorvevan.Combat.UI.Targeting;
 using Vellezo.Dorvevan.Combat.UI.Texts;
 using Vellezo.Dorvevan.Interface.UInput;
@@ -26,7 +30,7 @@ namespace Dorvevan.Tests.Combat
             Make<ActionContainerFader>(f => f.Set("canvasGroup", f.gameObject.AddComponent<CanvasGroup>()).Set("fadeDuration", 0.05f));
 
         // The combat UI of the combat scene, with its action choice containers.
-        private static CombatUI MakeCombatUI()
+        private static CombatUI MakeCombatUI(FighterUI fighterUIPrefab = null, TargetSelectionGroup targets = null)
         {
             var listener = Make<InputListener>();
             var hotkeys = Make<ActionChoiceHotkeyManagerFactory>();
@@ -37,16 +41,81 @@ namespace Dorvevan.Tests.Combat
                 .Set("actionInputListener", listener).Set("actionChoiceHotkeyManagerFactory", hotkeys));
             var button = Make<ActionButton>(b => b.gameObject.AddComponent<Button>());
             button.Set("maxLabelLength", 20).Set("text", Ui<Text>()).Set("tooltipTriggerFactory", Asset<TooltipTriggerFactory>());
-            FighterPlacement Placement() => Make<FighterPlacement>(p => p.Set("fader", Fader()).Set("detailsLauncher", Make<FighterDetailsLauncherButton>())
-                .gameObject.AddComponent<AllyContainer>());
+            FighterPlacement Placement(TargetSelector selector = null) => Make<FighterPlacement>(p =>
+            {
+                p.Set("fader", Fader()).Set("detailsLauncher", Make<FighterDetailsLauncherButton>());
+                if (selector == null)
+                {
+                    p.gameObject.AddComponent<AllyContainer>();
+                }
+                else
+                {
+                    p.gameObject.AddComponent<EnemyContainer>().Set("targetSelector", selector);
+                }
+            });
+            var selectors = new List<TargetSelector>
+            {
+                Make<TargetSelector>(t => t.Set("canvasGroup", t.gameObject.AddComponent<CanvasGroup>())),
+                Make<TargetSelector>(t => t.Set("canvasGroup", t.gameObject.AddComponent<CanvasGroup>())),
+                Make<TargetSelector>(t => t.Set("canvasGroup", t.gameObject.AddComponent<CanvasGroup>()))
+            };
             return Make<CombatUI>(ui => ui.Set("choiceContainer", choices)
                 .Set("actionBtnPrefab", button)
                 .Set("actionEstimatePrefab", Make<ActionTextEstimate>())
-                .Set("fighterUIPrefab", Make<FighterUI>())
+                .Set("fighterUIPrefab", fighterUIPrefab ?? Make<FighterUI>())
                 .Set("playerUI", Placement()).Set("leftAllyUI", Placement()).Set("rightAllyUI", Placement())
-                .Set("enemyUI", Placement()).Set("leftEnemyUI", Placement()).Set("rightEnemyUI", Placement())
-                .Set("targetSelectionGroup", Make<TargetSelectionGroup>(t => t.Set("targetSelectors", new List<TargetSelector>()).Set("canvasGroup", Ui<CanvasGroup>())))
+                .Set("enemyUI", Placement(selectors[0])).Set("leftEnemyUI", Placement(selectors[1])).Set("rightEnemyUI", Placement(selectors[2]))
+                .Set("targetSelectionGroup", Make<TargetSelectionGroup>(t => t.Set("targetSelectors", selectors).Set("canvasGroup", Ui<CanvasGroup>())))
                 .Set("canvasGroup", Ui<CanvasGroup>()));
+        }
+
+        // The fighter UI prefab: its parts are children of it, so that each placement gets its own copy.
+        internal static FighterUI FighterUIPrefab()
+        {
+            return Make<FighterUI>(f =>
+            {
+                T Part<T>() where T : Component
+                {
+                    var go = new GameObject(typeof(T).Name);
+                    go.transform.SetParent(f.transform);
+                    return go.AddComponent<T>();
+                }
+                FighterHighlighter Highlighter() { var h = Part<FighterHighlighter>(); h.gameObject.AddComponent<CanvasGroup>(); h.gameObject.AddComponent<Animator>(); return h; }
+                var ko = Part<CanvasGroup>().gameObject.AddComponent<Animator>().gameObject.AddComponent<KoHighlighter>();
+                f.gameObject.AddComponent<TextFighterStatsAdapter>().Set("healthText", Part<Text>()).Set("stanceText", Part<Text>()).Set("fatigueText", Part<Text>());
+                f.GetComponent<FighterPicture>()
+                    .Set("avatar", Part<Image>())
+                    .Set("equipmentPicture", Part<EquipmentPicture>().Set("helmet", Part<Image>()).Set("armor", Part<Image>()).Set("leggings", Part<Image>())
+                        .Set("weapon", Part<Image>()).Set("shield", Part<Image>()).Set("emptySprites", Asset<EmptySlotHolder>()))
+                    .Set("attackHighlighter", Highlighter()).Set("defenseHighlighter", Highlighter())
+                    .Set("missedActionHighlighter", Highlighter()).Set("multiActionHighlighter", Highlighter())
+                    .Set("speedFeedback", Fader()).Set("koHighlighter", ko).Set("imagePanel", Part<Image>().rectTransform);
+                f.Set("txtName", Part<Text>()).Set("damagePopupLauncher", Part<DamagePopupLauncher>())
+                    .Set("effectsDisplay", Part<EffectsDisplay>()).Set("overviewLayoutGroup", Part<GridLayoutGroup>());
+            });
+        }
+
+        [Fact]
+        public void TheFirstEnemyOnTheFieldIsTargetedAndWhenHeFallsTheTargetPassesToTheNext()
+        {
+            ProvideInputTracker();
+            var ui = MakeCombatUI(FighterUIPrefab());
+            var player = Arena.Player<UIActionHandler>(h => h.Set("combatUI", ui).Set("accessibleActions", Recover()));
+            var first = Arena.Npc<AIActionHandler>("First", Arena.Weapon("gladius", 2, WeaponSkillType.ShortSword));
+            var second = Arena.Npc<AIActionHandler>("Second", Arena.Weapon("gladius", 2, WeaponSkillType.ShortSword));
+            player.Fighter.PrepareForCombat(new Vellezo.Dorvevan.Combat.Fighters.Side(new List<Vellezo.Dorvevan.Characters.ICharacter> { first, second }, false, 1f));
+            Arena.Face(first, player);
+            second.Fighter.PrepareForCombat(first.Fighter.Side);
+            Frames.Step();
+            var targets = (TargetSelectionGroup)ui.Get("targetSelectionGroup");
+
+            ui.StartCombat(player, new[] { first, second }, new Vellezo.Dorvevan.Characters.ICharacter[0]);
+            StepUntil(() => ((FighterPlacement)ui.Get("leftEnemyUI")).IsFree == false && !(bool)ui.Get("leftEnemyUI").Get("isLoadingCharacter"));
+            Assert.Same(first, targets.CurrentTarget);
+
+            first.Stats.Health = 0;
+
+            Assert.Same(second, targets.CurrentTarget);
         }
 
         private static ActionTypes Recover(KeyCode key = KeyCode.R) => Asset<ActionTypes>(a => a.Set("actions", new List<ActionType>
@@ -62,6 +131,7 @@ namespace Dorvevan.Tests.Combat
             var player = Arena.Player<UIActionHandler>(h => h.Set("combatUI", ui).Set("accessibleActions", Recover()));
             var enemy = Arena.Npc<AIActionHandler>("Enemy", Arena.Weapon("gladius", 2, WeaponSkillType.ShortSword));
             Arena.Face(player, enemy);
+            Frames.Step();
             player.Stats.Stance = 0.4f;
             CommandEventArgs command = null;
             player.ActionHandler.Command += (s, e) => command = e;

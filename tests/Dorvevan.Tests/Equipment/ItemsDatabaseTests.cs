@@ -28,24 +28,24 @@ namespace Dorvevan.Tests.Equipment
                 Bundle(empty, string.Empty);
             }
             Bundle("common", string.Join(",",
-                Asset("Quality3", "Quality.FeatureQualityApplier", "\"baseQuality\": 3"),
-                Asset("Mult", "Prices.PriceMultiplier", "\"positiveMult\": 0.2, \"negativeMult\": 0.8")));
+                Asset("TestQuality3", "Quality.FeatureQualityApplier", "\"baseQuality\": 3"),
+                Asset("TestMult", "Prices.PriceMultiplier", "\"positiveMult\": 0.2, \"negativeMult\": 0.8")));
             Bundle("armorcomponents", string.Join(",",
-                Asset("LoricaCover", "Armors.ArmorCover", "\"torso\": 4, \"arm\": 2"),
-                Asset("LoricaProtection", "Armors.ProtectionData", "\"damageProtection\": 3, \"antiArmorResistance\": 2"),
-                Asset("LoricaPenalty", "Armors.ArmorPenalty", "\"awareness\": 1, \"quickness\": 2")));
+                Asset("TestLoricaCover", "Armors.ArmorCover", "\"torso\": 4, \"arm\": 2"),
+                Asset("TestLoricaProtection", "Armors.ProtectionData", "\"damageProtection\": 3, \"antiArmorResistance\": 2"),
+                Asset("TestLoricaPenalty", "Armors.ArmorPenalty", "\"awareness\": 1, \"quickness\": 2")));
             Bundle("weaponcomponents", string.Join(",",
-                Asset("SwordCategory", "Weapons.WeaponCategoryData", "\"reach\": 2, \"handiness\": 0.5"),
-                Asset("GladiusDamage", "Weapons.DamageData", "\"minDamage\": 2, \"maxDamage\": 6, \"antiArmor\": 1"),
-                Asset("GladiusQuality", "Weapons.WeaponQuality", "\"materialQuality\": 3, \"craftingQuality\": 3")));
+                Asset("TestSwordCategory", "Weapons.WeaponCategoryData", "\"reach\": 2, \"handiness\": 0.5"),
+                Asset("TestGladiusDamage", "Weapons.DamageData", "\"minDamage\": 2, \"maxDamage\": 6, \"antiArmor\": 1"),
+                Asset("TestGladiusQuality", "Weapons.WeaponQuality", "\"materialQuality\": 3, \"craftingQuality\": 3")));
             Bundle("armortypes",
-                Asset("Lorica", "Armors.ArmorTypeData", "\"itemId\": \"lorica\", \"basePrice\": 100, \"qualityApplier\": \"Quality3\", " +
-                    "\"cover\": \"LoricaCover\", \"protection\": \"LoricaProtection\", \"materialQuality\": 3, \"penalties\": \"LoricaPenalty\", " +
-                    "\"armorType\": " + (int)EquipmentType.Armor + ", \"isMetal\": true, \"qualityPriceMult\": \"Mult\", \"coverPriceMult\": \"Mult\", \"penaltiesPriceMult\": \"Mult\""));
+                Asset("Lorica", "Armors.ArmorTypeData", "\"itemId\": \"lorica\", \"basePrice\": 100, \"qualityApplier\": \"TestQuality3\", " +
+                    "\"cover\": \"TestLoricaCover\", \"protection\": \"TestLoricaProtection\", \"materialQuality\": 3, \"penalties\": \"TestLoricaPenalty\", " +
+                    "\"armorType\": " + (int)EquipmentType.Armor + ", \"isMetal\": true, \"qualityPriceMult\": \"TestMult\", \"coverPriceMult\": \"TestMult\", \"penaltiesPriceMult\": \"TestMult\""));
             Bundle("weapontypes",
-                Asset("Gladius", "Weapons.WeaponTypeData", "\"itemId\": \"gladius\", \"basePrice\": 50, \"qualityApplier\": \"Quality3\", " +
-                    "\"category\": \"SwordCategory\", \"damage\": \"GladiusDamage\", \"quality\": \"GladiusQuality\", \"weaponType\": 0, " +
-                    "\"materialQualityPriceMult\": \"Mult\", \"craftingQualityPriceMult\": \"Mult\""));
+                Asset("Gladius", "Weapons.WeaponTypeData", "\"itemId\": \"gladius\", \"basePrice\": 50, \"qualityApplier\": \"TestQuality3\", " +
+                    "\"category\": \"TestSwordCategory\", \"damage\": \"TestGladiusDamage\", \"quality\": \"TestGladiusQuality\", \"weaponType\": 0, " +
+                    "\"materialQualityPriceMult\": \"TestMult\", \"craftingQualityPriceMult\": \"TestMult\""));
             Bundle("shieldtypes", Asset("Scutum", "Shields.ShieldTypeData", "\"itemId\": \"scutum\", \"basePrice\": 40, \"defense\": 0.4, \"knockdown\": 0.2"));
 
             var config = Items.Asset<AssetBundeItemsConfiguration>("ItemsConfig")
