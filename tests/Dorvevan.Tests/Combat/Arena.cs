@@ -6,6 +6,7 @@ using Vellezo.Dorvevan.Characters.Skills;
 using Vellezo.Dorvevan.Characters.Stats;
 using Vellezo.Dorvevan.Characters.TypeFactories;
 using Vellezo.Dorvevan.Combat.ActionHandlers;
+using Vellezo.Dorvevan.Combat.Depictions;
 using Vellezo.Dorvevan.Combat.Fighters;
 using Vellezo.Dorvevan.Combat.Settings;
 using Vellezo.Dorvevan.Equipment.Armors;
@@ -37,6 +38,7 @@ namespace Dorvevan.Tests.Combat
             return Make<Character>(c =>
             {
                 var go = c.gameObject;
+                go.AddComponent<CombatDepiction>();
                 go.AddComponent<Fighter>().Set("spatialSettings", Spatial());
                 var handler = go.AddComponent<T>();
                 fillHandler?.Invoke(handler);
@@ -58,6 +60,7 @@ namespace Dorvevan.Tests.Combat
             var player = World.Player();
             var go = player.gameObject;
             go.SetActive(false);
+            go.AddComponent<CombatDepiction>();
             var fighter = go.AddComponent<Fighter>().Set("spatialSettings", Spatial());
             var handler = go.AddComponent<T>();
             fillHandler?.Invoke(handler);
@@ -73,10 +76,15 @@ namespace Dorvevan.Tests.Combat
         }
 
         // Both sides of a combat, prepared as the combat prepares its participants.
-        public static void Face(ICharacter one, ICharacter other, bool enclosed = false)
+        public static void Face(ICharacter one, params ICharacter[] others) => Face(one, others, enclosed: false);
+
+        public static void Face(ICharacter one, ICharacter[] others, bool enclosed)
         {
-            one.Fighter.PrepareForCombat(new Side(new List<ICharacter> { other }, enclosed, 1f));
-            other.Fighter.PrepareForCombat(new Side(new List<ICharacter> { one }, enclosed, 1f));
+            one.Fighter.PrepareForCombat(new Side(new List<ICharacter>(others), enclosed, 1f));
+            foreach (var other in others)
+            {
+                other.Fighter.PrepareForCombat(new Side(new List<ICharacter> { one }, enclosed, 1f));
+            }
         }
     }
 }

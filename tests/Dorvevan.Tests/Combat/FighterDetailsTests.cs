@@ -1,6 +1,7 @@
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
+using Vellezo.Dorvevan.Characters;
 using Vellezo.Dorvevan.Characters.Skills;
 using Vellezo.Dorvevan.Characters.UI;
 using Vellezo.Dorvevan.Combat.ActionHandlers;
@@ -48,7 +49,7 @@ namespace Dorvevan.Tests.Combat
             var player = Arena.Player<UIActionHandler>();
             player.Inventory.WieldWeapon(Arena.Weapon("gladius", 2, WeaponSkillType.ShortSword).MakeWeapon());
             var spearman = Arena.Npc<AIActionHandler>("Spearman", Arena.Weapon("hasta", 4, WeaponSkillType.Polearm));
-            Arena.Face(player, spearman, enclosed: true);
+            Arena.Face(player, new ICharacter[] { spearman }, enclosed: true);
             var positions = new FighterUIPositionTracker();
             positions.AddFighterCharacter(player, 0);
             var screen = DetailsScreen();

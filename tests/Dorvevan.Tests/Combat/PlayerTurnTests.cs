@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
+using Vellezo.Dorvevan.Characters;
 using Vellezo.Dorvevan.Characters.Skills;
 using Vellezo.Dorvevan.Combat.ActionHandlers;
 using Vellezo.Dorvevan.Combat.Actions.Helpers;
@@ -30,7 +31,7 @@ namespace Dorvevan.Tests.Combat
             Make<ActionContainerFader>(f => f.Set("canvasGroup", f.gameObject.AddComponent<CanvasGroup>()).Set("fadeDuration", 0.05f));
 
         // The combat UI of the combat scene, with its action choice containers.
-        private static CombatUI MakeCombatUI(FighterUI fighterUIPrefab = null, TargetSelectionGroup targets = null)
+        private static CombatUI MakeCombatUI()
         {
             var listener = Make<InputListener>();
             var hotkeys = Make<ActionChoiceHotkeyManagerFactory>();
@@ -62,7 +63,7 @@ namespace Dorvevan.Tests.Combat
             return Make<CombatUI>(ui => ui.Set("choiceContainer", choices)
                 .Set("actionBtnPrefab", button)
                 .Set("actionEstimatePrefab", Make<ActionTextEstimate>())
-                .Set("fighterUIPrefab", fighterUIPrefab ?? Make<FighterUI>())
+                .Set("fighterUIPrefab", FighterUIPrefab())
                 .Set("playerUI", Placement()).Set("leftAllyUI", Placement()).Set("rightAllyUI", Placement())
                 .Set("enemyUI", Placement(selectors[0])).Set("leftEnemyUI", Placement(selectors[1])).Set("rightEnemyUI", Placement(selectors[2]))
                 .Set("targetSelectionGroup", Make<TargetSelectionGroup>(t => t.Set("targetSelectors", selectors).Set("canvasGroup", Ui<CanvasGroup>())))
@@ -70,7 +71,7 @@ namespace Dorvevan.Tests.Combat
         }
 
         // The fighter UI prefab: its parts are children of it, so that each placement gets its own copy.
-        internal static FighterUI FighterUIPrefab()
+        private static FighterUI FighterUIPrefab()
         {
             return Make<FighterUI>(f =>
             {
@@ -90,7 +91,7 @@ namespace Dorvevan.Tests.Combat
                     .Set("attackHighlighter", Highlighter()).Set("defenseHighlighter", Highlighter())
                     .Set("missedActionHighlighter", Highlighter()).Set("multiActionHighlighter", Highlighter())
                     .Set("speedFeedback", Fader()).Set("koHighlighter", ko).Set("imagePanel", Part<Image>().rectTransform);
-                f.Set("txtName", Part<Text>()).Set("damagePopupLauncher", Part<DamagePopupLauncher>())
+                f.Set("txtName", Part<Text>()).Set("damagePopupLauncher", Part<DamagePopupLauncher>().Set("healthPopupPrefab", Make<DamagePopup>()).Set("stancePopupPrefab", Make<DamagePopup>()))
                     .Set("effectsDisplay", Part<EffectsDisplay>()).Set("overviewLayoutGroup", Part<GridLayoutGroup>());
             });
         }
@@ -99,18 +100,18 @@ namespace Dorvevan.Tests.Combat
         public void TheFirstEnemyOnTheFieldIsTargetedAndWhenHeFallsTheTargetPassesToTheNext()
         {
             ProvideInputTracker();
-            var ui = MakeCombatUI(FighterUIPrefab());
+            var ui = MakeCombatUI();
             var player = Arena.Player<UIActionHandler>(h => h.Set("combatUI", ui).Set("accessibleActions", Recover()));
             var first = Arena.Npc<AIActionHandler>("First", Arena.Weapon("gladius", 2, WeaponSkillType.ShortSword));
             var second = Arena.Npc<AIActionHandler>("Second", Arena.Weapon("gladius", 2, WeaponSkillType.ShortSword));
-            player.Fighter.PrepareForCombat(new Vellezo.Dorvevan.Combat.Fighters.Side(new List<Vellezo.Dorvevan.Characters.ICharacter> { first, second }, false, 1f));
-            Arena.Face(first, player);
-            second.Fighter.PrepareForCombat(first.Fighter.Side);
+            Arena.Face(player, first, second);
             Frames.Step();
+            int entered = 0;
+            ui.IngressCompleted += (s, e) => entered++;
             var targets = (TargetSelectionGroup)ui.Get("targetSelectionGroup");
 
-            ui.StartCombat(player, new[] { first, second }, new Vellezo.Dorvevan.Characters.ICharacter[0]);
-            StepUntil(() => ((FighterPlacement)ui.Get("leftEnemyUI")).IsFree == false && !(bool)ui.Get("leftEnemyUI").Get("isLoadingCharacter"));
+            ui.StartCombat(player, new[] { first, second }, new ICharacter[0]);
+            StepUntil(() => entered == 2);
             Assert.Same(first, targets.CurrentTarget);
 
             first.Stats.Health = 0;

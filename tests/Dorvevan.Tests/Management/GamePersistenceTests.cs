@@ -17,7 +17,10 @@ using Vellezo.Dorvevan.Equipment.Weapons;
 using Vellezo.Dorvevan.Management;
 using Vellezo.Dorvevan.Management.LevelLoading;
 using Vellezo.Dorvevan.Management.Persistence;
+using Vellezo.Dorvevan.Management.Persistence.Data;
 using Vellezo.Dorvevan.Management.Persistence.Serializers;
+using Vellezo.Dorvevan.Lull.Turns;
+using UnityEngine.SceneManagement;
 using Xunit;
 
 namespace Dorvevan.Tests.Management
@@ -105,6 +108,34 @@ namespace Dorvevan.Tests.Management
             Assert.True(DialogueLua.GetVariable("SurvivedCarthagoNova").AsBool);
             Assert.Equal(1, carthagoNova);
             Assert.Equal("Lull", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
+        }
+
+        [Fact]
+        public void TheTurnsOfTheOngoingLullAreSavedAndLoadedBackIntoTheLullScene()
+        {
+            var player = Player(100);
+            var (persistence, flagger) = MakeGamePersistence(player, FileSerializer());
+            SceneChangeTests.LoadAndWait("Lull", flagger);
+            TurnRunner turns = MakeLullScene();
+            turns.LoadData(new SavedTurnRunner(12, 7, new[] { 8 }, new[] { 10 }, new string[0]));
+            persistence.Save();
+            SceneChangeTests.LoadAndWait("Battle", flagger);
+
+            persistence.Load();
+            Stage.StepUntil(() => SceneManager.GetActiveScene().name == "Lull");
+            TurnRunner loadedTurns = MakeLullScene();
+            Stage.StepUntil(() => !flagger.IsInputDisabled);
+
+            Assert.Equal(7, loadedTurns.RemainingTurns);
+            Assert.Equal(5, loadedTurns.CurrentTurn);
+        }
+
+        // The objects of the lull scene, as the scene brings them in when it loads.
+        private static TurnRunner MakeLullScene()
+        {
+            var turns = Stage.Make<TurnRunner>(t => t.Set("coldSeasonTracker", Stage.Make<ColdSeasonTracker>()));
+            Stage.Make<LullPersistence>(l => l.Set("turnRunner", turns));
+            return turns;
         }
 
         [Fact]

@@ -2,6 +2,8 @@ using UnityEngine;
 using UnityEngine.UI;
 using Vellezo.Dorvevan.Interface.UInput;
 using Vellezo.Dorvevan.Interface.UInput.Triggers;
+using Vellezo.Dorvevan.Interface.UInput.Executors;
+using Vellezo.Dorvevan.Options;
 using Xunit;
 
 namespace Dorvevan.Tests.Management
@@ -63,6 +65,30 @@ namespace Dorvevan.Tests.Management
             Assert.Equal(0, Press(KeyCode.Return, button));
             button.interactable = true;
             Assert.Equal(1, Press(KeyCode.Return, button));
+        }
+
+        [Fact]
+        public void HotkeysPressTheirButtonOrExecuteTheirCommand()
+        {
+            var (_, _, flagger) = SceneChangeTests.MakeManagement();
+            InputListenerTrackerLocator.ProvideTracker(new InputListenerTracker(flagger));
+            var listener = Stage.Make<InputListener>();
+            var button = Stage.Make<Button>();
+            var hotkey = Stage.Asset<Hotkey>().Set("associatedKeyCode", KeyCode.C).Set("symbol", "C");
+            var hotkeyTrigger = Stage.Make<HotkeyButtonKeyTrigger>(t => t.Set("listener", listener).Set("hotkey", hotkey).Set("button", button));
+            var optionsPrefab = Stage.Make<OptionsMain>(o => o.name = "Options" + System.Guid.NewGuid().ToString("N"));
+            Stage.Make<ExecutorKeyTrigger>(t =>
+            {
+                t.gameObject.AddComponent<OpenOptionsCommand>().Set("optionsPrefab", optionsPrefab);
+                t.Set("listener", listener).Set("associatedKeyCode", KeyCode.Escape);
+            });
+            Frames.Step(2);
+
+            Assert.Equal("C", hotkeyTrigger.HotkeySymbol);
+            Assert.Equal(1, Press(KeyCode.C, button));
+            Assert.Null(GameObject.Find(optionsPrefab.name + "(Clone)"));
+            Press(KeyCode.Escape, button);
+            Assert.NotNull(GameObject.Find(optionsPrefab.name + "(Clone)"));
         }
     }
 }

@@ -69,6 +69,24 @@ namespace Dorvevan.Tests.Management
             Assert.Equal("parma", player.Inventory.Shield.HeldShield.ItemId);
         }
 
+        [Theory]
+        [InlineData("CheckFeedback(\"STR\")", "[<color=#FF0000FF>Strength</color>]")]
+        [InlineData("CheckFeedbackWgt(\"STR\", 0.5)", "[<color=#80000080>Strength</color>]")]
+        [InlineData("CheckFeedback(\"XYZ\")", "[<color=#FF0000FF>???</color>]")]
+        public void CheckFeedbackNamesTheCheckedTraitInItsColour(string call, string expected)
+        {
+            Characters.World.ProvideLocalizer();
+            var traits = Stage.Asset<TraitNamesSet>().Set("traitNames", new List<TraitNameCode>
+            {
+                new TraitNameCode().Set("traitId", "STR").Set("nameLocalizationKey", "Strength")
+            });
+            Stage.Send(traits, "OnEnable");
+            Stage.Make<LuaCheckOutcome>(l => l.Set("checkComponentTemplate", "[{0}]").Set("maxWeightColor", new Color(1f, 0f, 0f, 1f))
+                .Set("traitNamesRetriever", traits));
+
+            Assert.Equal(expected, Lua.Run("return " + call).AsString);
+        }
+
         [Fact]
         public void AnOnDefeatExecutorRunsItsLua()
         {

@@ -59,7 +59,7 @@ namespace Dorvevan.Tests.Management
         }
 
         // Calls a message handler as Unity would send it.
-        public static void Send(Component target, string message, params object[] arguments) =>
+        public static void Send(UnityEngine.Object target, string message, params object[] arguments) =>
             target.GetType().GetMethod(message, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic)
                 .Invoke(target, arguments.Length == 0 ? null : arguments);
 
