@@ -7,7 +7,13 @@ using Vellezo.Dorvevan.Characters.Checks;
 using Vellezo.Dorvevan.Characters.Skills;
 using Vellezo.Dorvevan.Characters.Training;
 using Vellezo.Dorvevan.Combat;
+using System.Linq;
+using UnityEngine.UI;
 using Vellezo.Dorvevan.Combat.ActionHandlers;
+using Vellezo.Dorvevan.Combat.Actions.Types;
+using Vellezo.Dorvevan.Combat.UI;
+using Vellezo.Dorvevan.Dialogue;
+using Vellezo.Dorvevan.Interface.UInput;
 using Vellezo.Dorvevan.Combat.CustomEvents;
 using Vellezo.Dorvevan.Combat.Fighters.Wimpy;
 using Vellezo.Dorvevan.Combat.Messages;
@@ -34,6 +40,38 @@ namespace Dorvevan.Tests.Combat
             Arena.Face(player, enemy);
             Frames.Step();
             return (player, enemy, new TurnHandler(player, new List<ICharacter> { enemy }, new List<ICharacter>(), Asset<MultiActionChecker>()));
+        }
+
+        [Fact]
+        public void ACombatWhoseTimeRunsOutEndsAfterItsRoundWithTheTimedEndNarration()
+        {
+            ProvideInputTracker();
+            var ui = CombatScene.CombatUI();
+            var closeIn = Asset<ActionTypes>(a => a.Set("actions", new List<ActionType>
+            {
+                Asset<CloseInActionType>(c => c.Set("description", "Close in").Set("closeInHotkey", Asset<Hotkey>()))
+            }));
+            var player = Arena.Player<UIActionHandler>(h => h.Set("combatUI", ui).Set("accessibleActions", closeIn).Set("rangedActions", closeIn));
+            var barbarian = Arena.Npc<AIActionHandler>("Barbarian", Arena.Weapon("axe", 2, WeaponSkillType.AxeMace));
+            var maker = CombatScene.CombatMaker(ui, player);
+            Frames.Step();
+            var data = CombatScene.Data(CombatType.Normal, barbarian,
+                Asset<TimedEndCombatFactory>(f => f.Set("roundMin", 1).Set("roundMax", 1).Set("timedEndNarration", Asset<Narration>(n => n.Set("conversation", "Time is up")))),
+                Asset<Narration>(n => n.Set("conversation", "Victory")));
+            bool finished = false;
+            System.EventHandler onFinished = (s, e) => finished = true;
+            Vellezo.Dorvevan.Combat.Combat.Finished += onFinished;
+
+            data.LaunchCombat(maker);
+            var choices = (ActionChoiceContainer)ui.Get("choiceContainer");
+            StepUntil(() => choices.IsActive);
+            choices.GetContainedActionButtons().Single().GetComponent<Button>().onClick.Invoke();
+            StepUntil(() => finished);
+            Vellezo.Dorvevan.Combat.Combat.Finished -= onFinished;
+
+            Assert.Equal("Time is up", PixelCrushers.DialogueSystem.DialogueManager.CurrentConversation);
+            Assert.Equal(1, player.DefeatedEnemies.LastCombatLength);
+            Assert.False(ui.gameObject.activeSelf);
         }
 
         [Fact]

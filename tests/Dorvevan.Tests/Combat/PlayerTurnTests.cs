@@ -4,7 +4,15 @@ using UnityEngine;
 using UnityEngine.UI;
 using Vellezo.Dorvevan.Characters;
 using Vellezo.Dorvevan.Characters.Skills;
+using Vellezo.Dorvevan.Characters.Generators.Spawn;
+using Vellezo.Dorvevan.Combat;
 using Vellezo.Dorvevan.Combat.ActionHandlers;
+using Vellezo.Dorvevan.Combat.Actions.Helpers.AttackFactors;
+using Vellezo.Dorvevan.Combat.Actions.Helpers.CheckFormulas;
+using Vellezo.Dorvevan.Combat.Actions.Helpers.Sub;
+using Vellezo.Dorvevan.Combat.Actions.Types.SubActions;
+using Vellezo.Dorvevan.Combat.Actions.Types.SubActions.Containers;
+using Vellezo.Dorvevan.Combat.PreliminaryLosses;
 using Vellezo.Dorvevan.Combat.Actions.Helpers;
 using Vellezo.Dorvevan.Combat.Actions.Types;
 using Vellezo.Dorvevan.Combat.CustomEvents;
@@ -27,80 +35,11 @@ namespace Dorvevan.Tests.Combat
 {
     public class PlayerTurnTests
     {
-        private static ActionContainerFader ContainerFader() =>
-            Make<ActionContainerFader>(f => f.Set("canvasGroup", f.gameObject.AddComponent<CanvasGroup>()).Set("fadeDuration", 0.05f));
-
-        // The combat UI of the combat scene, with its action choice containers.
-        private static CombatUI MakeCombatUI()
-        {
-            var listener = Make<InputListener>();
-            var hotkeys = Make<ActionChoiceHotkeyManagerFactory>();
-            var detailed = Make<DetailedChoiceContainer>(d => d.Set("containerParent", Make<ChoiceContainerParent>()).Set("fader", ContainerFader())
-                .Set("btnCancel", Ui<Button>()).Set("actionInputListener", listener).Set("actionChoiceHotkeyManagerFactory", hotkeys));
-            var choices = Make<ActionChoiceContainer>(c => c.Set("containerParent", Make<ChoiceContainerParent>()).Set("fader", ContainerFader())
-                .Set("detailedChoiceContainer", detailed).Set("combatTooltipContainer", Make<CombatTooltipContainer>(t => t.WithControls()))
-                .Set("actionInputListener", listener).Set("actionChoiceHotkeyManagerFactory", hotkeys));
-            var button = Make<ActionButton>(b => b.gameObject.AddComponent<Button>());
-            button.Set("maxLabelLength", 20).Set("text", Ui<Text>()).Set("tooltipTriggerFactory", Asset<TooltipTriggerFactory>());
-            FighterPlacement Placement(TargetSelector selector = null) => Make<FighterPlacement>(p =>
-            {
-                p.Set("fader", Fader()).Set("detailsLauncher", Make<FighterDetailsLauncherButton>());
-                if (selector == null)
-                {
-                    p.gameObject.AddComponent<AllyContainer>();
-                }
-                else
-                {
-                    p.gameObject.AddComponent<EnemyContainer>().Set("targetSelector", selector);
-                }
-            });
-            var selectors = new List<TargetSelector>
-            {
-                Make<TargetSelector>(t => t.Set("canvasGroup", t.gameObject.AddComponent<CanvasGroup>())),
-                Make<TargetSelector>(t => t.Set("canvasGroup", t.gameObject.AddComponent<CanvasGroup>())),
-                Make<TargetSelector>(t => t.Set("canvasGroup", t.gameObject.AddComponent<CanvasGroup>()))
-            };
-            return Make<CombatUI>(ui => ui.Set("choiceContainer", choices)
-                .Set("actionBtnPrefab", button)
-                .Set("actionEstimatePrefab", Make<ActionTextEstimate>())
-                .Set("fighterUIPrefab", FighterUIPrefab())
-                .Set("playerUI", Placement()).Set("leftAllyUI", Placement()).Set("rightAllyUI", Placement())
-                .Set("enemyUI", Placement(selectors[0])).Set("leftEnemyUI", Placement(selectors[1])).Set("rightEnemyUI", Placement(selectors[2]))
-                .Set("targetSelectionGroup", Make<TargetSelectionGroup>(t => t.Set("targetSelectors", selectors).Set("canvasGroup", Ui<CanvasGroup>())))
-                .Set("canvasGroup", Ui<CanvasGroup>()));
-        }
-
-        // The fighter UI prefab: its parts are children of it, so that each placement gets its own copy.
-        private static FighterUI FighterUIPrefab()
-        {
-            return Make<FighterUI>(f =>
-            {
-                T Part<T>() where T : Component
-                {
-                    var go = new GameObject(typeof(T).Name);
-                    go.transform.SetParent(f.transform);
-                    return go.AddComponent<T>();
-                }
-                FighterHighlighter Highlighter() { var h = Part<FighterHighlighter>(); h.gameObject.AddComponent<CanvasGroup>(); h.gameObject.AddComponent<Animator>(); return h; }
-                var ko = Part<CanvasGroup>().gameObject.AddComponent<Animator>().gameObject.AddComponent<KoHighlighter>();
-                f.gameObject.AddComponent<TextFighterStatsAdapter>().Set("healthText", Part<Text>()).Set("stanceText", Part<Text>()).Set("fatigueText", Part<Text>());
-                f.GetComponent<FighterPicture>()
-                    .Set("avatar", Part<Image>())
-                    .Set("equipmentPicture", Part<EquipmentPicture>().Set("helmet", Part<Image>()).Set("armor", Part<Image>()).Set("leggings", Part<Image>())
-                        .Set("weapon", Part<Image>()).Set("shield", Part<Image>()).Set("emptySprites", Asset<EmptySlotHolder>()))
-                    .Set("attackHighlighter", Highlighter()).Set("defenseHighlighter", Highlighter())
-                    .Set("missedActionHighlighter", Highlighter()).Set("multiActionHighlighter", Highlighter())
-                    .Set("speedFeedback", Fader()).Set("koHighlighter", ko).Set("imagePanel", Part<Image>().rectTransform);
-                f.Set("txtName", Part<Text>()).Set("damagePopupLauncher", Part<DamagePopupLauncher>().Set("healthPopupPrefab", Make<DamagePopup>()).Set("stancePopupPrefab", Make<DamagePopup>()))
-                    .Set("effectsDisplay", Part<EffectsDisplay>()).Set("overviewLayoutGroup", Part<GridLayoutGroup>());
-            });
-        }
-
         [Fact]
         public void TheFirstEnemyOnTheFieldIsTargetedAndWhenHeFallsTheTargetPassesToTheNext()
         {
             ProvideInputTracker();
-            var ui = MakeCombatUI();
+            var ui = CombatScene.CombatUI();
             var player = Arena.Player<UIActionHandler>(h => h.Set("combatUI", ui).Set("accessibleActions", Recover()));
             var first = Arena.Npc<AIActionHandler>("First", Arena.Weapon("gladius", 2, WeaponSkillType.ShortSword));
             var second = Arena.Npc<AIActionHandler>("Second", Arena.Weapon("gladius", 2, WeaponSkillType.ShortSword));
@@ -119,6 +58,54 @@ namespace Dorvevan.Tests.Combat
             Assert.Same(second, targets.CurrentTarget);
         }
 
+        private static ActionTypes Feint()
+        {
+            var quickFeint = Asset<FeintSubAction>(f => f.Set("description", "Quick feint").Set("subActionHotkey", Asset<Hotkey>(k => k.Set("associatedKeyCode", KeyCode.Q)))
+                .Set("helper", Asset<FeintSubActionHelper>(h => h.Set("stanceLossMultiplier", 1f).Set("checkFormula", Asset<QuickFeintCheckFormula>())
+                    .Set("attackFactor", Asset<SimpleMultiplierAttackFactor>(a => a.Set("multiplier", 1f))))));
+            var feint = Asset<FeintActionType>(f => f.Set("description", "Feint").Set("hitEstimateTitle", "Hit").Set("checkEstimateTitle", "Check")
+                .Set("feintHotkey", Asset<Hotkey>(k => k.Set("associatedKeyCode", KeyCode.F)))
+                .Set("helper", Asset<FeintActionHelper>(h => h.Set("mainSettings", Actions.Arena.Settings())
+                    .Set("scoreCalculator", Actions.Arena.ScoreCalculator()).Set("inCombatChecker", Actions.Arena.Checker())))
+                .Set("subActionContainer", new FeintSubActionContainer().Set("subActions", new[] { quickFeint })));
+            return Asset<ActionTypes>(a => a.Set("actions", new List<ActionType> { feint }));
+        }
+
+        [Fact]
+        public void AnActionWithSubActionsOpensTheirChoiceWithTheEstimatesAgainstTheTarget()
+        {
+            ProvideInputTracker();
+            var ui = CombatScene.CombatUI();
+            var player = Arena.Player<UIActionHandler>(h => h.Set("combatUI", ui).Set("accessibleActions", Feint()));
+            var enemy = Arena.Npc<AIActionHandler>("Enemy", Arena.Weapon("gladius", 2, WeaponSkillType.ShortSword));
+            Arena.Face(player, enemy);
+            Frames.Step();
+            int entered = 0;
+            ui.IngressCompleted += (s, e) => entered++;
+            ui.StartCombat(player, new[] { enemy }, new ICharacter[0]);
+            StepUntil(() => entered == 1);
+            CommandEventArgs command = null;
+            player.ActionHandler.Command += (s, e) => command = e;
+            player.ActionHandler.SetContextInfo(CombatScene.Context(CombatType.Normal));
+
+            player.ActionHandler.Act();
+            var choices = (ActionChoiceContainer)ui.Get("choiceContainer");
+            choices.GetContainedActionButtons().Single().GetComponent<Button>().onClick.Invoke();
+
+            Assert.False(choices.IsActive);
+            var detailed = choices.DetailedChoiceContainer;
+            Assert.True(detailed.IsOpen);
+            var subButton = detailed.GetContainedActionButtons().Single();
+            Assert.Equal("Quick feint", ((Text)subButton.Get("text")).text);
+            Assert.Equal(new[] { "Hit", "Check" }, subButton.GetComponentsInChildren<ActionTextEstimate>().Select(e => e.GetComponent<Text>().text.Split(':')[0]));
+            Assert.Null(command);
+
+            subButton.GetComponent<Button>().onClick.Invoke();
+
+            Assert.Equal("FeintActionCommand", command.ActionCommand.GetType().Name);
+            Assert.False(detailed.IsOpen);
+        }
+
         private static ActionTypes Recover(KeyCode key = KeyCode.R) => Asset<ActionTypes>(a => a.Set("actions", new List<ActionType>
         {
             Asset<RecoverActionType>(r => r.Set("description", "Recover").Set("recoverEstimateTitle", "Chance").Set("helper", Asset<RecoverActionHelper>()).Set("recoverHotkey", Asset<Hotkey>(k => k.Set("associatedKeyCode", key))))
@@ -128,7 +115,7 @@ namespace Dorvevan.Tests.Combat
         public void ThePlayerChoosesHisActionOnTheCombatUIAndItIsHandedOnAsHisCommand()
         {
             ProvideInputTracker();
-            var ui = MakeCombatUI();
+            var ui = CombatScene.CombatUI();
             var player = Arena.Player<UIActionHandler>(h => h.Set("combatUI", ui).Set("accessibleActions", Recover()));
             var enemy = Arena.Npc<AIActionHandler>("Enemy", Arena.Weapon("gladius", 2, WeaponSkillType.ShortSword));
             Arena.Face(player, enemy);
@@ -155,7 +142,7 @@ namespace Dorvevan.Tests.Combat
         public void TheActionHotkeyLaunchesTheActionOnlyWhileTheChoiceContainerIsOpen()
         {
             ProvideInputTracker();
-            var ui = MakeCombatUI();
+            var ui = CombatScene.CombatUI();
             var player = Arena.Player<UIActionHandler>(h => h.Set("combatUI", ui).Set("accessibleActions", Recover(KeyCode.R)));
             var enemy = Arena.Npc<AIActionHandler>("Enemy", Arena.Weapon("gladius", 2, WeaponSkillType.ShortSword));
             Arena.Face(player, enemy);

@@ -74,5 +74,20 @@ namespace Dorvevan.Tests.Management
             Assert.Equal("HallOfFame", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
             Assert.True(master == null);
         }
+
+        [Theory]
+        [InlineData(SavedGameOverReason.Killed, 0)]
+        [InlineData(SavedGameOverReason.Retired, 300)]
+        [InlineData(SavedGameOverReason.Won, 300)]
+        public void OnlyAnEndedCareerScoresItsCampaigns(SavedGameOverReason reason, int retirementScore)
+        {
+            var player = GamePersistenceTests.Player(100);
+            Lua.Run("Variable[\"CurrentCampaign\"] = 3");
+
+            EndGameScore score = new GameScoreCalculator(player).CalculateScore(reason);
+
+            Assert.Equal(retirementScore, score.RetirementScore);
+            Assert.Equal(player.Rank.CurrentRankScore, score.RankScore);
+        }
     }
 }

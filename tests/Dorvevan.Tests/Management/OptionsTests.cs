@@ -1,8 +1,13 @@
 using System;
+using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using Vellezo.Dorvevan.Assets.Scripts.Options.UI;
 using Vellezo.Dorvevan.Audio;
+using Vellezo.Dorvevan.Common.Graphics;
+using Vellezo.Dorvevan.Common.UI;
+using Vellezo.Dorvevan.Interface.Localization;
+using Vellezo.Dorvevan.Interface.Localization.UI;
 using Vellezo.Dorvevan.Options;
 using Vellezo.Dorvevan.Options.Audio;
 using Vellezo.Dorvevan.Options.UI;
@@ -78,6 +83,33 @@ namespace Dorvevan.Tests.Management
             Assert.True(PrefInputOptionsWrapper.IsForceKeyboardEnabled());
             Assert.Equal(0.5f, Time.timeScale);
             Time.timeScale = 1f;
+        }
+
+        [Fact]
+        public void LanguageAndScreenModeControlsApplyTheChoice()
+        {
+            Dorvevan.Tests.Characters.World.ProvideLocalizer();
+            PixelCrushers.DialogueSystem.DialogueManager.SetLanguage("en");
+            var languages = Stage.Make<LocalizationSelectionDropdown>(d => d.Set("languages", new List<Language>
+            {
+                new Language().Set("code", "en").Set("name", "English"), new Language().Set("code", "es").Set("name", "Español")
+            }));
+            Screen.fullScreen = true;
+            var fullscreen = Stage.Make<FullscreenSlider>(f => f.Set("fullscreenSetter", Stage.Make<FullscreenSetter>(s => s
+                .Set("defaultWindowedWidth", 1280).Set("defaultWindowedHeight", 720).Set("defaultFullWidth", 1920)
+                .Set("defaultFullHeight", 1080).Set("minWindowedDimension", 400)))).GetComponent<Slider>();
+            fullscreen.maxValue = 1f;
+            Frames.Step();
+            Assert.Equal(0, languages.GetComponent<Dropdown>().value);
+
+            languages.GetComponent<Dropdown>().value = 1;
+            fullscreen.value = 0f;
+
+            Assert.Equal("es", PixelCrushers.DialogueSystem.Localization.Language);
+            Assert.False(Screen.fullScreen);
+            Assert.Equal(720, Screen.height);
+            PixelCrushers.DialogueSystem.DialogueManager.SetLanguage("en");
+            Screen.SetResolution(1920, 1080, true);
         }
     }
 }

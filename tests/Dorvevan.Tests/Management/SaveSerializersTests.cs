@@ -11,23 +11,11 @@ namespace Dorvevan.Tests.Management
 {
     public class SaveSerializersTests : IDisposable
     {
-        private readonly string saveRoot = Path.Combine(Path.GetTempPath(), "dorvevan-save-" + Guid.NewGuid().ToString("N"));
+        private readonly IDisposable data = Stage.TempData();
 
-        public SaveSerializersTests()
-        {
-            Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH", saveRoot);
-        }
+        public void Dispose() => data.Dispose();
 
-        public void Dispose()
-        {
-            Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH", null);
-            if (Directory.Exists(saveRoot))
-            {
-                Directory.Delete(saveRoot, true);
-            }
-        }
-
-        internal static SavedGame MakeSavedGame()
+        private static SavedGame MakeSavedGame()
         {
             var player = new SavedPlayer
             {
@@ -84,10 +72,11 @@ namespace Dorvevan.Tests.Management
             var binary = MakeFileSerializer(ScriptableObject.CreateInstance<BinaryLowLevelSerializerFactory>(), "game.sav");
             binary.Write(MakeSavedGame());
 
-            string[] lines = File.ReadAllLines(Path.Combine(saveRoot, "Saves", "game.sav"));
+            string path = Path.Combine(Application.persistentDataPath, "Saves", "game.sav");
+            string[] lines = File.ReadAllLines(path);
             Assert.Equal(VersionReadWriter.ComposeFullVersionString(), lines[0]);
             Assert.DoesNotContain("Lucius", string.Join("\n", lines));
-            Assert.Equal(Application.version, new BinaryLowLevelSerializer().Read(Path.Combine(saveRoot, "Saves", "game.sav")).Version);
+            Assert.Equal(Application.version, new BinaryLowLevelSerializer().Read(path).Version);
         }
 
         [Fact]

@@ -3,6 +3,7 @@ using PixelCrushers.DialogueSystem;
 using UnityEngine;
 using UnityEngine.UI;
 using Vellezo.Dorvevan.Audio;
+using Vellezo.Dorvevan.Management.CombatLoading;
 using Vellezo.Dorvevan.Common;
 using Vellezo.Dorvevan.Common.Achievements;
 using Vellezo.Dorvevan.Common.UI;
@@ -113,6 +114,33 @@ namespace Dorvevan.Tests.Management
             Frames.Step();
 
             Assert.Equal(1, reported);
+        }
+
+        [Fact]
+        public void TitlesMusicCommandPlaysTheTitlesMusic()
+        {
+            var music = Stage.Make<AudioSource>();
+            AudioPlayerLocator.ProvideMusicPlayer(new AudioPlayer(music, "musicVolume", true));
+            var titles = new AudioClip();
+            MakeDialogueWindow(new AudioClip(), titles);
+
+            DialogueManager.PlaySequence("TitlesMusic()");
+            Frames.Step();
+
+            Assert.Same(titles, music.clip);
+        }
+
+        [Fact]
+        public void LaunchingACombatOfACampaignWithoutItsBundleFails()
+        {
+            using (Stage.TempData())
+            {
+                var loader = Stage.Make<AssetBundleCombatLoader>(l => l.Set("combatAssetBundleMainName", "combats"));
+                CombatLoaderLocator.ProvideCombatLoader(loader);
+
+                var error = Assert.Throws<UnityException>(() => CombatLoaderLocator.CombatLoader.LoadCombat("nowhere", "ambush"));
+                Assert.Contains("nowhere", error.Message);
+            }
         }
 
         [Theory]

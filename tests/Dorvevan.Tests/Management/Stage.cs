@@ -1,5 +1,6 @@
 using System;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using Vellezo.Dorvevan.Common.UI;
 using Xunit;
 
@@ -30,8 +31,8 @@ namespace Dorvevan.Tests.Management
         // loads and unloads come above it and it stays.
         public static void OpenManagementScene()
         {
-            UnityEngine.SceneManagement.SceneManager.LoadScene("Management", UnityEngine.SceneManagement.LoadSceneMode.Additive);
-            UnityEngine.SceneManagement.SceneManager.SetActiveScene(UnityEngine.SceneManagement.SceneManager.GetSceneAt(UnityEngine.SceneManagement.SceneManager.sceneCount - 1));
+            SceneManager.LoadScene("Management", LoadSceneMode.Additive);
+            SceneManager.SetActiveScene(SceneManager.GetSceneAt(SceneManager.sceneCount - 1));
         }
 
         public static PlainFader Fader() =>
