@@ -24,8 +24,14 @@ namespace PixelCrushers.DialogueSystem
             CurrentConversation = null;
         }
 
+        /// <summary>Sets the dialogues' language, and the UI's through its localization manager when there is one.</summary>
         public static void SetLanguage(string language)
         {
+            if (UILocalizationManager.instance != null)
+            {
+                UILocalizationManager.instance.currentLanguage = language;
+                return;
+            }
             Localization.Language = language;
         }
 

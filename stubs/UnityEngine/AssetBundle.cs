@@ -98,6 +98,12 @@ namespace UnityEngine
             Destroy(this);
         }
 
+        public static void UnloadAllAssetBundles(bool unloadAllObjects)
+        {
+            foreach (var bundle in loadedBundles.ToList())
+                bundle.Unload(unloadAllObjects);
+        }
+
         // An asset of this bundle, else of another loaded bundle, else a placeholder for missing art.
         private Object Resolve(string assetName, Type type) =>
             assets.Concat(loadedBundles.SelectMany(b => b.assets)).FirstOrDefault(a => a.name == assetName && type.IsInstanceOfType(a))

@@ -106,7 +106,7 @@ namespace Dorvevan.Tests.Combat
         public static CombatMaker CombatMaker(CombatUI ui, PlayerCharacter player)
         {
             AudioPlayerLocator.ProvideMusicPlayer(new AudioPlayer(new GameObject("music").AddComponent<AudioSource>(), "music"));
-            return Make<CombatMaker>(m => m.Set("combatUI", ui).Set("player", player)
+            return Make<CombatMaker>(m => m.Set("combatUI", ui).Set("player", player).Set("combatMusic", new AudioClip())
                 .Set("mainSettings", Asset<MainCombatSettings>(s => s
                     .Set("roundLimitsSettings", Asset<RoundLimitsSettings>(r => r.Set("turnLength", 10).Set("urgeRoundsLeft", 2)))
                     .Set("rotationEnemySettings", Asset<RotationEnemySettings>())

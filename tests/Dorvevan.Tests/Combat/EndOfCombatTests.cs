@@ -42,8 +42,8 @@ namespace Dorvevan.Tests.Combat
             return (player, enemy, new TurnHandler(player, new List<ICharacter> { enemy }, new List<ICharacter>(), Asset<MultiActionChecker>()));
         }
 
-        [Fact]
-        public void ACombatWhoseTimeRunsOutEndsAfterItsRoundWithTheTimedEndNarration()
+        // A combat of the player against one barbarian, launched from its data asset as the narration launches it.
+        private static (CombatUI ui, PlayerCharacter player, Character barbarian) LaunchCombat(int timedEndRound)
         {
             ProvideInputTracker();
             var ui = CombatScene.CombatUI();
@@ -56,21 +56,48 @@ namespace Dorvevan.Tests.Combat
             var maker = CombatScene.CombatMaker(ui, player);
             Frames.Step();
             var data = CombatScene.Data(CombatType.Normal, barbarian,
-                Asset<TimedEndCombatFactory>(f => f.Set("roundMin", 1).Set("roundMax", 1).Set("timedEndNarration", Asset<Narration>(n => n.Set("conversation", "Time is up")))),
+                Asset<TimedEndCombatFactory>(f => f.Set("roundMin", timedEndRound).Set("roundMax", timedEndRound)
+                    .Set("timedEndNarration", Asset<Narration>(n => n.Set("conversation", "Time is up")))),
                 Asset<Narration>(n => n.Set("conversation", "Victory")));
+
+            data.LaunchCombat(maker);
+            StepUntil(() => ((ActionChoiceContainer)ui.Get("choiceContainer")).IsActive);
+            Frames.Step();
+            return (ui, player, (Character)ui.Get("enemyUI").Get("fighterUI").Get("currentCharacter"));
+        }
+
+        private static void StepUntilFinished()
+        {
             bool finished = false;
             System.EventHandler onFinished = (s, e) => finished = true;
             Vellezo.Dorvevan.Combat.Combat.Finished += onFinished;
-
-            data.LaunchCombat(maker);
-            var choices = (ActionChoiceContainer)ui.Get("choiceContainer");
-            StepUntil(() => choices.IsActive);
-            choices.GetContainedActionButtons().Single().GetComponent<Button>().onClick.Invoke();
             StepUntil(() => finished);
             Vellezo.Dorvevan.Combat.Combat.Finished -= onFinished;
+        }
+
+        [Fact]
+        public void ACombatWhoseTimeRunsOutEndsAfterItsRoundWithTheTimedEndNarration()
+        {
+            var (ui, player, _) = LaunchCombat(timedEndRound: 1);
+
+            ((ActionChoiceContainer)ui.Get("choiceContainer")).GetContainedActionButtons().Single().GetComponent<Button>().onClick.Invoke();
+            StepUntilFinished();
 
             Assert.Equal("Time is up", PixelCrushers.DialogueSystem.DialogueManager.CurrentConversation);
             Assert.Equal(1, player.DefeatedEnemies.LastCombatLength);
+            Assert.False(ui.gameObject.activeSelf);
+        }
+
+        [Fact]
+        public void ACombatEndsInVictoryWhenTheLastFoeFalls()
+        {
+            var (ui, player, barbarian) = LaunchCombat(timedEndRound: 10);
+
+            barbarian.Stats.Health = 0;
+            StepUntilFinished();
+
+            Assert.Equal("Victory", PixelCrushers.DialogueSystem.DialogueManager.CurrentConversation);
+            Assert.True(barbarian == null);
             Assert.False(ui.gameObject.activeSelf);
         }
 
