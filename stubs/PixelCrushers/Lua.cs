@@ -80,9 +80,20 @@ namespace PixelCrushers.DialogueSystem
 
         private static Script NewEnvironment()
         {
-            var script = new Script(CoreModules.Preset_SoftSandbox);
-            script.Globals["Variable"] = new Table(script);
-            return script;
+            // MoonSharp takes an assembly with UnityEngine types for Unity, and writes that it can't read Unity's
+            // resources; it loads no scripts from files here, so that line is kept off the console.
+            var output = Console.Out;
+            Console.SetOut(System.IO.TextWriter.Null);
+            try
+            {
+                var script = new Script(CoreModules.Preset_SoftSandbox);
+                script.Globals["Variable"] = new Table(script);
+                return script;
+            }
+            finally
+            {
+                Console.SetOut(output);
+            }
         }
     }
 }
