@@ -45,6 +45,8 @@ namespace Dorvevan.Tests.Combat
         // A combat of the player against one barbarian, launched from its data asset as the narration launches it.
         private static (CombatUI ui, PlayerCharacter player, Character barbarian) LaunchCombat(int timedEndRound)
         {
+            // Only this scene's combat maker listens to the end of combats (makers left by other tests' scenes are gone).
+            typeof(Vellezo.Dorvevan.Combat.Combat).GetField("Finished", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).SetValue(null, null);
             ProvideInputTracker();
             var ui = CombatScene.CombatUI();
             var closeIn = Asset<ActionTypes>(a => a.Set("actions", new List<ActionType>
