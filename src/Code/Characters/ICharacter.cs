@@ -48,6 +48,8 @@ namespace Vellezo.Dorvevan.Characters
 
         void Die();
 
+        void OnDefeat(ICharacter perpetrator);
+
         void RemoveFromGame();
 
         string GetLocalizedCharName(ILocalizer translator);

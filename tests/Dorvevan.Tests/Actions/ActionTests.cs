@@ -2,6 +2,7 @@ using UnityEngine;
 using Vellezo.Dorvevan.Characters;
 using Vellezo.Dorvevan.Characters.Anatomy;
 using Vellezo.Dorvevan.Characters.Attributes;
+using Vellezo.Dorvevan.Characters.Events;
 using Vellezo.Dorvevan.Characters.Stats;
 using Vellezo.Dorvevan.Combat.Actions.Helpers;
 using Vellezo.Dorvevan.Combat.Actions.Helpers.AttackFactors;
@@ -68,6 +69,22 @@ namespace Dorvevan.Tests.Actions
             Assert.True(defender.Fighter.WasAttackedSinceLastAction);
             Assert.Equal(new[] { "attack.opening", "attack.success" }, Messages);
             Assert.Equal("defender loses " + damage, LogMessages[1]);
+        }
+
+        [Fact]
+        public void AttackThatTakesTheLastHealthDefeatsTheDefenderByTheAttacker()
+        {
+            Open(true);
+            var (attacker, defender) = Duel();
+            DefeatEventArgs defeat = null;
+            defender.Defeated += (s, e) => defeat = e;
+            defender.Stats.Health = 1;
+
+            Attack().MakeCommand(new ActionAim(attacker) { Target = defender, BpTarget = Torso(defender) }).Execute();
+            Depict();
+
+            Assert.Same(defender, defeat.Defeated);
+            Assert.Same(attacker, defeat.Perpetrator);
         }
 
         [Fact]

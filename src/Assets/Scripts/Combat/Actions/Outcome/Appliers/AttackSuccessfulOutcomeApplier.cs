@@ -18,6 +18,10 @@ namespace Vellezo.Dorvevan.Combat.Actions.Outcome.Appliers
             data.Target.Fighter.SuccessfullyAttacked(data.Attacker.IsThePlayer);
             data.Target.Stats.Fatigue += data.BpTarget.FatigueDamage(data.Damage);
             data.Target.Stats.Health -= data.Damage;
+            if (data.Target.Stats.Health <= 0)
+            {
+                data.Target.OnDefeat(data.Attacker);
+            }
         }
     }
 }

@@ -17,6 +17,10 @@ namespace Vellezo.Dorvevan.Combat.Actions.Outcome.Appliers
             data.Target.Fighter.WasAttackedSinceLastAction = true;
             data.Target.Fighter.SuccessfullyAttacked(data.Attacker.IsThePlayer);
             data.Target.Stats.Health -= data.Damage;
+            if (data.Target.Stats.Health <= 0)
+            {
+                data.Target.OnDefeat(data.Attacker);
+            }
         }
     }
 }
