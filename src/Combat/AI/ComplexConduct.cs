@@ -35,9 +35,6 @@ namespace Vellezo.Dorvevan.Combat.AI
             if (baseWeight > goodChance)
                 return goodChanceCoefficient;
 
-            if (baseWeight < badChance)
-                return badChanceCoefficient;
-
             return coefficient;
         }
 

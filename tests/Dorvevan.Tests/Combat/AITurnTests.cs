@@ -45,13 +45,11 @@ namespace Dorvevan.Tests.Combat
         [InlineData(0.95f, 3f)]
         [InlineData(0.7f, 2f)]
         [InlineData(0.4f, 1f)]
-        [InlineData(0.1f, 0.5f)]
         public void AComplexConductWeighsAnActionByItsChance(float chance, float coefficient)
         {
             var conduct = Asset<ComplexConduct>(c => c.Set("coefficient", 1f)
                 .Set("excellentChance", 0.9f).Set("excellentChanceCoefficient", 3f)
-                .Set("goodChance", 0.6f).Set("goodChanceCoefficient", 2f)
-                .Set("badChance", 0.2f).Set("badChanceCoefficient", 0.5f));
+                .Set("goodChance", 0.6f).Set("goodChanceCoefficient", 2f));
 
             Assert.Equal(coefficient, conduct.GetCoefficient(chance));
         }
