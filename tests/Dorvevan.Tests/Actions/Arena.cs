@@ -60,9 +60,7 @@ namespace Dorvevan.Tests.Actions
         // Locators as the game start provides them; the dice decides every check.
         public static void Open(params bool[] checks)
         {
-            typeof(NullLocalizer).Assembly.GetType("Vellezo.Dorvevan.Interface.Localization.TranslationLocator")
-                .GetMethod("Provide", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic)
-                .Invoke(null, new object[] { new NullLocalizer() });
+            ProvideLocalizer(new NullLocalizer());
             RandomLocator.ProvideRandomGenerator(new Dice(checks));
             Time.timeScale = 1f;
             AudioPlayerLocator.ProvideSfxPlayer(new AudioPlayer(new GameObject("sfx").AddComponent<AudioSource>(), "sfx"));
@@ -110,13 +108,6 @@ namespace Dorvevan.Tests.Actions
         public static T Container<T>(string action) where T : BasicMessageContainer, new() =>
             new T().Set("opening", Template(action + ".opening")).Set("success", Template(action + ".success")).Set("failure", Template(action + ".failure"));
 
-        // An asset as loaded from disk: its fields are set when it is enabled.
-        public static T Loaded<T>(T asset) where T : ScriptableObject
-        {
-            typeof(T).GetMethod("OnEnable", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)?.Invoke(asset, null);
-            return asset;
-        }
-
         // A soldier of the combat scene: the character, its fighter and its depiction on the same object.
         public static Character Soldier(string name, bool regenerates = false)
         {
@@ -124,6 +115,9 @@ namespace Dorvevan.Tests.Actions
             {
                 c.gameObject.AddComponent<Fighter>().Set("spatialSettings", Spatial());
                 c.gameObject.AddComponent<CombatDepiction>();
+                // the body as loaded from disk: its parts are set when it is enabled
+                var body = Body().Set("parts", null);
+                Management.Stage.Send(body, "OnEnable");
                 if (regenerates)
                 {
                     c.gameObject.AddComponent<RegenerateCooldownRegulator>();
@@ -136,7 +130,7 @@ namespace Dorvevan.Tests.Actions
                         .Set("storageWeapons", new List<Vellezo.Dorvevan.Equipment.Weapons.WeaponSpecificData>())
                         .Set("storageArmorPieces", new List<Vellezo.Dorvevan.Equipment.Armors.ArmorSpecificData>()))
                     .Set("charName", name)
-                    .Set("characterTypeFactory", Asset<HumanCharacterTypeFactory>("Humanoid").Set("body", Loaded(Body().Set("parts", null))));
+                    .Set("characterTypeFactory", Asset<HumanCharacterTypeFactory>("Humanoid").Set("body", body));
             });
             character.InitInventory(Weapon("gladius"), null);
             return character;

@@ -1,4 +1,3 @@
-using System.Reflection;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
@@ -23,8 +22,7 @@ namespace Dorvevan.Tests.Actions
         public TooltipTests()
         {
             // keys come back untranslated, so the texts show which keys were composed
-            typeof(NullLocalizer).Assembly.GetType("Vellezo.Dorvevan.Interface.Localization.TranslationLocator").GetMethod("Provide", BindingFlags.Static | BindingFlags.NonPublic)
-                .Invoke(null, new object[] { new NullLocalizer() });
+            ProvideLocalizer(new NullLocalizer());
         }
 
         private static PointerEventData Pointer() => new PointerEventData(EventSystem.current);

@@ -1,6 +1,4 @@
-using System;
 using System.Collections.Generic;
-using System.IO;
 using UnityEngine;
 using UnityEngine.UI;
 using Vellezo.Dorvevan.Characters;
@@ -50,7 +48,7 @@ namespace Dorvevan.Tests.Characters
         [Fact]
         public void RolledAttributesAndTypedNameBecomeThePlayersAndTheCareerStartsWithoutBoonPoints()
         {
-            Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH", Directory.CreateTempSubdirectory("dorvevan").FullName);
+            using var data = Management.Stage.TempData();
             var player = World.Player(attributes: 50);
             var scenes = new SceneRecorder();
             GameManagementLocator.ProvideSceneChanger(scenes);

@@ -48,9 +48,12 @@ namespace Dorvevan.Tests.Characters
                 fields.Add(new TextTable.Field { fieldName = key, texts = new List<string> { text } });
             }
             var table = Asset<TextTable>("Texts").Set("languages", new List<string> { "en" }).Set("fields", fields);
-            var localizer = Make<DsLocalizer>(l => l.Set("localizedText", table));
-            typeof(DsLocalizer).Assembly.GetType("Vellezo.Dorvevan.Interface.Localization.TranslationLocator").GetMethod("Provide", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, new object[] { localizer });
+            ProvideLocalizer(Make<DsLocalizer>(l => l.Set("localizedText", table)));
         }
+
+        // Provides the localizer as the game start does (the locator is internal to the game).
+        public static void ProvideLocalizer(ILocalizer localizer) =>
+            typeof(DsLocalizer).Assembly.GetType("Vellezo.Dorvevan.Interface.Localization.TranslationLocator").GetMethod("Provide", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, new object[] { localizer });
 
         public static CharacterLimitsSettings Limits() =>
             Asset<CharacterLimitsSettings>("Limits").Set("minValue", 1).Set("averageValue", 50).Set("maxValue", 100);

@@ -8,8 +8,10 @@ using Vellezo.Dorvevan.Combat.AI;
 using Vellezo.Dorvevan.Combat.CustomEvents;
 using Vellezo.Dorvevan.Combat.Fighters.Regeneration;
 using Vellezo.Dorvevan.Rng;
+using Dorvevan.Tests.Characters;
 using Xunit;
 using static Dorvevan.Tests.Combat.Scene;
+using Dorvevan.Tests.Equipment;
 
 namespace Dorvevan.Tests.Combat
 {
@@ -26,7 +28,7 @@ namespace Dorvevan.Tests.Combat
         public void AnAIFighterChoosesAmongItsAvailableActionsAfterAPause(float stance, string chosenCommand)
         {
             var player = Arena.Player<UIActionHandler>();
-            var actions = Asset<ActionTypes>(a => a.Set("actions", new List<ActionType> { Asset<RecoverActionType>(r => r.Set("helper", Asset<RecoverActionHelper>())) }));
+            var actions = Asset<ActionTypes>(a => a.Set("actions", new List<ActionType> { Asset<RecoverActionType>(r => r.Set("helper", Items.Asset<RecoverActionHelper>())) }));
             var enemy = Arena.Npc<AIActionHandler>("Enemy", Arena.Weapon("gladius", 2, WeaponSkillType.ShortSword),
                 h => h.Set("aiSettings", Settings()).Set("accessibleActions", actions));
             Arena.Face(player, enemy);
@@ -36,7 +38,7 @@ namespace Dorvevan.Tests.Combat
 
             enemy.ActionHandler.Act();
             Assert.Null(command);
-            StepUntil(() => command != null);
+            Management.Stage.StepUntil(() => command != null);
 
             Assert.Equal(chosenCommand, command.ActionCommand.GetType().Name);
         }
@@ -58,7 +60,7 @@ namespace Dorvevan.Tests.Combat
         public void ARegenerationIsNeverRolledDuringItsCooldown()
         {
             var conduct = Asset<RouletteConduct>(c => c.Set("rarity", 1));
-            var regulator = Make<RegenerateCooldownRegulator>();
+            var regulator = World.Make<RegenerateCooldownRegulator>();
             var random = new UnityRandom();
 
             Assert.True(conduct.Roulette(regulator, random));

@@ -36,7 +36,7 @@ namespace Dorvevan.Tests.Combat
         // A non-player character as the spawners breed it, with the handler T choosing its actions.
         public static Character Npc<T>(string name, WeaponSpecificData weapon, Action<T> fillHandler = null) where T : ActionHandler
         {
-            return Make<Character>(c =>
+            return World.Make<Character>(c =>
             {
                 var go = c.gameObject;
                 go.AddComponent<CombatDepiction>();

@@ -14,6 +14,7 @@ using Vellezo.Dorvevan.Inventory.UI;
 using Dorvevan.Tests.Characters;
 using Xunit;
 using static Dorvevan.Tests.Combat.Scene;
+using Dorvevan.Tests.Equipment;
 
 namespace Dorvevan.Tests.Combat
 {
@@ -21,7 +22,7 @@ namespace Dorvevan.Tests.Combat
     {
         private static BattleInitGateway BattlePrefab()
         {
-            return Make<BattleInitGateway>(g =>
+            return World.Make<BattleInitGateway>(g =>
             {
                 var go = g.gameObject;
                 var scoreMeter = go.AddComponent<ScoreMeter>();
@@ -38,14 +39,14 @@ namespace Dorvevan.Tests.Combat
         {
             World.Player();
             var hub = Asset<Narration>(n => n.Set("conversation", "Battle hub"));
-            var initializer = Make<BattleInitializer>(i => i
+            var initializer = World.Make<BattleInitializer>(i => i
                 .Set("battleHub", hub)
                 .Set("battleTitle", "Battle of Pydna")
                 .Set("nextLull", new SceneField().Set("sceneName", "Lull2"))
                 .Set("battlePrefab", BattlePrefab())
-                .Set("luaBattlePhasePrefab", Make<LuaBattleHelper>())
+                .Set("luaBattlePhasePrefab", World.Make<LuaBattleHelper>())
                 .Set("battleSkillPrize", 2)
-                .Set("skillBonusGoal", Asset<SkillBonusGoal>())
+                .Set("skillBonusGoal", Items.Asset<SkillBonusGoal>())
                 .Set("decorationGoals", new DecorationGoal[0])
                 .Set("eqUnlockedBattlePhases", new List<int> { 2 }));
 
@@ -71,7 +72,7 @@ namespace Dorvevan.Tests.Combat
         public void EquipmentIsUnlockedOnlyInTheWhiteListedBattlePhases(int phase, bool unlocked)
         {
             var button = Ui<Button>();
-            var controller = Make<LockEquipmentController>(c => c.Set("equipmentButton", button));
+            var controller = World.Make<LockEquipmentController>(c => c.Set("equipmentButton", button));
             controller.InitEqLockChooser(new BattlePhaseEqLockChooser(new List<int> { 2, 4 }));
 
             Lua.Run($"Variable[\"BattlePhase\"] = {phase}");

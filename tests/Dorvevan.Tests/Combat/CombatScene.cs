@@ -41,8 +41,10 @@ using Vellezo.Dorvevan.Interface.UInput;
 using Vellezo.Dorvevan.Interface.UInput.Triggers;
 using Vellezo.Dorvevan.Manual.Tooltips;
 using Vellezo.Dorvevan.Manual.Tooltips.CombatActions;
+using Dorvevan.Tests.Characters;
 using Xunit;
 using static Dorvevan.Tests.Combat.Scene;
+using Dorvevan.Tests.Equipment;
 
 namespace Dorvevan.Tests.Combat
 {
@@ -50,23 +52,23 @@ namespace Dorvevan.Tests.Combat
     internal static class CombatScene
     {
         private static ActionContainerFader ContainerFader() =>
-            Make<ActionContainerFader>(f => f.Set("canvasGroup", f.gameObject.AddComponent<CanvasGroup>()).Set("fadeDuration", 0.05f));
+            World.Make<ActionContainerFader>(f => f.Set("canvasGroup", f.gameObject.AddComponent<CanvasGroup>()).Set("fadeDuration", 0.05f));
 
         // The combat UI of the combat scene, with its action choice containers.
         public static CombatUI CombatUI()
         {
-            var listener = Make<InputListener>();
-            var hotkeys = Make<ActionChoiceHotkeyManagerFactory>();
-            var detailed = Make<DetailedChoiceContainer>(d => d.Set("containerParent", Make<ChoiceContainerParent>()).Set("fader", ContainerFader())
+            var listener = World.Make<InputListener>();
+            var hotkeys = World.Make<ActionChoiceHotkeyManagerFactory>();
+            var detailed = World.Make<DetailedChoiceContainer>(d => d.Set("containerParent", World.Make<ChoiceContainerParent>()).Set("fader", ContainerFader())
                 .Set("btnCancel", Ui<Button>()).Set("actionInputListener", listener).Set("actionChoiceHotkeyManagerFactory", hotkeys));
-            var choices = Make<ActionChoiceContainer>(c => c.Set("containerParent", Make<ChoiceContainerParent>()).Set("fader", ContainerFader())
-                .Set("detailedChoiceContainer", detailed).Set("combatTooltipContainer", Make<CombatTooltipContainer>(t => t.WithControls()))
+            var choices = World.Make<ActionChoiceContainer>(c => c.Set("containerParent", World.Make<ChoiceContainerParent>()).Set("fader", ContainerFader())
+                .Set("detailedChoiceContainer", detailed).Set("combatTooltipContainer", World.Make<CombatTooltipContainer>(t => t.WithControls()))
                 .Set("actionInputListener", listener).Set("actionChoiceHotkeyManagerFactory", hotkeys));
-            var button = Make<ActionButton>(b => b.gameObject.AddComponent<Button>());
-            button.Set("maxLabelLength", 20).Set("text", Ui<Text>()).Set("tooltipTriggerFactory", Asset<TooltipTriggerFactory>());
-            FighterPlacement Placement(TargetSelector selector = null) => Make<FighterPlacement>(p =>
+            var button = World.Make<ActionButton>(b => b.gameObject.AddComponent<Button>());
+            button.Set("maxLabelLength", 20).Set("text", Ui<Text>()).Set("tooltipTriggerFactory", Items.Asset<TooltipTriggerFactory>());
+            FighterPlacement Placement(TargetSelector selector = null) => World.Make<FighterPlacement>(p =>
             {
-                p.Set("fader", Fader()).Set("detailsLauncher", Make<FighterDetailsLauncherButton>());
+                p.Set("fader", Management.Stage.Fader()).Set("detailsLauncher", World.Make<FighterDetailsLauncherButton>());
                 if (selector == null)
                 {
                     p.gameObject.AddComponent<AllyContainer>();
@@ -78,50 +80,50 @@ namespace Dorvevan.Tests.Combat
             });
             var selectors = new List<TargetSelector>
             {
-                Make<TargetSelector>(t => t.Set("canvasGroup", t.gameObject.AddComponent<CanvasGroup>())),
-                Make<TargetSelector>(t => t.Set("canvasGroup", t.gameObject.AddComponent<CanvasGroup>())),
-                Make<TargetSelector>(t => t.Set("canvasGroup", t.gameObject.AddComponent<CanvasGroup>()))
+                World.Make<TargetSelector>(t => t.Set("canvasGroup", t.gameObject.AddComponent<CanvasGroup>())),
+                World.Make<TargetSelector>(t => t.Set("canvasGroup", t.gameObject.AddComponent<CanvasGroup>())),
+                World.Make<TargetSelector>(t => t.Set("canvasGroup", t.gameObject.AddComponent<CanvasGroup>()))
             };
-            return Make<CombatUI>(ui => ui.Set("choiceContainer", choices)
+            return World.Make<CombatUI>(ui => ui.Set("choiceContainer", choices)
                 .Set("actionBtnPrefab", button)
-                .Set("actionEstimatePrefab", Make<ActionTextEstimate>())
+                .Set("actionEstimatePrefab", World.Make<ActionTextEstimate>())
                 .Set("fighterUIPrefab", FighterUIPrefab())
                 .Set("playerUI", Placement()).Set("leftAllyUI", Placement()).Set("rightAllyUI", Placement())
                 .Set("enemyUI", Placement(selectors[0])).Set("leftEnemyUI", Placement(selectors[1])).Set("rightEnemyUI", Placement(selectors[2]))
-                .Set("targetSelectionGroup", Make<TargetSelectionGroup>(t => t.Set("targetSelectors", selectors).Set("canvasGroup", Ui<CanvasGroup>())))
+                .Set("targetSelectionGroup", World.Make<TargetSelectionGroup>(t => t.Set("targetSelectors", selectors).Set("canvasGroup", Ui<CanvasGroup>())))
                 .Set("canvasGroup", Ui<CanvasGroup>())
-                .Set("roundCounter", Make<RoundCounter>(r => r.Set("txtRound", Ui<Text>()).Set("fader", Fader())))
-                .Set("endNearUrge", Make<EndNearUrge>(u => u.Set("urgeFader", Fader())))
-                .Set("combatMessageDisplay", Make<CombatMessage>(m => m.Set("messagePrefab", Make<CombatMessageText>(t => t.Set("animator", t.gameObject.AddComponent<Animator>()).WithControls()))))
+                .Set("roundCounter", World.Make<RoundCounter>(r => r.Set("txtRound", Ui<Text>()).Set("fader", Management.Stage.Fader())))
+                .Set("endNearUrge", World.Make<EndNearUrge>(u => u.Set("urgeFader", Management.Stage.Fader())))
+                .Set("combatMessageDisplay", World.Make<CombatMessage>(m => m.Set("messagePrefab", World.Make<CombatMessageText>(t => t.Set("animator", t.gameObject.AddComponent<Animator>()).WithControls()))))
                 .Set("playerEnvironment", Environment()).Set("enemyEnvironment", Environment())
-                .Set("fader", Fader())
+                .Set("fader", Management.Stage.Fader())
                 .Set("waitForSecondsOnFinish", 1).Set("waitForSecondsBeforeRotation", 1).Set("waitForSecondsOnHighlightWounded", 1)
-                .Set("combatLog", Make<CombatLog>(l => l.Set("messageStackSize", 10))));
+                .Set("combatLog", World.Make<CombatLog>(l => l.Set("messageStackSize", 10))));
         }
 
         private static EnvironmentConditionUI Environment() =>
-            Make<EnvironmentConditionUI>(e => e.Set("enclosedImage", Ui<Image>()).Set("unfavourableGroundDisplay", Make<UnfavourableGround>(g => g.WithControls())));
+            World.Make<EnvironmentConditionUI>(e => e.Set("enclosedImage", Ui<Image>()).Set("unfavourableGroundDisplay", World.Make<UnfavourableGround>(g => g.WithControls())));
 
         // The combat maker of the combat scene, with the game's combat settings.
         public static CombatMaker CombatMaker(CombatUI ui, PlayerCharacter player)
         {
             AudioPlayerLocator.ProvideMusicPlayer(new AudioPlayer(new GameObject("music").AddComponent<AudioSource>(), "music"));
-            return Make<CombatMaker>(m => m.Set("combatUI", ui).Set("player", player).Set("combatMusic", new AudioClip())
+            return World.Make<CombatMaker>(m => m.Set("combatUI", ui).Set("player", player).Set("combatMusic", new AudioClip())
                 .Set("mainSettings", Asset<MainCombatSettings>(s => s
                     .Set("roundLimitsSettings", Asset<RoundLimitsSettings>(r => r.Set("turnLength", 10).Set("urgeRoundsLeft", 2)))
-                    .Set("rotationEnemySettings", Asset<RotationEnemySettings>())
-                    .Set("gainDivisorSettings", Asset<GainDivisorSettings>())))
-                .Set("lootProcessor", Asset<LootProcessor>())
-                .Set("multiActionChecker", Asset<MultiActionChecker>())
-                .Set("firstThrowPerformerFactory", Asset<FirstThrowPerformerFactory>())
-                .Set("firstThrowConsequenceApplierFactory", Asset<FirstThrowConsequenceApplierFactory>())
-                .Set("rotationsPastApplierFactory", Asset<RotationsPastApplierFactory>()));
+                    .Set("rotationEnemySettings", Items.Asset<RotationEnemySettings>())
+                    .Set("gainDivisorSettings", Items.Asset<GainDivisorSettings>())))
+                .Set("lootProcessor", Items.Asset<LootProcessor>())
+                .Set("multiActionChecker", Items.Asset<MultiActionChecker>())
+                .Set("firstThrowPerformerFactory", Items.Asset<FirstThrowPerformerFactory>())
+                .Set("firstThrowConsequenceApplierFactory", Items.Asset<FirstThrowConsequenceApplierFactory>())
+                .Set("rotationsPastApplierFactory", Items.Asset<RotationsPastApplierFactory>()));
         }
 
         // The fighter UI prefab: its parts are children of it, so that each placement gets its own copy.
         private static FighterUI FighterUIPrefab()
         {
-            return Make<FighterUI>(f =>
+            return World.Make<FighterUI>(f =>
             {
                 T Part<T>() where T : Component
                 {
@@ -135,11 +137,11 @@ namespace Dorvevan.Tests.Combat
                 f.GetComponent<FighterPicture>()
                     .Set("avatar", Part<Image>())
                     .Set("equipmentPicture", Part<EquipmentPicture>().Set("helmet", Part<Image>()).Set("armor", Part<Image>()).Set("leggings", Part<Image>())
-                        .Set("weapon", Part<Image>()).Set("shield", Part<Image>()).Set("emptySprites", Asset<EmptySlotHolder>()))
+                        .Set("weapon", Part<Image>()).Set("shield", Part<Image>()).Set("emptySprites", Items.Asset<EmptySlotHolder>()))
                     .Set("attackHighlighter", Highlighter()).Set("defenseHighlighter", Highlighter())
                     .Set("missedActionHighlighter", Highlighter()).Set("multiActionHighlighter", Highlighter())
-                    .Set("combatOptions", Asset<PrefCombatOptionsWrapper>(o => o.Set("combatSpeedOptionName", "combatSpeed"))).Set("speedFeedback", Fader()).Set("koHighlighter", ko).Set("imagePanel", Part<Image>().rectTransform);
-                f.Set("txtName", Part<Text>()).Set("damagePopupLauncher", Part<DamagePopupLauncher>().Set("healthPopupPrefab", Make<DamagePopup>()).Set("stancePopupPrefab", Make<DamagePopup>()))
+                    .Set("combatOptions", Asset<PrefCombatOptionsWrapper>(o => o.Set("combatSpeedOptionName", "combatSpeed"))).Set("speedFeedback", Management.Stage.Fader()).Set("koHighlighter", ko).Set("imagePanel", Part<Image>().rectTransform);
+                f.Set("txtName", Part<Text>()).Set("damagePopupLauncher", Part<DamagePopupLauncher>().Set("healthPopupPrefab", World.Make<DamagePopup>()).Set("stancePopupPrefab", World.Make<DamagePopup>()))
                     .Set("effectsDisplay", Part<EffectsDisplay>()).Set("overviewLayoutGroup", Part<GridLayoutGroup>());
             });
         }

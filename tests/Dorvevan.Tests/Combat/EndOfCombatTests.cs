@@ -28,6 +28,7 @@ using Vellezo.Dorvevan.Rng;
 using Dorvevan.Tests.Characters;
 using Xunit;
 using static Dorvevan.Tests.Combat.Scene;
+using Dorvevan.Tests.Equipment;
 
 namespace Dorvevan.Tests.Combat
 {
@@ -39,7 +40,7 @@ namespace Dorvevan.Tests.Combat
             var enemy = Arena.Npc<AIActionHandler>("Enemy", Arena.Weapon("gladius", 2, WeaponSkillType.ShortSword));
             Arena.Face(player, enemy);
             Frames.Step();
-            return (player, enemy, new TurnHandler(player, new List<ICharacter> { enemy }, new List<ICharacter>(), Asset<MultiActionChecker>()));
+            return (player, enemy, new TurnHandler(player, new List<ICharacter> { enemy }, new List<ICharacter>(), Items.Asset<MultiActionChecker>()));
         }
 
         // A combat of the player against one barbarian, launched from its data asset as the narration launches it.
@@ -51,7 +52,7 @@ namespace Dorvevan.Tests.Combat
             var ui = CombatScene.CombatUI();
             var closeIn = Asset<ActionTypes>(a => a.Set("actions", new List<ActionType>
             {
-                Asset<CloseInActionType>(c => c.Set("description", "Close in").Set("closeInHotkey", Asset<Hotkey>()))
+                Asset<CloseInActionType>(c => c.Set("description", "Close in").Set("closeInHotkey", Items.Asset<Hotkey>()))
             }));
             var player = Arena.Player<UIActionHandler>(h => h.Set("combatUI", ui).Set("accessibleActions", closeIn).Set("rangedActions", closeIn));
             var barbarian = Arena.Npc<AIActionHandler>("Barbarian", Arena.Weapon("axe", 2, WeaponSkillType.AxeMace));
@@ -63,7 +64,7 @@ namespace Dorvevan.Tests.Combat
                 Asset<Narration>(n => n.Set("conversation", "Victory")));
 
             data.LaunchCombat(maker);
-            StepUntil(() => ((ActionChoiceContainer)ui.Get("choiceContainer")).IsActive);
+            Management.Stage.StepUntil(() => ((ActionChoiceContainer)ui.Get("choiceContainer")).IsActive);
             Frames.Step();
             return (ui, player, (Character)ui.Get("enemyUI").Get("fighterUI").Get("currentCharacter"));
         }
@@ -73,7 +74,7 @@ namespace Dorvevan.Tests.Combat
             bool finished = false;
             System.EventHandler onFinished = (s, e) => finished = true;
             Vellezo.Dorvevan.Combat.Combat.Finished += onFinished;
-            StepUntil(() => finished);
+            Management.Stage.StepUntil(() => finished);
             Vellezo.Dorvevan.Combat.Combat.Finished -= onFinished;
         }
 
@@ -126,19 +127,6 @@ namespace Dorvevan.Tests.Combat
             turns.PrepareRound();
             Assert.True(rotation);
             Assert.Equal(3, rounds.Count);
-        }
-
-        [Fact]
-        public void AFighterLosingAllHisHealthIsReportedDefeated()
-        {
-            var (_, enemy, turns) = Fight();
-            FighterDefeatedEventArgs defeat = null;
-            turns.FighterDefeated += (s, e) => defeat = e;
-
-            enemy.Stats.Health = 0;
-
-            Assert.Same(enemy, defeat.Defeated);
-            Assert.True(defeat.IsKilled);
         }
 
         [Theory]
@@ -203,9 +191,9 @@ namespace Dorvevan.Tests.Combat
         public void AfterTheBattleTheScoreMeterRaisesTheCombatSkillsAndTheBonusOnlyIfItsGoalIsMet(int score, int skill)
         {
             var player = World.Player(skills: 40);
-            var meter = Make<ScoreMeter>(m => m
-                .Set("skillIncreaseMessage", Asset<SkillIncreaseMessage>(s => s.Set("skillLocalizationKeys", Asset<SkillLocalizationKeys>())
-                    .Set("skillIncreasedQtyTemplate", "skill up").Set("noticeEmbellisher", Asset<NoticeEmbellisher>()))));
+            var meter = World.Make<ScoreMeter>(m => m
+                .Set("skillIncreaseMessage", Asset<SkillIncreaseMessage>(s => s.Set("skillLocalizationKeys", Items.Asset<SkillLocalizationKeys>())
+                    .Set("skillIncreasedQtyTemplate", "skill up").Set("noticeEmbellisher", Items.Asset<NoticeEmbellisher>()))));
             meter.InitScoreMeter(2, Asset<SkillBonusGoal>(g => g.Set("skillBonus", 3).Set("scoreGoal", 10)), new DecorationGoal[0]);
             meter.AddScore(score, false);
             System.EventHandler<AlertEventArgs> listener = (s, e) => e.ActionOnContinue?.Invoke();

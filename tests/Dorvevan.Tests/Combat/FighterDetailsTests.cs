@@ -11,6 +11,7 @@ using Vellezo.Dorvevan.Combat.Fighters.Details.UI;
 using Vellezo.Dorvevan.Combat.Fighters.Details.UI.Reach;
 using Vellezo.Dorvevan.Combat.Fighters.Effects;
 using Vellezo.Dorvevan.Combat.UI;
+using Dorvevan.Tests.Characters;
 using Xunit;
 using static Dorvevan.Tests.Combat.Scene;
 
@@ -23,24 +24,24 @@ namespace Dorvevan.Tests.Combat
         private static MainFighterDetails DetailsScreen()
         {
             var effects = Asset<EffectDataRepository>(r => r.Set("effects", new[] { Effect(EffectType.EnclosedWeapon), Effect(EffectType.EnclosedDefense), Effect(EffectType.Slope) }));
-            typeof(EffectDataRepository).GetMethod("OnEnable", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(effects, null);
-            var reachIcon = Make<ReachIcon>(i => i.gameObject.AddComponent<Image>());
+            Management.Stage.Send(effects, "OnEnable");
+            var reachIcon = World.Make<ReachIcon>(i => i.gameObject.AddComponent<Image>());
             var icons = Asset<ReachIconSelector>(s => s
                 .Set("advantageOpponent", Asset<ReachIconInitializer>(i => i.Set("tooltipMessage", "advantage")))
                 .Set("disadvantageOpponent", Asset<ReachIconInitializer>(i => i.Set("tooltipMessage", "disadvantage"))));
             var reachDisplay = Make(typeof(MainFighterDetails).Assembly.GetType("Vellezo.Dorvevan.Combat.Fighters.Details.UI.Reach.ReachComparisonDisplay"));
 
-            return Make<MainFighterDetails>(d => d
-                .Set("nameDisplay", Make<FighterNameDisplay>(n => n.WithControls()))
-                .Set("attributesDisplay", Make<AttributesDisplayContainer>(a => a.gameObject.AddComponent<TextAttributesDisplay>().WithControls()))
-                .Set("skillsDisplay", Make<FighterSkillsDisplayContainer>(s => s.Set("characterLimits", Dorvevan.Tests.Characters.World.Limits()).gameObject.AddComponent<TextFighterSkillsDisplay>().WithControls()))
-                .Set("statsDisplay", Make<StatsDisplayContainer>(s => s.gameObject.AddComponent<NullStatsDisplay>()))
-                .Set("effectsDisplay", Make<EffectsDisplayContainer>(e => e.Set("effectsRepository", effects).Set("buttonsContainerTransform", Container())
-                    .Set("effectButtonPrefab", Make<EffectButton>(b => b.Set("imgEffect", Ui<Image>()).WithControls()))))
-                .Set("equipmentDisplay", Make<FighterEquipmentDisplayContainer>(e => e.gameObject.AddComponent<NPFighterEquipmentDisplay>().WithControls()))
+            return World.Make<MainFighterDetails>(d => d
+                .Set("nameDisplay", World.Make<FighterNameDisplay>(n => n.WithControls()))
+                .Set("attributesDisplay", World.Make<AttributesDisplayContainer>(a => a.gameObject.AddComponent<TextAttributesDisplay>().WithControls()))
+                .Set("skillsDisplay", World.Make<FighterSkillsDisplayContainer>(s => s.Set("characterLimits", Dorvevan.Tests.Characters.World.Limits()).gameObject.AddComponent<TextFighterSkillsDisplay>().WithControls()))
+                .Set("statsDisplay", World.Make<StatsDisplayContainer>(s => s.gameObject.AddComponent<NullStatsDisplay>()))
+                .Set("effectsDisplay", World.Make<EffectsDisplayContainer>(e => e.Set("effectsRepository", effects).Set("buttonsContainerTransform", Container())
+                    .Set("effectButtonPrefab", World.Make<EffectButton>(b => b.Set("imgEffect", Ui<Image>()).WithControls()))))
+                .Set("equipmentDisplay", World.Make<FighterEquipmentDisplayContainer>(e => e.gameObject.AddComponent<NPFighterEquipmentDisplay>().WithControls()))
                 .Set("reachDisplay", reachDisplay.Set("txtOwnReachValue", Ui<Text>())
-                    .Set("rowsContainer", Make<OpponentReachRowsContainer>(r => r.Set("reachIconInitializerSelector", icons).WithControls()
-                        .Set("rowPrefab", Make<OpponentReachRow>(row => row.Set("reachComparisonIcon", reachIcon).WithControls()))))));
+                    .Set("rowsContainer", World.Make<OpponentReachRowsContainer>(r => r.Set("reachIconInitializerSelector", icons).WithControls()
+                        .Set("rowPrefab", World.Make<OpponentReachRow>(row => row.Set("reachComparisonIcon", reachIcon).WithControls()))))));
         }
 
         [Fact]

@@ -28,20 +28,20 @@ namespace Dorvevan.Tests.Combat
 
         private static LootingDisplay LootDisplayPrefab()
         {
-            var row = Make<ItemRow>(r => r
+            var row = World.Make<ItemRow>(r => r
                 .Set("txtName", Ui<Text>())
-                .Set("picture", Make<ItemPicture>(p => p.Set("imgIcon", Ui<Image>()).Set("txtCraftingQuality", Ui<Text>()).Set("txtMaterialQuality", Ui<Text>())))
+                .Set("picture", World.Make<ItemPicture>(p => p.Set("imgIcon", Ui<Image>()).Set("txtCraftingQuality", Ui<Text>()).Set("txtMaterialQuality", Ui<Text>())))
                 .Set("btnSelect", Ui<Button>()));
-            return Make<LootingDisplay>(d =>
+            return World.Make<LootingDisplay>(d =>
             {
                 var screen = d.gameObject.AddComponent<LootingScreenUI>()
                     .Set("lootItemsContainer", Container())
                     .Set("txtNoLoot", Ui<Text>())
                     .Set("itemRowPrefab", row)
-                    .Set("detailsView", Make<LootItemDetailsView>(v => v.Set("detailsView", Make<ItemDetailsView>(i => i.Set("txtDetails", Ui<Text>()))).Set("canvasGroup", Ui<CanvasGroup>())))
+                    .Set("detailsView", World.Make<LootItemDetailsView>(v => v.Set("detailsView", World.Make<ItemDetailsView>(i => i.Set("txtDetails", Ui<Text>()))).Set("canvasGroup", Ui<CanvasGroup>())))
                     .Set("fightSpoilsTitle", "spoils")
                     .Set("txtTitle", Ui<Text>())
-                    .Set("additionalMoney", Make<AdditionalMoneyText>(m => m.gameObject.AddComponent<Text>()))
+                    .Set("additionalMoney", World.Make<AdditionalMoneyText>(m => m.gameObject.AddComponent<Text>()))
                     .Set("btnCloseLooting", Ui<Button>())
                     .Set("btnUndoEquip", Ui<Button>());
                 d.Set("wrapperMaker", d.gameObject.AddComponent<LootWrapperMaker>()).Set("screenUI", screen);

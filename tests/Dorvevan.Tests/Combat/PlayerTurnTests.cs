@@ -30,6 +30,7 @@ using Vellezo.Dorvevan.Manual.Tooltips;
 using Vellezo.Dorvevan.Manual.Tooltips.CombatActions;
 using Xunit;
 using static Dorvevan.Tests.Combat.Scene;
+using Dorvevan.Tests.Equipment;
 
 namespace Dorvevan.Tests.Combat
 {
@@ -50,7 +51,7 @@ namespace Dorvevan.Tests.Combat
             var targets = (TargetSelectionGroup)ui.Get("targetSelectionGroup");
 
             ui.StartCombat(player, new[] { first, second }, new ICharacter[0]);
-            StepUntil(() => entered == 2);
+            Management.Stage.StepUntil(() => entered == 2);
             Assert.Same(first, targets.CurrentTarget);
 
             first.Stats.Health = 0;
@@ -61,7 +62,7 @@ namespace Dorvevan.Tests.Combat
         private static ActionTypes Feint()
         {
             var quickFeint = Asset<FeintSubAction>(f => f.Set("description", "Quick feint").Set("subActionHotkey", Asset<Hotkey>(k => k.Set("associatedKeyCode", KeyCode.Q)))
-                .Set("helper", Asset<FeintSubActionHelper>(h => h.Set("stanceLossMultiplier", 1f).Set("checkFormula", Asset<QuickFeintCheckFormula>())
+                .Set("helper", Asset<FeintSubActionHelper>(h => h.Set("stanceLossMultiplier", 1f).Set("checkFormula", Items.Asset<QuickFeintCheckFormula>())
                     .Set("attackFactor", Asset<SimpleMultiplierAttackFactor>(a => a.Set("multiplier", 1f))))));
             var feint = Asset<FeintActionType>(f => f.Set("description", "Feint").Set("hitEstimateTitle", "Hit").Set("checkEstimateTitle", "Check")
                 .Set("feintHotkey", Asset<Hotkey>(k => k.Set("associatedKeyCode", KeyCode.F)))
@@ -83,7 +84,7 @@ namespace Dorvevan.Tests.Combat
             int entered = 0;
             ui.IngressCompleted += (s, e) => entered++;
             ui.StartCombat(player, new[] { enemy }, new ICharacter[0]);
-            StepUntil(() => entered == 1);
+            Management.Stage.StepUntil(() => entered == 1);
             CommandEventArgs command = null;
             player.ActionHandler.Command += (s, e) => command = e;
             player.ActionHandler.SetContextInfo(CombatScene.Context(CombatType.Normal));
@@ -108,7 +109,7 @@ namespace Dorvevan.Tests.Combat
 
         private static ActionTypes Recover(KeyCode key = KeyCode.R) => Asset<ActionTypes>(a => a.Set("actions", new List<ActionType>
         {
-            Asset<RecoverActionType>(r => r.Set("description", "Recover").Set("recoverEstimateTitle", "Chance").Set("helper", Asset<RecoverActionHelper>()).Set("recoverHotkey", Asset<Hotkey>(k => k.Set("associatedKeyCode", key))))
+            Asset<RecoverActionType>(r => r.Set("description", "Recover").Set("recoverEstimateTitle", "Chance").Set("helper", Items.Asset<RecoverActionHelper>()).Set("recoverHotkey", Asset<Hotkey>(k => k.Set("associatedKeyCode", key))))
         }));
 
         [Fact]

@@ -2,28 +2,18 @@ using System;
 using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
-using Vellezo.Dorvevan.Common.UI;
 using Vellezo.Dorvevan.Interface.Localization;
 using Vellezo.Dorvevan.Interface.UInput;
 using Vellezo.Dorvevan.Management;
 using Vellezo.Dorvevan.Management.LevelLoading;
-using Xunit;
+using Dorvevan.Tests.Characters;
+using Dorvevan.Tests.Equipment;
 
 namespace Dorvevan.Tests.Combat
 {
     // Scene objects of the combat jobs, their fields set before they wake, as a scene loads them.
     internal static class Scene
     {
-        public static T Make<T>(Action<T> fill = null) where T : Component
-        {
-            var go = new GameObject(typeof(T).Name);
-            go.SetActive(false);
-            var component = go.AddComponent<T>();
-            fill?.Invoke(component);
-            go.SetActive(true);
-            return component;
-        }
-
         // A component of a type the game keeps to itself, its fields set before it wakes.
         public static Component Make(Type type, Action<Component> fill = null)
         {
@@ -67,15 +57,13 @@ namespace Dorvevan.Tests.Combat
             return component;
         }
 
-        public static T Asset<T>(Action<T> fill = null) where T : ScriptableObject
+        // An asset filled in as the designers fill it.
+        public static T Asset<T>(Action<T> fill) where T : ScriptableObject
         {
-            var asset = ScriptableObject.CreateInstance<T>();
-            fill?.Invoke(asset);
+            var asset = Items.Asset<T>();
+            fill(asset);
             return asset;
         }
-
-        public static PlainFader Fader() =>
-            Make<PlainFader>(f => f.Set("fader", f.gameObject.AddComponent<CanvasGroup>()).Set("fadeDuration", 0.05f));
 
         // The localizer the game's locator holds (the locator is internal to the game).
         public static ILocalizer Translator() =>
@@ -87,21 +75,11 @@ namespace Dorvevan.Tests.Combat
         {
             var firstLoader = new GameObject("FirstSceneLoader");
             firstLoader.SetActive(false);
-            var flagger = Make<InputDisablingFlaggerOnLoad>(f => f
-                .Set("sceneChangerLoadOperator", Make<SceneChangeLoadOperator>(o => o.Set("fader", Fader())))
-                .Set("savedLoadOperator", Make<SavedGameLoadOperator>())
+            var flagger = World.Make<InputDisablingFlaggerOnLoad>(f => f
+                .Set("sceneChangerLoadOperator", World.Make<SceneChangeLoadOperator>(o => o.Set("fader", Management.Stage.Fader())))
+                .Set("savedLoadOperator", World.Make<SavedGameLoadOperator>())
                 .Set("firstSceneLoadOperator", firstLoader.AddComponent<FirstSceneLoader>()));
             InputListenerTrackerLocator.ProvideTracker(new InputListenerTracker(flagger));
-        }
-
-        // Runs frames until done (as Unity would keep running them), failing if it never comes.
-        public static void StepUntil(Func<bool> done, int maxFrames = 2000)
-        {
-            for (int i = 0; i < maxFrames && !done(); i++)
-            {
-                Frames.Step();
-            }
-            Assert.True(done(), "the awaited state never came");
         }
     }
 }

@@ -13,10 +13,10 @@ namespace Dorvevan.Tests.Equipment
     // Item assets as the designers fill them in the editor.
     internal static class Items
     {
-        public static T Asset<T>(string name) where T : ScriptableObject
+        public static T Asset<T>(string name = null) where T : ScriptableObject
         {
             var asset = ScriptableObject.CreateInstance<T>();
-            asset.name = name;
+            asset.name = name ?? typeof(T).Name;
             return asset;
         }
 

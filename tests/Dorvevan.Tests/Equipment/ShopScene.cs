@@ -19,6 +19,7 @@ using Vellezo.Dorvevan.Lull.Shop.UI;
 using Vellezo.Dorvevan.Lull.Turns;
 using Vellezo.Dorvevan.Lull.UI;
 using static Dorvevan.Tests.Lull.LullWorld;
+using static Dorvevan.Tests.Equipment.Items;
 
 namespace Dorvevan.Tests.Equipment
 {

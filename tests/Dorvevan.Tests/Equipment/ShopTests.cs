@@ -74,7 +74,7 @@ namespace Dorvevan.Tests.Equipment
         [Fact]
         public void SellingTheEquippedWeaponWieldsTheSpareOne()
         {
-            System.Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH", System.IO.Directory.CreateTempSubdirectory().FullName);
+            using var data = Management.Stage.TempData();
             PlayerPrefs.SetInt("STOP_EQUIPPED_SALE", 1);
             var scene = Open(money: 100);
             var spatha = Items.Weapon("spatha");

@@ -5,6 +5,7 @@ using Vellezo.Dorvevan.Lull.Misc;
 using Xunit;
 using static Dorvevan.Tests.Lull.LullWorld;
 using static Dorvevan.Tests.Lull.LullTurnTests;
+using static Dorvevan.Tests.Equipment.Items;
 
 namespace Dorvevan.Tests.Lull
 {

@@ -4,6 +4,7 @@ using Vellezo.Dorvevan.Lull.Idle.Output;
 using Vellezo.Dorvevan.Lull.Turns;
 using Xunit;
 using static Dorvevan.Tests.Lull.LullWorld;
+using static Dorvevan.Tests.Equipment.Items;
 
 namespace Dorvevan.Tests.Lull
 {

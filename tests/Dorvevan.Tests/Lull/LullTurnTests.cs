@@ -14,6 +14,7 @@ using Vellezo.Dorvevan.Lull.Turns;
 using Vellezo.Dorvevan.Lull.UI;
 using Xunit;
 using static Dorvevan.Tests.Lull.LullWorld;
+using static Dorvevan.Tests.Equipment.Items;
 
 namespace Dorvevan.Tests.Lull
 {

@@ -23,15 +23,15 @@ using Vellezo.Dorvevan.Inventory;
 using Vellezo.Dorvevan.Lull.Happenings;
 using Vellezo.Dorvevan.Management.Alerts;
 using Vellezo.Dorvevan.Rng;
+using Dorvevan.Tests.Characters;
 using Dorvevan.Tests.Equipment;
+using static Dorvevan.Tests.Equipment.Items;
 
 namespace Dorvevan.Tests.Lull
 {
     // The game objects and assets a lull scene holds, filled in as the designers fill them.
     internal static class LullWorld
     {
-        public static T Asset<T>(string name = null) where T : ScriptableObject => Items.Asset<T>(name ?? typeof(T).Name);
-
         // A holder for prefabs: what lies below it is not awake, as a prefab asset isn't.
         public static GameObject Prefabs()
         {
@@ -67,8 +67,7 @@ namespace Dorvevan.Tests.Lull
             var localizer = new GameObject("Localizer").AddComponent<DsLocalizer>()
                 .Set("localizedText", Asset<TextTable>().Set("languages", new List<string> { "en" }).Set("fields", new List<TextTable.Field>()));
             localizer.SetLanguage("en");
-            typeof(ILocalizer).Assembly.GetType("Vellezo.Dorvevan.Interface.Localization.TranslationLocator")
-                .GetMethod("Provide", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, new object[] { localizer });
+            World.ProvideLocalizer(localizer);
             RandomLocator.ProvideRandomGenerator(new UnityRandom());
             PixelCrushers.DialogueSystem.DialogueManager.StopConversation();
 
@@ -112,17 +111,21 @@ namespace Dorvevan.Tests.Lull
         public static List<string> Alerts()
         {
             var alerts = new List<string>();
-            typeof(AlertDispatcher).GetField("MessageDispatched", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
-            AlertDispatcher.MessageDispatched += (sender, e) => alerts.Add(e.Message);
+            Listen(e => alerts.Add(e.Message));
             return alerts;
         }
 
         public static List<AlertEventArgs> AlertEvents()
         {
             var alerts = new List<AlertEventArgs>();
-            typeof(AlertDispatcher).GetField("MessageDispatched", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
-            AlertDispatcher.MessageDispatched += (sender, e) => alerts.Add(e);
+            Listen(alerts.Add);
             return alerts;
+        }
+
+        private static void Listen(System.Action<AlertEventArgs> collect)
+        {
+            typeof(AlertDispatcher).GetField("MessageDispatched", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+            AlertDispatcher.MessageDispatched += (sender, e) => collect(e);
         }
 
         // A check that always succeeds (100) or always fails (0).

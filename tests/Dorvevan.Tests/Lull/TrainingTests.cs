@@ -10,6 +10,7 @@ using Vellezo.Dorvevan.Characters.Training.UI;
 using Vellezo.Dorvevan.Combat.Settings;
 using Xunit;
 using static Dorvevan.Tests.Lull.LullWorld;
+using static Dorvevan.Tests.Equipment.Items;
 
 namespace Dorvevan.Tests.Lull
 {
@@ -41,32 +42,22 @@ namespace Dorvevan.Tests.Lull
                 .Wake();
         }
 
-        [Fact]
-        public void SparringImprovesSwordAndShield()
+        [Theory]
+        [InlineData(0.5f, 11, 11)]
+        [InlineData(1f, 11, 10)]
+        [InlineData(0f, 10, 11)]
+        public void SparringImprovesSwordAndShieldOrOnlyTheFocusedOne(float focus, int sword, int shield)
         {
             var player = Start(comrades: 0);
             var alerts = Alerts();
-
-            Sparring(0.5f).Exercise();
-
-            Assert.Equal(11, player.Skills.ShortSword);
-            Assert.Equal(11, player.Skills.Shield);
-            Assert.Contains("SWORD improved", alerts.Single());
-            Assert.Contains("SHIELD improved", alerts.Single());
-            Assert.Equal(1, player.ActivityTracker.MakeSaveData().ExercisesDone.Single(e => e.ActivityType == ActivityType.MeleeTraining).Quantity);
-        }
-
-        [Theory]
-        [InlineData(1f, 11, 10)]
-        [InlineData(0f, 10, 11)]
-        public void SparringFocusTrainsOneSkillOnly(float focus, int sword, int shield)
-        {
-            var player = Start(comrades: 0);
 
             Sparring(focus).Exercise();
 
             Assert.Equal(sword, player.Skills.ShortSword);
             Assert.Equal(shield, player.Skills.Shield);
+            Assert.Equal(sword > 10, alerts.Single().Contains("SWORD improved"));
+            Assert.Equal(shield > 10, alerts.Single().Contains("SHIELD improved"));
+            Assert.Equal(1, player.ActivityTracker.MakeSaveData().ExercisesDone.Single(e => e.ActivityType == ActivityType.MeleeTraining).Quantity);
         }
 
         [Fact]

@@ -9,6 +9,7 @@ using Vellezo.Dorvevan.Combat.Settings;
 using Vellezo.Dorvevan.Lull.Exercise;
 using Xunit;
 using static Dorvevan.Tests.Lull.LullWorld;
+using static Dorvevan.Tests.Equipment.Items;
 
 namespace Dorvevan.Tests.Lull
 {

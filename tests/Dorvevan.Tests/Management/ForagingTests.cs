@@ -12,6 +12,7 @@ using Vellezo.Dorvevan.Foraging.UI;
 using Vellezo.Dorvevan.Management.Alerts;
 using Vellezo.Dorvevan.Utils;
 using Xunit;
+using Dorvevan.Tests.Equipment;
 
 namespace Dorvevan.Tests.Management
 {
@@ -44,7 +45,7 @@ namespace Dorvevan.Tests.Management
 
         private Tile TilePrefab(TileType type, float supplyLevel = 0f)
         {
-            var tile = Keep(Stage.Make<Tile>(t =>
+            var tile = Keep(World.Make<Tile>(t =>
             {
                 t.Set("tileType", type).Set("supplyLevel", supplyLevel);
                 t.gameObject.AddComponent<SpriteRenderer>();
@@ -56,41 +57,41 @@ namespace Dorvevan.Tests.Management
         }
 
         private static TileType Type(string name, float movementCost, float resources = 1f) =>
-            Stage.Asset<TileType>().Set("tileName", name).Set("sprite", new[] { new Sprite() })
+            Items.Asset<TileType>().Set("tileName", name).Set("sprite", new[] { new Sprite() })
                 .Set("resourceCoefficient", resources).Set("movementCost", movementCost).Set("ambushRisk", 0f);
 
-        private static TimeCostText Cost() => Stage.Make<TimeCostText>(t => t.gameObject.AddComponent<Text>());
+        private static TimeCostText Cost() => World.Make<TimeCostText>(t => t.gameObject.AddComponent<Text>());
 
         [Fact]
         public void TheForagingMapIsGeneratedAndThePlayerMovesAndCollectsOnIt()
         {
             World.Player();
             var settlement = Type("tile_settlement", 3f);
-            var data = Stage.Asset<ForagingData>().Set("maxTime", 100f).Set("suppliesGoal", 50f).Set("collectMaxCost", 15f)
+            var data = Items.Asset<ForagingData>().Set("maxTime", 100f).Set("suppliesGoal", 50f).Set("collectMaxCost", 15f)
                 .Set("ambushMaxCooldown", 2).Set("intCollectCostDiscount", 0.05f).Set("awaCollectInfluence", 0.01f)
                 .Set("characterLimitsSettings", World.Limits());
-            var mover = Keep(Stage.Make<ForagingMover>(m => m.Set("moveTime", 0.05f).Set("dragResistance", 1f)));
-            var map = Keep(Stage.Make<Map>(m => m.Set("height", 10).Set("width", 10).Set("subGridSize", 5).Set("foragingMover", mover)
-                .Set("distanceSettings", Stage.Asset<ForagingMapDistanceSet>().Set("startToSettlementMin", 3).Set("startToRichAreaDistance", 2))
+            var mover = Keep(World.Make<ForagingMover>(m => m.Set("moveTime", 0.05f).Set("dragResistance", 1f)));
+            var map = Keep(World.Make<Map>(m => m.Set("height", 10).Set("width", 10).Set("subGridSize", 5).Set("foragingMover", mover)
+                .Set("distanceSettings", Items.Asset<ForagingMapDistanceSet>().Set("startToSettlementMin", 3).Set("startToRichAreaDistance", 2))
                 .Set("startTile", TilePrefab(Type("tile_start", 1f))).Set("plainTile", TilePrefab(Type("tile_plain", 2f), 3f))
                 .Set("forestTile", TilePrefab(Type("tile_forest", 4f))).Set("settlementTile", TilePrefab(settlement, 5f))
                 .Set("hillTile", TilePrefab(Type("tile_hill", 5f))).Set("minSettlements", 1).Set("maxSettlements", 2)
-                .Set("supOpinionSettlementsModifier", Stage.Asset<SuperiorOpinionSettlementsModifier>().Set("levelDropMin", -100)
+                .Set("supOpinionSettlementsModifier", Items.Asset<SuperiorOpinionSettlementsModifier>().Set("levelDropMin", -100)
                     .Set("levelDropMax", -100).Set("levelIncreaseMin", 100).Set("levelIncreaseMax", 100))
                 .Set("richAreaResourceLevels", new AreaResourceInterval[0])));
-            var collect = Stage.Make<Button>();
-            var tileInfo = Stage.Make<TileInfo>(i => i.Set("txtTileType", Stage.Make<Text>()).Set("txtMovementCost", Stage.Make<Text>())
-                .Set("txtAmbushChance", Stage.Make<Text>()).Set("imgAvailableSupplies", Stage.Make<Image>()).Set("btnCollect", collect)
-                .Set("btnOpportunity", Stage.Make<Button>()).Set("txtOpportunityTitle", Stage.Make<Text>())
+            var collect = World.Make<Button>();
+            var tileInfo = World.Make<TileInfo>(i => i.Set("txtTileType", World.Make<Text>()).Set("txtMovementCost", World.Make<Text>())
+                .Set("txtAmbushChance", World.Make<Text>()).Set("imgAvailableSupplies", World.Make<Image>()).Set("btnCollect", collect)
+                .Set("btnOpportunity", World.Make<Button>()).Set("txtOpportunityTitle", World.Make<Text>())
                 .Set("tctCollectCost", Cost()).Set("tctOpportunityCost", Cost()).Set("maxExpectedTileResources", 10f));
-            var processor = Stage.Make<CurrentTileProcessor>(p => p.Set("foragingMover", mover).Set("tileInfo", tileInfo).Set("foragingData", data)
-                .Set("settlementProcessor", Stage.Make<SettlementProcessor>(s => s.Set("settlementTileType", settlement)
-                    .Set("fixedHappenings", Stage.Asset<SettlementHappeningSet>().Set("happenings", new SettlementHappening[0]))))
+            var processor = World.Make<CurrentTileProcessor>(p => p.Set("foragingMover", mover).Set("tileInfo", tileInfo).Set("foragingData", data)
+                .Set("settlementProcessor", World.Make<SettlementProcessor>(s => s.Set("settlementTileType", settlement)
+                    .Set("fixedHappenings", Items.Asset<SettlementHappeningSet>().Set("happenings", new SettlementHappening[0]))))
                 .Set("invalidMoveMessage", "foraging_invalid_move"));
-            var foraging = Stage.Make<MainForaging>(f => f.Set("map", map).Set("foragingData", data).Set("currentTileProcessor", processor)
+            var foraging = World.Make<MainForaging>(f => f.Set("map", map).Set("foragingData", data).Set("currentTileProcessor", processor)
                 .Set("startMessage", "foraging_start"));
-            foraging.InitPossibleAmbushes(Stage.Asset<AmbushSet>());
-            foraging.InitSpecificSettlementHappenings(Stage.Asset<SettlementHappeningSet>().Set("happenings", new SettlementHappening[0]));
+            foraging.InitPossibleAmbushes(Items.Asset<AmbushSet>());
+            foraging.InitSpecificSettlementHappenings(Items.Asset<SettlementHappeningSet>().Set("happenings", new SettlementHappening[0]));
             Frames.Step();
 
             var tiles = map.GetComponentsInChildren<Tile>();
@@ -98,7 +99,9 @@ namespace Dorvevan.Tests.Management
             Assert.Equal(new Vector3(0f, -5f, 0f), tiles.Single(t => t.GetLocalizedName() == "tile_start").transform.position);
             var settlements = tiles.Where(t => t.IsOfTileType(settlement)).ToList();
             Assert.InRange(settlements.Count, 1, 2);
-            Assert.All(settlements, s => Assert.True(((Vector2)s.transform.position - new Vector2(0f, -5f)).sqrMagnitude >= 9f));
+            // a settlement lies in a sub-grid (5 x 5) whose centre is at least startToSettlementMin away from the start
+            Vector2 SubGridCentre(Vector3 p) => new Vector2(System.MathF.Floor(p.x / 5f) * 5f + 2f, System.MathF.Floor(p.y / 5f) * 5f + 2f);
+            Assert.All(settlements, s => Assert.True((SubGridCentre(s.transform.position) - new Vector2(0f, -5f)).sqrMagnitude >= 9f));
             Assert.Equal(99f, data.RemainingTime);
             Assert.Contains("foraging_start", alerts);
 

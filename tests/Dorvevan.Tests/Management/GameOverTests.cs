@@ -11,6 +11,7 @@ using Vellezo.Dorvevan.GameOver.UI;
 using Vellezo.Dorvevan.HallOfFame;
 using Vellezo.Dorvevan.Management.Persistence.Data;
 using Vellezo.Dorvevan.Management.Persistence.Serializers;
+using Dorvevan.Tests.Characters;
 using Xunit;
 
 namespace Dorvevan.Tests.Management
@@ -24,21 +25,21 @@ namespace Dorvevan.Tests.Management
         public void Dispose() => data.Dispose();
 
         private static PointsSource Source() =>
-            Stage.Make<PointsSource>(s => s.Set("txtPoints", Stage.Make<Text>())
-                .Set("pointsAnimator", Stage.Make<Animator>()).Set("highlighterAnimator", Stage.Make<Animator>()));
+            World.Make<PointsSource>(s => s.Set("txtPoints", World.Make<Text>())
+                .Set("pointsAnimator", World.Make<Animator>()).Set("highlighterAnimator", World.Make<Animator>()));
 
         // The game over prefab, as GameOverGenerator instantiates it.
         private static GameOverMaster MakeGameOverMaster() =>
-            Stage.Make<GameOverMaster>(m => m
-                .Set("gameOverScreen", Stage.Make<GameOverScreen>(s => s.Set("initialPause", 0.02f).Set("fader", Stage.Fader())
+            World.Make<GameOverMaster>(m => m
+                .Set("gameOverScreen", World.Make<GameOverScreen>(s => s.Set("initialPause", 0.02f).Set("fader", Stage.Fader())
                     .Set("gameOverScreen", s.gameObject.AddComponent<CanvasGroup>())))
-                .Set("infoDisplay", Stage.Make<GameOverDisplay>(d => d.Set("txtPlayerName", Stage.Make<Text>())
-                    .Set("txtRank", Stage.Make<Text>()).Set("txtScore", Stage.Make<Text>())))
-                .Set("pointsAssigner", Stage.Make<PointsAnimatedAssignment>(p => p.Set("decorationsSource", Source())
+                .Set("infoDisplay", World.Make<GameOverDisplay>(d => d.Set("txtPlayerName", World.Make<Text>())
+                    .Set("txtRank", World.Make<Text>()).Set("txtScore", World.Make<Text>())))
+                .Set("pointsAssigner", World.Make<PointsAnimatedAssignment>(p => p.Set("decorationsSource", Source())
                     .Set("vanquishedSource", Source()).Set("rankSource", Source()).Set("retirementSource", Source())
-                    .Set("txtTotalScore", Stage.Make<Text>()).Set("sumDuration", 0.05f).Set("sumDelay", 0.01f).Set("sumIncrements", 5)
-                    .Set("pointsCounter", Stage.Make<AudioSource>())))
-                .Set("buttonClose", Stage.Make<Button>()));
+                    .Set("txtTotalScore", World.Make<Text>()).Set("sumDuration", 0.05f).Set("sumDelay", 0.01f).Set("sumIncrements", 5)
+                    .Set("pointsCounter", World.Make<AudioSource>())))
+                .Set("buttonClose", World.Make<Button>()));
 
         [Fact]
         public void WinningEndsTheGameRecordsItInTheHallAndLeadsThere()
@@ -48,14 +49,14 @@ namespace Dorvevan.Tests.Management
             var hofHandler = (PlayerHallOfFameHandler)player.Get("hofHandler");
             hofHandler.Set("mainMenuScene", new SceneField().Set("sceneName", "MainMenu"))
                 .Set("hallOfFameScene", new SceneField().Set("sceneName", "HallOfFame"));
-            AudioPlayerLocator.ProvideSfxPlayer(new AudioPlayer(Stage.Make<AudioSource>(), "sfxVolume", false));
+            AudioPlayerLocator.ProvideSfxPlayer(new AudioPlayer(World.Make<AudioSource>(), "sfxVolume", false));
             SceneChangeTests.LoadAndWait("Lull", flagger);
             persistence.Save();
             DialogueManager.StartConversation("Triumph");
             var master = MakeGameOverMaster();
             var close = (Button)master.Get("buttonClose");
 
-            Stage.Make<GameOverTrigger>(t => t.Set("gameOverMaster", master).Set("reason", SavedGameOverReason.Won));
+            World.Make<GameOverTrigger>(t => t.Set("gameOverMaster", master).Set("reason", SavedGameOverReason.Won));
             Frames.Step();
             Assert.False(close.gameObject.activeSelf);
             Stage.StepUntil(() => close.gameObject.activeSelf);

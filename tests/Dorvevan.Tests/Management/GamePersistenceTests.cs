@@ -34,14 +34,14 @@ namespace Dorvevan.Tests.Management
         public void Dispose() => data.Dispose();
 
         internal static FileGameSerializer FileSerializer() =>
-            Stage.Asset<FileGameSerializer>().Set("saveDir", "Saves").Set("fileName", "game.sav")
-                .Set("fileReaderFactory", Stage.Asset<BinaryLowLevelSerializerFactory>())
-                .Set("fileWriterFactory", Stage.Asset<BinaryLowLevelSerializerFactory>());
+            Items.Asset<FileGameSerializer>().Set("saveDir", "Saves").Set("fileName", "game.sav")
+                .Set("fileReaderFactory", Items.Asset<BinaryLowLevelSerializerFactory>())
+                .Set("fileWriterFactory", Items.Asset<BinaryLowLevelSerializerFactory>());
 
         internal static FileHallOfFameSerializer HallOfFameSerializer(int sizeLimit = 10) =>
-            Stage.Asset<FileHallOfFameSerializer>().Set("sizeLimit", sizeLimit).Set("saveDir", "HallOfFame").Set("fileName", "hof.json")
-                .Set("tempFileName", "hof.tmp").Set("fileReaderFactory", Stage.Asset<JsonLowLevelSerializerFactory>())
-                .Set("fileWriterFactory", Stage.Asset<JsonLowLevelSerializerFactory>());
+            Items.Asset<FileHallOfFameSerializer>().Set("sizeLimit", sizeLimit).Set("saveDir", "HallOfFame").Set("fileName", "hof.json")
+                .Set("tempFileName", "hof.tmp").Set("fileReaderFactory", Items.Asset<JsonLowLevelSerializerFactory>())
+                .Set("fileWriterFactory", Items.Asset<JsonLowLevelSerializerFactory>());
 
         private static readonly ShieldTypeData Scutum = Items.Asset<ShieldTypeData>("scutum").Set("itemId", "scutum");
 
@@ -64,8 +64,8 @@ namespace Dorvevan.Tests.Management
             var (loader, _, flagger) = SceneChangeTests.MakeManagement();
             var savedOperator = (SavedGameLoadOperator)flagger.Get("savedLoadOperator");
             savedOperator.Set("fader", Stage.Fader())
-                .Set("progressBar", Stage.Make<LoadingSlider>(s => s.Set("label", s.gameObject.AddComponent<Text>())));
-            var persistence = Stage.Make<GamePersistence>(p => p.Set("gameSerializer", serializer).Set("levelLoader", loader)
+                .Set("progressBar", World.Make<LoadingSlider>(s => s.Set("label", s.gameObject.AddComponent<Text>())));
+            var persistence = World.Make<GamePersistence>(p => p.Set("gameSerializer", serializer).Set("levelLoader", loader)
                 .Set("loadOperator", savedOperator).Set("player", player));
             persistence.InitItemsDatabase(new ItemsDatabase(new List<ArmorTypeData>(), new List<WeaponTypeData> { Pilum }, new List<ShieldTypeData> { Scutum }));
             persistence.InitDecorationsDatabase(new DecorationDatabase(new List<Decoration>()));
@@ -133,8 +133,8 @@ namespace Dorvevan.Tests.Management
         // The objects of the lull scene, as the scene brings them in when it loads.
         private static TurnRunner MakeLullScene()
         {
-            var turns = Stage.Make<TurnRunner>(t => t.Set("coldSeasonTracker", Stage.Make<ColdSeasonTracker>()));
-            Stage.Make<LullPersistence>(l => l.Set("turnRunner", turns));
+            var turns = World.Make<TurnRunner>(t => t.Set("coldSeasonTracker", World.Make<ColdSeasonTracker>()));
+            World.Make<LullPersistence>(l => l.Set("turnRunner", turns));
             return turns;
         }
 
@@ -144,7 +144,7 @@ namespace Dorvevan.Tests.Management
             var player = Player(77);
             var (persistence, flagger) = MakeGamePersistence(player, FileSerializer());
             SceneChangeTests.LoadAndWait("Lull", flagger);
-            var saver = Stage.Make<OnQuitSaver>();
+            var saver = World.Make<OnQuitSaver>();
 
             saver.CanSaveNow = false;
             Stage.Send(saver, "OnApplicationQuit");

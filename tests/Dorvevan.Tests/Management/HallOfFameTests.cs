@@ -17,6 +17,7 @@ using Vellezo.Dorvevan.Management.Persistence.Data;
 using Vellezo.Dorvevan.Management.Persistence.Exceptions;
 using Vellezo.Dorvevan.Management.Persistence.Serializers;
 using Xunit;
+using Dorvevan.Tests.Equipment;
 
 namespace Dorvevan.Tests.Management
 {
@@ -29,10 +30,10 @@ namespace Dorvevan.Tests.Management
         public void Dispose() => data.Dispose();
 
         private static HallOfFameItem ItemPrefab() =>
-            Stage.Make<HallOfFameItem>(i => i.Set("imgIcon", Stage.Child<Image>(i)).Set("txtName", Stage.Child<Text>(i))
+            World.Make<HallOfFameItem>(i => i.Set("imgIcon", Stage.Child<Image>(i)).Set("txtName", Stage.Child<Text>(i))
                 .Set("txtScore", Stage.Child<Text>(i)).Set("txtRank", Stage.Child<Text>(i)).Set("imgBackground", Stage.Child<Image>(i))
                 .Set("decorationsContainer", Stage.Child<EntryDecorationsContainer>(i))
-                .Set("iconsContainer", Stage.Asset<HallfOfFameEntryIconContainer>()).Set("btnToDetails", Stage.Make<Button>()));
+                .Set("iconsContainer", Items.Asset<HallfOfFameEntryIconContainer>()).Set("btnToDetails", World.Make<Button>()));
 
         private static HallOfFameEntry Entry(string name, int score, string scrt = null) =>
             new HallOfFameEntry(name, 0, scrt, new SavedDecorationsCase(new List<SavedDecoration>()), new List<SavedVanquishedEnemy>(),
@@ -49,10 +50,10 @@ namespace Dorvevan.Tests.Management
 
             player.RegisterCauseOfDeath("killed_by_elephant");
 
-            var noEntries = Stage.Make<Text>();
-            var container = Stage.Make<HallOfFameContainer>(c => c.Set("entryItemPrefab", ItemPrefab()).Set("txtNoEntries", noEntries)
+            var noEntries = World.Make<Text>();
+            var container = World.Make<HallOfFameContainer>(c => c.Set("entryItemPrefab", ItemPrefab()).Set("txtNoEntries", noEntries)
                 .Set("ranksData", World.Ranks(World.Rank(0, "miles"))).Set("highlightColor", new Color(1f, 0f, 0f, 1f)));
-            Stage.Make<HallOfFameMain>(m => m.Set("hallOfFameSerializer", hofSerializer).Set("btnClose", Stage.Make<Button>())
+            World.Make<HallOfFameMain>(m => m.Set("hallOfFameSerializer", hofSerializer).Set("btnClose", World.Make<Button>())
                 .Set("afterCloseScene", new SceneField().Set("sceneName", "MainMenu")).Set("hofContainer", container));
             Frames.Step();
 
@@ -92,11 +93,11 @@ namespace Dorvevan.Tests.Management
         {
             World.ProvideLocalizer();
             var hofSerializer = GamePersistenceTests.HallOfFameSerializer();
-            var okButton = Stage.Make<Button>();
-            var confirmPrefab = Stage.Make<ModalConfirm>(c => c.Set("questionText", Stage.Make<Text>()).Set("okButton", okButton)
-                .Set("cancelButton", Stage.Make<Button>()));
-            hofSerializer.Set("hofRestoreConfirmFactory", Stage.Asset<ModalConfirmFactory>().Set("modalConfirmPrefab", confirmPrefab)
-                .Set("stopOptionHandler", Stage.Asset<PrefConfirmOptionWrapper>()));
+            var okButton = World.Make<Button>();
+            var confirmPrefab = World.Make<ModalConfirm>(c => c.Set("questionText", World.Make<Text>()).Set("okButton", okButton)
+                .Set("cancelButton", World.Make<Button>()));
+            hofSerializer.Set("hofRestoreConfirmFactory", Items.Asset<ModalConfirmFactory>().Set("modalConfirmPrefab", confirmPrefab)
+                .Set("stopOptionHandler", Items.Asset<PrefConfirmOptionWrapper>()));
             hofSerializer.WriteHallOfFame(new HallOfFameList(new List<HallOfFameEntry> { Entry("Gaius", 5000) }));
             File.WriteAllText(Path.Combine(Application.persistentDataPath, "HallOfFame", "hof.json"), "{ broken");
             var alerts = new List<AlertEventArgs>();

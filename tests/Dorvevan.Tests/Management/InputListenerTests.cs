@@ -4,7 +4,9 @@ using Vellezo.Dorvevan.Interface.UInput;
 using Vellezo.Dorvevan.Interface.UInput.Triggers;
 using Vellezo.Dorvevan.Interface.UInput.Executors;
 using Vellezo.Dorvevan.Options;
+using Dorvevan.Tests.Characters;
 using Xunit;
+using Dorvevan.Tests.Equipment;
 
 namespace Dorvevan.Tests.Management
 {
@@ -25,9 +27,9 @@ namespace Dorvevan.Tests.Management
 
         private static (InputListener listener, Button button) MakePanel()
         {
-            var listener = Stage.Make<InputListener>();
-            var button = Stage.Make<Button>();
-            Stage.Make<ConfirmButtonKeyTrigger>(t => t.Set("listener", listener).Set("confirmButton", button));
+            var listener = World.Make<InputListener>();
+            var button = World.Make<Button>();
+            World.Make<ConfirmButtonKeyTrigger>(t => t.Set("listener", listener).Set("confirmButton", button));
             Frames.Step(2);
             return (listener, button);
         }
@@ -72,12 +74,12 @@ namespace Dorvevan.Tests.Management
         {
             var (_, _, flagger) = SceneChangeTests.MakeManagement();
             InputListenerTrackerLocator.ProvideTracker(new InputListenerTracker(flagger));
-            var listener = Stage.Make<InputListener>();
-            var button = Stage.Make<Button>();
-            var hotkey = Stage.Asset<Hotkey>().Set("associatedKeyCode", KeyCode.C).Set("symbol", "C");
-            var hotkeyTrigger = Stage.Make<HotkeyButtonKeyTrigger>(t => t.Set("listener", listener).Set("hotkey", hotkey).Set("button", button));
-            var optionsPrefab = Stage.Make<OptionsMain>(o => o.name = "Options" + System.Guid.NewGuid().ToString("N"));
-            Stage.Make<ExecutorKeyTrigger>(t =>
+            var listener = World.Make<InputListener>();
+            var button = World.Make<Button>();
+            var hotkey = Items.Asset<Hotkey>().Set("associatedKeyCode", KeyCode.C).Set("symbol", "C");
+            var hotkeyTrigger = World.Make<HotkeyButtonKeyTrigger>(t => t.Set("listener", listener).Set("hotkey", hotkey).Set("button", button));
+            var optionsPrefab = World.Make<OptionsMain>(o => o.name = "Options" + System.Guid.NewGuid().ToString("N"));
+            World.Make<ExecutorKeyTrigger>(t =>
             {
                 t.gameObject.AddComponent<OpenOptionsCommand>().Set("optionsPrefab", optionsPrefab);
                 t.Set("listener", listener).Set("associatedKeyCode", KeyCode.Escape);

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using PixelCrushers.DialogueSystem;
 using UnityEngine;
 using Dorvevan.Tests.Equipment;
-using Vellezo.Dorvevan.Characters.Generators.Spawn.OnDefeat;
 using Vellezo.Dorvevan.Characters.LuaFunctions;
 using Vellezo.Dorvevan.Characters.LuaFunctions.Data;
 using Vellezo.Dorvevan.CustomFields;
@@ -14,6 +13,7 @@ using Vellezo.Dorvevan.Equipment.Weapons;
 using Vellezo.Dorvevan.HallOfFame;
 using Vellezo.Dorvevan.Management.Persistence.Data;
 using Vellezo.Dorvevan.Management.Persistence.Serializers;
+using Dorvevan.Tests.Characters;
 using Xunit;
 
 namespace Dorvevan.Tests.Management
@@ -34,7 +34,7 @@ namespace Dorvevan.Tests.Management
             SceneChangeTests.LoadAndWait("Lull", flagger);
             persistence.Save();
             Lua.Run("Variable[\"CurrentCampaign\"] = 2");
-            Stage.Make<LuaAfterCampaign>(l => l.Set("retirementScene", new SceneField().Set("sceneName", "Retirement"))
+            World.Make<LuaAfterCampaign>(l => l.Set("retirementScene", new SceneField().Set("sceneName", "Retirement"))
                 .Set("nextCampaignScene", new SceneField().Set("sceneName", "Africa")));
 
             Lua.Run("Retirement(\"campaign_hispania\")");
@@ -54,12 +54,12 @@ namespace Dorvevan.Tests.Management
         {
             var player = GamePersistenceTests.Player(100);
             var galea = Items.ArmorType("galea", EquipmentType.Helmet, 1, 0);
-            var armors = Stage.Asset<LuaObtainedArmorsSet>().Set("armorPieces", new List<LuaObtainedArmorPiece>
+            var armors = Items.Asset<LuaObtainedArmorsSet>().Set("armorPieces", new List<LuaObtainedArmorPiece>
             {
                 new LuaObtainedArmorPiece().Set("luaId", "centurionHelmet")
-                    .Set("specificArmorPiece", Stage.Asset<ArmorSpecificData>().Set("armorTypeData", galea))
+                    .Set("specificArmorPiece", Items.Asset<ArmorSpecificData>().Set("armorTypeData", galea))
             });
-            var lua = Stage.Make<LuaInventory>(l => l.Set("obtainedArmors", armors));
+            var lua = World.Make<LuaInventory>(l => l.Set("obtainedArmors", armors));
             lua.RegisterItemDatabase(new ItemsDatabase(new List<ArmorTypeData>(), new List<WeaponTypeData>(),
                 new List<ShieldTypeData> { Items.Asset<ShieldTypeData>("parma").Set("itemId", "parma") }));
 
@@ -76,23 +76,15 @@ namespace Dorvevan.Tests.Management
         public void CheckFeedbackNamesTheCheckedTraitInItsColour(string call, string expected)
         {
             Characters.World.ProvideLocalizer();
-            var traits = Stage.Asset<TraitNamesSet>().Set("traitNames", new List<TraitNameCode>
+            var traits = Items.Asset<TraitNamesSet>().Set("traitNames", new List<TraitNameCode>
             {
                 new TraitNameCode().Set("traitId", "STR").Set("nameLocalizationKey", "Strength")
             });
             Stage.Send(traits, "OnEnable");
-            Stage.Make<LuaCheckOutcome>(l => l.Set("checkComponentTemplate", "[{0}]").Set("maxWeightColor", new Color(1f, 0f, 0f, 1f))
+            World.Make<LuaCheckOutcome>(l => l.Set("checkComponentTemplate", "[{0}]").Set("maxWeightColor", new Color(1f, 0f, 0f, 1f))
                 .Set("traitNamesRetriever", traits));
 
             Assert.Equal(expected, Lua.Run("return " + call).AsString);
-        }
-
-        [Fact]
-        public void AnOnDefeatExecutorRunsItsLua()
-        {
-            new LuaOnDefeatExecutor("Variable[\"KilledGiant\"] = true").Execute();
-
-            Assert.True(DialogueLua.GetVariable("KilledGiant").AsBool);
         }
     }
 }

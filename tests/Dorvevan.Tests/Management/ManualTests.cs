@@ -9,6 +9,7 @@ using Vellezo.Dorvevan.Manual;
 using Vellezo.Dorvevan.Manual.Highlighters;
 using Vellezo.Dorvevan.Management.Alerts;
 using Xunit;
+using Dorvevan.Tests.Equipment;
 
 namespace Dorvevan.Tests.Management
 {
@@ -32,13 +33,13 @@ namespace Dorvevan.Tests.Management
         private void Collect(object sender, AlertEventArgs alert) => alerts.Add(alert);
 
         private static HelpHighlighter Highlighter() =>
-            Stage.Make<HelpHighlighter>(h => h.Set("fader", Stage.Fader()).Set("blinks", 1).Set("blinkInterval", 0.01f));
+            World.Make<HelpHighlighter>(h => h.Set("fader", Stage.Fader()).Set("blinks", 1).Set("blinkInterval", 0.01f));
 
         [Fact]
         public void HelpRunnerHighlightsEachSectionUntilItsMessagesAreRead()
         {
             var equipment = Highlighter();
-            var runner = Stage.Make<EquipmentHelpRunner>(r => r.Set("eqHighlighter", equipment).Set("armorDataHighlighter", Highlighter())
+            var runner = World.Make<EquipmentHelpRunner>(r => r.Set("eqHighlighter", equipment).Set("armorDataHighlighter", Highlighter())
                 .Set("attackDataHighlighter", Highlighter()).Set("itemDetailsMessage", "help_item").Set("armorInitialMessage", "help_armor")
                 .Set("armorCoverMessage", "help_cover").Set("handinessDataMessage", "help_handiness").Set("meleeDamageDataMessage", "help_melee")
                 .Set("throwDamageDataMessage", "help_throw").Set("secondActionMessage", "help_second").Set("noActionMessage", "help_none"));
@@ -68,10 +69,10 @@ namespace Dorvevan.Tests.Management
         [Fact]
         public void IntroductoryNoteIsShownOnlyTheFirstTime()
         {
-            var note = Stage.Asset<LocalizationKeySet>().Set("locKeys", new[] { "intro_1", "intro_2" });
-            Stage.Make<IntroductoryNoteLauncher>(l => l.Set("preferenceName", "intro.seen").Set("fullNoteLocKeys", new List<LocalizationKeySet> { note }));
+            var note = Items.Asset<LocalizationKeySet>().Set("locKeys", new[] { "intro_1", "intro_2" });
+            World.Make<IntroductoryNoteLauncher>(l => l.Set("preferenceName", "intro.seen").Set("fullNoteLocKeys", new List<LocalizationKeySet> { note }));
             Frames.Step();
-            Stage.Make<IntroductoryNoteLauncher>(l => l.Set("preferenceName", "intro.seen").Set("fullNoteLocKeys", new List<LocalizationKeySet> { note }));
+            World.Make<IntroductoryNoteLauncher>(l => l.Set("preferenceName", "intro.seen").Set("fullNoteLocKeys", new List<LocalizationKeySet> { note }));
             Frames.Step();
 
             Assert.Equal("intro_1" + Environment.NewLine + "intro_2", alerts.Single().Message);
@@ -80,11 +81,11 @@ namespace Dorvevan.Tests.Management
         [Fact]
         public void CombatManualOpensAndItsSectionsLeadBackToIt()
         {
-            var section = Stage.Make<CombatHelpSection>(s => s.Set("btnClose", Stage.Make<Button>()));
+            var section = World.Make<CombatHelpSection>(s => s.Set("btnClose", World.Make<Button>()));
             section.gameObject.SetActive(false);
-            var main = Stage.Make<CombatHelpMain>(m => m.Set("btnClose", Stage.Make<Button>()).Set("sections", new[] { section }));
+            var main = World.Make<CombatHelpMain>(m => m.Set("btnClose", World.Make<Button>()).Set("sections", new[] { section }));
             main.gameObject.SetActive(false);
-            var launcher = Stage.Make<CombatManualLauncher>(l => l.Set("mainHelp", main));
+            var launcher = World.Make<CombatManualLauncher>(l => l.Set("mainHelp", main));
 
             launcher.GetComponent<Button>().onClick.Invoke();
             Assert.True(main.gameObject.activeSelf);

@@ -11,7 +11,9 @@ using Vellezo.Dorvevan.Interface.Localization.UI;
 using Vellezo.Dorvevan.Options;
 using Vellezo.Dorvevan.Options.Audio;
 using Vellezo.Dorvevan.Options.UI;
+using Dorvevan.Tests.Characters;
 using Xunit;
+using Dorvevan.Tests.Equipment;
 
 namespace Dorvevan.Tests.Management
 {
@@ -24,14 +26,14 @@ namespace Dorvevan.Tests.Management
         [Fact]
         public void VolumeSlidersSetThePlayersVolumesAndKeepThem()
         {
-            var sfxSource = Stage.Make<AudioSource>();
-            var musicSource = Stage.Make<AudioSource>();
+            var sfxSource = World.Make<AudioSource>();
+            var musicSource = World.Make<AudioSource>();
             musicSource.volume = 0.8f;
             AudioPlayerLocator.ProvideSfxPlayer(new AudioPlayer(sfxSource, "sfxVolume", false));
             AudioPlayerLocator.ProvideMusicPlayer(new AudioPlayer(musicSource, "musicVolume", true));
-            var sfxSlider = Stage.Make<VolumeSlider>();
-            var musicSlider = Stage.Make<VolumeSlider>();
-            Stage.Make<MainVolumeController>(c => c.Set("sfxSlider", sfxSlider).Set("musicSlider", musicSlider));
+            var sfxSlider = World.Make<VolumeSlider>();
+            var musicSlider = World.Make<VolumeSlider>();
+            World.Make<MainVolumeController>(c => c.Set("sfxSlider", sfxSlider).Set("musicSlider", musicSlider));
             Frames.Step();
             Assert.Equal(0.8f, musicSlider.GetComponent<Slider>().value);
 
@@ -50,10 +52,10 @@ namespace Dorvevan.Tests.Management
         [InlineData(0.3f, 1f)]
         public void CombatSpeedSliderStoresTheChosenSpeed(float position, float expectedSpeed)
         {
-            var options = Stage.Asset<PrefCombatOptionsWrapper>().Set("combatSpeedOptionName", "combat.speed");
+            var options = Items.Asset<PrefCombatOptionsWrapper>().Set("combatSpeedOptionName", "combat.speed");
             float announced = 0f;
             options.CombatSpeedChanged += (s, speed) => announced = speed;
-            var slider = Stage.Make<CombatSpeedSlider>(c => c.Set("minSpeed", 0.5f).Set("normalSpeed", 1f).Set("maxSpeed", 2f)
+            var slider = World.Make<CombatSpeedSlider>(c => c.Set("minSpeed", 0.5f).Set("normalSpeed", 1f).Set("maxSpeed", 2f)
                 .Set("combatOptionsWrapper", options)).GetComponent<Slider>();
             Assert.Equal(0.5f, slider.normalizedValue);
 
@@ -67,9 +69,9 @@ namespace Dorvevan.Tests.Management
         [Fact]
         public void DisplayAndInputTogglesApplyAndKeepTheirSetting()
         {
-            var vsync = Stage.Make<ToggleVSync>(t => t.Set("vsyncOptionName", "vsync"));
-            var keyboard = Stage.Make<ForceKeyboardToggle>();
-            var timeScale = Stage.Make<TimeScaleSlider>();
+            var vsync = World.Make<ToggleVSync>(t => t.Set("vsyncOptionName", "vsync"));
+            var keyboard = World.Make<ForceKeyboardToggle>();
+            var timeScale = World.Make<TimeScaleSlider>();
             Frames.Step();
             Assert.True(vsync.GetComponent<Toggle>().isOn);
             Assert.False(keyboard.GetComponent<Toggle>().isOn);
@@ -90,12 +92,12 @@ namespace Dorvevan.Tests.Management
         {
             Dorvevan.Tests.Characters.World.ProvideLocalizer();
             PixelCrushers.DialogueSystem.DialogueManager.SetLanguage("en");
-            var languages = Stage.Make<LocalizationSelectionDropdown>(d => d.Set("languages", new List<Language>
+            var languages = World.Make<LocalizationSelectionDropdown>(d => d.Set("languages", new List<Language>
             {
                 new Language().Set("code", "en").Set("name", "English"), new Language().Set("code", "es").Set("name", "Español")
             }));
             Screen.fullScreen = true;
-            var fullscreen = Stage.Make<FullscreenSlider>(f => f.Set("fullscreenSetter", Stage.Make<FullscreenSetter>(s => s
+            var fullscreen = World.Make<FullscreenSlider>(f => f.Set("fullscreenSetter", World.Make<FullscreenSetter>(s => s
                 .Set("defaultWindowedWidth", 1280).Set("defaultWindowedHeight", 720).Set("defaultFullWidth", 1920)
                 .Set("defaultFullHeight", 1080).Set("minWindowedDimension", 400)))).GetComponent<Slider>();
             fullscreen.maxValue = 1f;

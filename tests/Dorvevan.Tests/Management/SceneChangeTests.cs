@@ -2,6 +2,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using Vellezo.Dorvevan.Management;
 using Vellezo.Dorvevan.Management.LevelLoading;
+using Dorvevan.Tests.Characters;
 using Xunit;
 
 namespace Dorvevan.Tests.Management
@@ -12,13 +13,13 @@ namespace Dorvevan.Tests.Management
 
         internal static (LevelLoader loader, SceneChangeLoadOperator fadeOperator, InputDisablingFlaggerOnLoad flagger) MakeManagement()
         {
-            var loader = Stage.Make<LevelLoader>();
-            var fadeOperator = Stage.Make<SceneChangeLoadOperator>(o => o.Set("fader", Stage.Fader()));
-            var changer = Stage.Make<SceneChanger>(c => c.Set("sceneChangeHelper", fadeOperator).Set("levelLoader", loader));
+            var loader = World.Make<LevelLoader>();
+            var fadeOperator = World.Make<SceneChangeLoadOperator>(o => o.Set("fader", Stage.Fader()));
+            var changer = World.Make<SceneChanger>(c => c.Set("sceneChangeHelper", fadeOperator).Set("levelLoader", loader));
             var firstLoader = new GameObject("FirstSceneLoader");
             firstLoader.SetActive(false);
-            var savedOperator = Stage.Make<SavedGameLoadOperator>();
-            var flagger = Stage.Make<InputDisablingFlaggerOnLoad>(f => f.Set("sceneChangerLoadOperator", fadeOperator)
+            var savedOperator = World.Make<SavedGameLoadOperator>();
+            var flagger = World.Make<InputDisablingFlaggerOnLoad>(f => f.Set("sceneChangerLoadOperator", fadeOperator)
                 .Set("savedLoadOperator", savedOperator).Set("firstSceneLoadOperator", firstLoader.AddComponent<FirstSceneLoader>()));
             GameManagementLocator.ProvideSceneChanger(changer);
             return (loader, fadeOperator, flagger);

@@ -10,6 +10,7 @@ using Vellezo.Dorvevan.Common.UI;
 using Vellezo.Dorvevan.Dialogue;
 using Vellezo.Dorvevan.Dialogue.Extentions;
 using Vellezo.Dorvevan.Dialogue.UI;
+using Dorvevan.Tests.Characters;
 using Xunit;
 
 namespace Dorvevan.Tests.Management
@@ -29,17 +30,17 @@ namespace Dorvevan.Tests.Management
         }
 
         private static CheckOutcomeDisplayer Displayer() =>
-            Stage.Make<CheckOutcomeDisplayer>(d => d.Set("txtOutcome", Stage.Make<Text>()).Set("fader", Stage.Fader()).Set("displayTime", 0.1f));
+            World.Make<CheckOutcomeDisplayer>(d => d.Set("txtOutcome", World.Make<Text>()).Set("fader", Stage.Fader()).Set("displayTime", 0.1f));
 
         // The main dialogue window of the dialogue scene, as the sequencer commands find it by its tag.
         private MainDialoguePanel MakeDialogueWindow(AudioClip battle, AudioClip titles)
         {
-            var panel = Stage.Make<MainDialoguePanel>(p =>
+            var panel = World.Make<MainDialoguePanel>(p =>
             {
                 p.gameObject.tag = SequencerTags.MAIN_DIALOGUE_TAG;
                 p.Set("successDisplayer", Displayer()).Set("failureDisplayer", Displayer())
-                    .Set("skipDialogueButton", Stage.Make<SkipDialogueButton>(b => b.Set("canvasGroup", b.gameObject.AddComponent<CanvasGroup>())))
-                    .Set("openLogButtonShowController", Stage.Make<ShowOnConversationStart>(s => s.Set("canvasGroup", s.gameObject.AddComponent<CanvasGroup>())));
+                    .Set("skipDialogueButton", World.Make<SkipDialogueButton>(b => b.Set("canvasGroup", b.gameObject.AddComponent<CanvasGroup>())))
+                    .Set("openLogButtonShowController", World.Make<ShowOnConversationStart>(s => s.Set("canvasGroup", s.gameObject.AddComponent<CanvasGroup>())));
                 p.gameObject.AddComponent<DialogueJukebox>().Set("battleMusic", battle).Set("titlesMusic", titles);
             });
             panel.SkipDialogueButton.gameObject.SetActive(false);
@@ -50,7 +51,7 @@ namespace Dorvevan.Tests.Management
         [Fact]
         public void ALinesSequenceDrivesTheDialogueWindow()
         {
-            var music = Stage.Make<AudioSource>();
+            var music = World.Make<AudioSource>();
             AudioPlayerLocator.ProvideMusicPlayer(new AudioPlayer(music, "musicVolume", true));
             var battle = new AudioClip();
             var panel = MakeDialogueWindow(battle, new AudioClip());
@@ -87,8 +88,8 @@ namespace Dorvevan.Tests.Management
                 var player = GamePersistenceTests.Player(100);
                 var (persistence, flagger) = GamePersistenceTests.MakeGamePersistence(player, GamePersistenceTests.FileSerializer());
                 SceneChangeTests.LoadAndWait("Lull", flagger);
-                var sceneUI = Stage.Make<SecondarySceneUIController>();
-                var listener = Stage.Make<DialogueManagerConversationListener>();
+                var sceneUI = World.Make<SecondarySceneUIController>();
+                var listener = World.Make<DialogueManagerConversationListener>();
                 Frames.Step();
 
                 Stage.Send(listener, "OnConversationStart", (Transform)null);
@@ -119,7 +120,7 @@ namespace Dorvevan.Tests.Management
         [Fact]
         public void TitlesMusicCommandPlaysTheTitlesMusic()
         {
-            var music = Stage.Make<AudioSource>();
+            var music = World.Make<AudioSource>();
             AudioPlayerLocator.ProvideMusicPlayer(new AudioPlayer(music, "musicVolume", true));
             var titles = new AudioClip();
             MakeDialogueWindow(new AudioClip(), titles);
@@ -135,7 +136,7 @@ namespace Dorvevan.Tests.Management
         {
             using (Stage.TempData())
             {
-                var loader = Stage.Make<AssetBundleCombatLoader>(l => l.Set("combatAssetBundleMainName", "combats"));
+                var loader = World.Make<AssetBundleCombatLoader>(l => l.Set("combatAssetBundleMainName", "combats"));
                 CombatLoaderLocator.ProvideCombatLoader(loader);
 
                 var error = Assert.Throws<UnityException>(() => CombatLoaderLocator.CombatLoader.LoadCombat("nowhere", "ambush"));

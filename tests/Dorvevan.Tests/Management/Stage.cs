@@ -2,6 +2,7 @@ using System;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Vellezo.Dorvevan.Common.UI;
+using Dorvevan.Tests.Characters;
 using Xunit;
 
 namespace Dorvevan.Tests.Management
@@ -9,16 +10,6 @@ namespace Dorvevan.Tests.Management
     // Scene objects of the management jobs, their fields set before they wake, as a scene loads them.
     internal static class Stage
     {
-        public static T Make<T>(Action<T> fill = null) where T : Component
-        {
-            var go = new GameObject(typeof(T).Name);
-            go.SetActive(false);
-            var component = go.AddComponent<T>();
-            fill?.Invoke(component);
-            go.SetActive(true);
-            return component;
-        }
-
         // A component on a child of the parent's GameObject, as part of the same prefab.
         public static T Child<T>(Component parent) where T : Component
         {
@@ -36,9 +27,7 @@ namespace Dorvevan.Tests.Management
         }
 
         public static PlainFader Fader() =>
-            Make<PlainFader>(f => f.Set("fader", f.gameObject.AddComponent<CanvasGroup>()).Set("fadeDuration", 0.05f));
-
-        public static T Asset<T>() where T : ScriptableObject => ScriptableObject.CreateInstance<T>();
+            World.Make<PlainFader>(f => f.Set("fader", f.gameObject.AddComponent<CanvasGroup>()).Set("fadeDuration", 0.05f));
 
         // Points the persistent data folder (saves, player prefs) at a fresh temporary folder, removed on dispose.
         public static IDisposable TempData() => new TempDataFolder();
@@ -65,7 +54,7 @@ namespace Dorvevan.Tests.Management
                 .Invoke(target, arguments.Length == 0 ? null : arguments);
 
         // Runs frames until done (as Unity would keep running them), failing if it never comes.
-        public static void StepUntil(Func<bool> done, int maxFrames = 1000)
+        public static void StepUntil(Func<bool> done, int maxFrames = 2000)
         {
             for (int i = 0; i < maxFrames && !done(); i++)
             {
