@@ -14,7 +14,6 @@ namespace Vellezo.Dorvevan.Combat.PreliminaryLosses
         public FirstThrowConsequenceApplier(int fatiguePerEffect)
         {
             this.fatiguePerEffect = fatiguePerEffect;
-            registeredEffects = 0;
         }
 
         public void RegisterFirstThrowEffect(IPlayer player)

@@ -26,7 +26,6 @@ namespace Vellezo.Dorvevan.Combat.Rotation
             this.regenHelper = regenHelper;
             survivorsHealth = new List<int>();
             survivorsFatigue = new List<int>();
-            lastRotation = 0;
         }
 
         public void ApplyPastForNewRotation(ICollection<ICharacter> enemies, int rotation, float rotationFraction, IRandom random)

@@ -2,7 +2,5 @@ namespace Vellezo.Dorvevan.Characters.Attributes
 {
     public interface IAttributeDamageMultiplier
     {
-        float GetDamageMultiplier(int strengthValue);
-        int GetDamage(int strengthValue, int baseDamage);
     }
 }

@@ -4,9 +4,6 @@ using UnityEngine.EventSystems;
 
 namespace Vellezo.Dorvevan.Common.UI
 {
-    /// <summary>
-    /// Button that runs an action when right clicked
-    /// </summary>
     public class RightClickButton : MonoBehaviour, IPointerClickHandler
     {
         private UnityAction rightClickAction;

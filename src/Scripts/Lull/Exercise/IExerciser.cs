@@ -5,9 +5,6 @@ namespace Vellezo.Dorvevan.Lull.Exercise
     /// </summary>
     public interface IExerciser
     {
-        /// <summary>
-        /// Completes one exercise session.
-        /// </summary>
         void Exercise();
     }
 }

@@ -17,10 +17,6 @@ namespace Vellezo.Dorvevan.Lull.Shop
 
         private float growthCoefficient;
 
-        /// <summary>
-        /// Sets the price growth for the given charisma
-        /// </summary>
-        /// <param name="charisma">Charisma of the buyer</param>
         public void SetGrowthCoefficient(int charisma)
         {
             growthCoefficient = Mathf.Max(minGrowth, maxGrowth - charisma * growthReductionPerCharisma);

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Vellezo.Dorvevan.Equipment.Armors;
 using Vellezo.Dorvevan.Equipment.Generators.Whole;
 using Vellezo.Dorvevan.Equipment.Weapons;
-using Vellezo.Dorvevan.Inventory.UI;
 using Vellezo.Dorvevan.Inventory.UI.Items;
 using Vellezo.Dorvevan.Rng;
 using Vellezo.Dorvevan.Utils;

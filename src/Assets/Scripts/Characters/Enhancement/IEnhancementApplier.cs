@@ -2,6 +2,5 @@ namespace Vellezo.Dorvevan.Characters.Enhancement
 {
     public interface IEnhancementApplier
     {
-        void ApplyEnhancement(IPlayer player);
     }
 }

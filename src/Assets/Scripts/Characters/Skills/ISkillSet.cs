@@ -17,13 +17,13 @@ namespace Vellezo.Dorvevan.Characters.Skills
 
         int Javelin { get; set; }
 
-        int AxeMace { get; set; }
+        int AxeMace { get; }
 
-        int LongSword { get; set; }
+        int LongSword { get; }
 
-        int Polearm { get; set; }
+        int Polearm { get; }
 
-        int Unarmed { get; set; }
+        int Unarmed { get; }
 
         /// <summary>
         /// Returns the skill that governs the given weapon type.

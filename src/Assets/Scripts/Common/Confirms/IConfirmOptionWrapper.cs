@@ -5,9 +5,7 @@ namespace Vellezo.Dorvevan.Common.Confirms
     /// </summary>
     public interface IConfirmOptionWrapper
     {
-        bool IsConfirmStopped(string stopOptionName);
         void StopConfirm(string stopOptionName);
-        void EnableConfirm(string stopOptionName);
         bool IsNullOptionName(string stopOptionName);
     }
 }

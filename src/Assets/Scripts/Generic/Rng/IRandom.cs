@@ -1,8 +1,5 @@
 namespace Vellezo.Dorvevan.Rng
 {
-    /// <summary>
-    /// Random number generator.
-    /// </summary>
     public interface IRandom
     {
         /// <summary>

@@ -1,8 +1,5 @@
 namespace Vellezo.Dorvevan.Utils
 {
-    /// <summary>
-    /// Helpers for localized texts.
-    /// </summary>
     public static class LocalizationUtils
     {
         /// <summary>
@@ -10,11 +7,11 @@ namespace Vellezo.Dorvevan.Utils
         /// </summary>
         public static string SetParam(this string text, string paramName, string value)
         {
-            if (string.IsNullOrEmpty(text) || string.IsNullOrEmpty(paramName))
+            if (string.IsNullOrEmpty(text))
             {
                 return text;
             }
-            return text.Replace("[" + paramName + "]", value ?? string.Empty);
+            return text.Replace("[" + paramName + "]", value);
         }
 
         public static string SetParam(this string text, string paramName, int value)

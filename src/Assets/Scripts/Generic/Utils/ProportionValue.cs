@@ -3,9 +3,6 @@ using Vellezo.Dorvevan.Rng;
 
 namespace Vellezo.Dorvevan.Utils
 {
-    /// <summary>
-    /// Weighted random choice among values.
-    /// </summary>
     public static class ProportionValue
     {
         public static ProportionValue<T> Create<T>(float proportion, T value)
@@ -14,17 +11,14 @@ namespace Vellezo.Dorvevan.Utils
         }
 
         /// <summary>
-        /// Chooses one of the values with a chance proportional to its weight; null if no weight is positive.
+        /// Chooses one of the values with a chance proportional to its weight; null if there is no weight.
         /// </summary>
         public static ProportionValue<T> ChooseByRandom<T>(IEnumerable<ProportionValue<T>> values, IRandom random)
         {
             float total = 0f;
             foreach (var pv in values)
             {
-                if (pv.Proportion > 0f)
-                {
-                    total += pv.Proportion;
-                }
+                total += pv.Proportion;
             }
             if (total <= 0f)
             {
@@ -35,10 +29,6 @@ namespace Vellezo.Dorvevan.Utils
             ProportionValue<T> chosen = null;
             foreach (var pv in values)
             {
-                if (pv.Proportion <= 0f)
-                {
-                    continue;
-                }
                 chosen = pv;
                 roll -= pv.Proportion;
                 if (roll < 0f)

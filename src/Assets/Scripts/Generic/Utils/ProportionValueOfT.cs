@@ -11,8 +11,8 @@ namespace Vellezo.Dorvevan.Utils
             Value = value;
         }
 
-        public float Proportion { get; private set; }
+        public float Proportion { get; }
 
-        public T Value { get; private set; }
+        public T Value { get; }
     }
 }

@@ -3,9 +3,6 @@ using Vellezo.Dorvevan.Rng;
 
 namespace Vellezo.Dorvevan.Utils
 {
-    /// <summary>
-    /// Picks elements of a collection at random.
-    /// </summary>
     public static class RandomPicker
     {
         /// <summary>
@@ -13,7 +10,7 @@ namespace Vellezo.Dorvevan.Utils
         /// </summary>
         public static T PickOne<T>(IList<T> elements, IRandom random)
         {
-            if (elements == null || elements.Count == 0)
+            if (elements.Count == 0)
             {
                 return default(T);
             }

@@ -3,9 +3,6 @@ using UnityEngine;
 
 namespace Vellezo.Dorvevan.Utils
 {
-    /// <summary>
-    /// Helpers for the scene references.
-    /// </summary>
     public static class SceneUtils
     {
         /// <summary>

@@ -3,9 +3,6 @@ using UnityEngine.UI;
 
 namespace Vellezo.Dorvevan.Utils
 {
-    /// <summary>
-    /// Helpers for the UI components.
-    /// </summary>
     public static class UIHelper
     {
         public static void SetText(Text txtComponent, int value)
@@ -28,7 +25,7 @@ namespace Vellezo.Dorvevan.Utils
 
         private static string ToHex(float channel)
         {
-            return Mathf.RoundToInt(Mathf.Clamp01(channel) * 255).ToString("X2");
+            return Mathf.RoundToInt(channel * 255).ToString("X2");
         }
 
         /// <summary>

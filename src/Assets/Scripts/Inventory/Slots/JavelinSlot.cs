@@ -4,30 +4,13 @@ namespace Vellezo.Dorvevan.Inventory.Slots
 {
     public class JavelinSlot : Slot
     {
-        private IWeapon carriedJavelin;
-        private int javelins;
-
         public JavelinSlot(SlotDescriptor descriptor) : base(descriptor)
         {
         }
 
-        /// <summary>
-        /// The kind of javelin carried
-        /// </summary>
-        public IWeapon CarriedJavelin
-        {
-            get { return carriedJavelin; }
-            set { carriedJavelin = value; }
-        }
+        public IWeapon CarriedJavelin { get; set; }
 
-        /// <summary>
-        /// How many javelins are carried
-        /// </summary>
-        public int Javelins
-        {
-            get { return javelins; }
-            set { javelins = value; }
-        }
+        public int Javelins { get; set; }
 
         public override void Clear()
         {

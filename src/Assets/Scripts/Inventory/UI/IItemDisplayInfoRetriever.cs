@@ -1,8 +1,5 @@
 namespace Vellezo.Dorvevan.Inventory.UI
 {
-    /// <summary>
-    /// Retrieves the display info of an item
-    /// </summary>
     public interface IItemDisplayInfoRetriever
     {
         ItemInfoForDisplay RetrieveInfo();

@@ -3,9 +3,6 @@ using UnityEngine.UI;
 
 namespace Vellezo.Dorvevan.Inventory.UI
 {
-    /// <summary>
-    /// Shows the details of an item
-    /// </summary>
     public class ItemDetailsView : MonoBehaviour
     {
         [SerializeField]

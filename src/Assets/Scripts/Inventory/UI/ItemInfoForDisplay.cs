@@ -1,8 +1,5 @@
 namespace Vellezo.Dorvevan.Inventory.UI
 {
-    /// <summary>
-    /// The details of an item, written for display
-    /// </summary>
     public class ItemInfoForDisplay
     {
         public ItemInfoForDisplay(string details)
@@ -10,6 +7,6 @@ namespace Vellezo.Dorvevan.Inventory.UI
             Details = details;
         }
 
-        public string Details { get; private set; }
+        public string Details { get; }
     }
 }

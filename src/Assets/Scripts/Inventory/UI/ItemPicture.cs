@@ -3,9 +3,6 @@ using UnityEngine.UI;
 
 namespace Vellezo.Dorvevan.Inventory.UI
 {
-    /// <summary>
-    /// Shows an item's icon with its crafting and material quality marks
-    /// </summary>
     public class ItemPicture : MonoBehaviour, IItemPicture
     {
         [SerializeField]

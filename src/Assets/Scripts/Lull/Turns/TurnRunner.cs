@@ -43,12 +43,6 @@ namespace Vellezo.Dorvevan.Lull.Turns
 
         public int CurrentTurn => totalTurns - remainingTurns;
 
-        /// <summary>
-        /// Turns after the current one that come before the next happening.
-        /// </summary>
-        public int FreeTurns => new FreeTurnsCounter(totalTurns, CurrentTurn)
-            .NumberOfFreeTurns(new[] { randomHappeningTurns, foragingTurns });
-
         public void InitTurnRunner(TurnInitLengthData turnInitLengthData, RandomHappeningSelector randomHappeningSelector,
             ForagingHappeningSelector foragingHappeningSelector, TraitBasedHappeningSelector traitBasedHappeningSelector,
             OpinionIncidentSelector opinionIncidentSelector)
@@ -116,9 +110,6 @@ namespace Vellezo.Dorvevan.Lull.Turns
             return new SavedTurnRunner(totalTurns, remainingTurns, randomHappeningTurns, foragingTurns, pickedTraitBased.ToArray());
         }
 
-        /// <summary>
-        /// Starts the next turn.
-        /// </summary>
         /// <returns>Whether a happening has been launched.</returns>
         private bool NextTurn()
         {

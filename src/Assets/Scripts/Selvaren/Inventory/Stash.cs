@@ -14,9 +14,9 @@ namespace Vellezo.Dorvevan.Inventory
             items.Add(item);
         }
 
-        public bool RemoveItem(T item)
+        public void RemoveItem(T item)
         {
-            return items.Remove(item);
+            items.Remove(item);
         }
 
         public IEnumerable<T> GetItems()

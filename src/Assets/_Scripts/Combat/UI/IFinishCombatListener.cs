@@ -2,6 +2,5 @@ namespace Vellezo.Dorvevan.Combat.UI
 {
     public interface IFinishCombatListener
     {
-        void OnCombatFinished();
     }
 }

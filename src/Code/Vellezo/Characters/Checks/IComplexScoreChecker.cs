@@ -1,6 +1,3 @@
-using Vellezo.Dorvevan.Characters.Stats;
-using Vellezo.Dorvevan.Rng;
-
 namespace Vellezo.Dorvevan.Characters.Checks
 {
     /// <summary>
@@ -8,8 +5,5 @@ namespace Vellezo.Dorvevan.Characters.Checks
     /// </summary>
     public interface IComplexScoreChecker
     {
-        bool IntervalCheck(float currentMeanVal, int low, int average, int high, StatSet stats, IRandom random);
-
-        EventOutcome ThreeWayCheck(int currentVal, int low, int average, int high, StatSet stats, IRandom random);
     }
 }

@@ -1,6 +1,3 @@
-using Vellezo.Dorvevan.Characters.Stats;
-using Vellezo.Dorvevan.Rng;
-
 namespace Vellezo.Dorvevan.Characters.Checks
 {
     /// <summary>
@@ -8,8 +5,5 @@ namespace Vellezo.Dorvevan.Characters.Checks
     /// </summary>
     public interface ISimpleScoreChecker
     {
-        float CheckProbability(float currentMeanVal, int difficulty, StatSet stats);
-
-        bool Check(float currentMeanVal, int difficulty, StatSet stats, IRandom random);
     }
 }

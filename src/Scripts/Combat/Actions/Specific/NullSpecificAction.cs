@@ -6,9 +6,6 @@ using Vellezo.Dorvevan.Combat.Actions.Outcome.Messages;
 
 namespace Vellezo.Dorvevan.Combat.Actions.Specific
 {
-    /// <summary>
-    /// An action that does nothing
-    /// </summary>
     public class NullSpecificAction : ISpecificAction
     {
         public IActionOutcome Act(ICharacter performer)

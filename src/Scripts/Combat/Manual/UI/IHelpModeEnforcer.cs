@@ -1,8 +1,5 @@
 namespace Vellezo.Dorvevan.Manual.Tooltips
 {
-    /// <summary>
-    /// Enforcer of the help mode of an interface.
-    /// </summary>
     public interface IHelpModeEnforcer
     {
         void LaunchHelp();

@@ -4,9 +4,6 @@ using Vellezo.Dorvevan.Rng;
 
 namespace Vellezo.Dorvevan.Lull.Exercise.Executors
 {
-    /// <summary>
-    /// Trains the javelin skill of the player.
-    /// </summary>
     public class JavelinExerciseExecutor : IExerciseExecutor
     {
         private readonly JavelinTraining javelinTraining;

@@ -3,9 +3,6 @@ using Vellezo.Dorvevan.Characters.Attributes;
 
 namespace Vellezo.Dorvevan.Lull.Exercise.Improvers
 {
-    /// <summary>
-    /// Improves one attribute of an attribute set.
-    /// </summary>
     public class AttributeExerciseImprover : IExerciseImprover
     {
         private readonly IAttributeSet attributes;

@@ -3,9 +3,6 @@ using Vellezo.Dorvevan.Characters.Skills;
 
 namespace Vellezo.Dorvevan.Lull.Exercise.Improvers
 {
-    /// <summary>
-    /// Improves one skill of a skill set.
-    /// </summary>
     public class SkillExerciseImprover : IExerciseImprover
     {
         private readonly ISkillSet skills;

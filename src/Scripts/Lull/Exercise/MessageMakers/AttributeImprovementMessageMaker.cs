@@ -4,9 +4,6 @@ using Vellezo.Dorvevan.Interface.Localization;
 
 namespace Vellezo.Dorvevan.Lull.Exercise.MessageMakers
 {
-    /// <summary>
-    /// Composes an attribute increase message.
-    /// </summary>
     public class AttributeImprovementMessageMaker : IImprovementMessageMaker
     {
         private readonly AttributeIncreaseMessage increaseMessage;

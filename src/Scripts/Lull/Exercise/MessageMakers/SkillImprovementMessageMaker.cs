@@ -4,9 +4,6 @@ using Vellezo.Dorvevan.Interface.Localization;
 
 namespace Vellezo.Dorvevan.Lull.Exercise.MessageMakers
 {
-    /// <summary>
-    /// Composes a skill increase message.
-    /// </summary>
     public class SkillImprovementMessageMaker : IImprovementMessageMaker
     {
         private readonly SkillIncreaseMessage increaseMessage;

@@ -11,8 +11,8 @@ namespace Vellezo.Dorvevan.Inventory.Slots.Events
             WornArmorPiece = wornArmorPiece;
         }
 
-        public Armor RemovedArmorPiece { get; private set; }
+        public Armor RemovedArmorPiece { get; }
 
-        public Armor WornArmorPiece { get; private set; }
+        public Armor WornArmorPiece { get; }
     }
 }

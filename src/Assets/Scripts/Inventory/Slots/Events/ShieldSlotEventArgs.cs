@@ -10,6 +10,6 @@ namespace Vellezo.Dorvevan.Inventory.Slots.Events
             HeldShield = heldShield;
         }
 
-        public Shield HeldShield { get; private set; }
+        public Shield HeldShield { get; }
     }
 }

@@ -9,9 +9,6 @@ namespace Vellezo.Dorvevan.Inventory.UI.Items
     {
         IItem Item { get; }
 
-        /// <summary>
-        /// Writes the details of the item for display
-        /// </summary>
         ItemInfoForDisplay GetDetails();
 
         /// <summary>
@@ -19,14 +16,8 @@ namespace Vellezo.Dorvevan.Inventory.UI.Items
         /// </summary>
         string GetEquipVerb();
 
-        /// <summary>
-        /// Equips the item on the player
-        /// </summary>
         void EquipItem();
 
-        /// <summary>
-        /// Removes the item from the player's inventory
-        /// </summary>
         void RemoveItem();
 
         void PublishImage(IItemPicture picture);

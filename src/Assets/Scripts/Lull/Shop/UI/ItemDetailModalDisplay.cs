@@ -4,9 +4,6 @@ using UnityEngine.UI;
 
 namespace Vellezo.Dorvevan.Lull.Shop.UI
 {
-    /// <summary>
-    /// Modal window showing the details of an item
-    /// </summary>
     public class ItemDetailModalDisplay : MonoBehaviour
     {
         [SerializeField]

@@ -34,10 +34,6 @@ namespace Vellezo.Dorvevan.Lull.Shop.UI
         private List<SellItemRow> rows = new List<SellItemRow>();
 
         #region Modifiers
-        /// <summary>
-        /// Lists the player's items of a tab
-        /// </summary>
-        /// <param name="tab">Selected tab</param>
         public void LoadSaleTab(ISaleTab tab)
         {
             currentTab = tab;

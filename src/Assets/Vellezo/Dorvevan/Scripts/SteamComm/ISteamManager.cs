@@ -1,10 +1,6 @@
 namespace Vellezo.Dorvevan.SteamComm 
 {
-    /// <summary>
-    /// The connection to Steam.
-    /// </summary>
     public interface ISteamManager
     {
-        bool Initialized { get; }
     }
 }

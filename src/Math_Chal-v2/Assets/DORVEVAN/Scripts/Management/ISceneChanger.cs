@@ -1,8 +1,5 @@
 namespace Vellezo.Dorvevan.Management
 {
-    /// <summary>
-    /// Loads a scene.
-    /// </summary>
     public interface ISceneChanger
     {
         void LoadScene(string sceneName);

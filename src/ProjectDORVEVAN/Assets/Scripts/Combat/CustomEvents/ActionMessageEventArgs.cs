@@ -9,6 +9,6 @@ namespace Vellezo.Dorvevan.Combat.CustomEvents
 			Message = message;
         }
 
-		public string Message { get; private set; }
+		public string Message { get; }
 	}
 }

@@ -2,6 +2,5 @@ namespace Vellezo.Dorvevan.Characters.UI.Enhancement
 {
     public interface IEnhancementUI
     {
-        void PointsAvailableChanged();
     }
 }

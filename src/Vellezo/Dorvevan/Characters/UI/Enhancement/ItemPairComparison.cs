@@ -21,9 +21,6 @@ namespace Vellezo.Dorvevan.Characters.UI.Enhancement
         [SerializeField]
         private Button btnClose;
 
-        /// <summary>
-        /// Shows the comparison between the two given items
-        /// </summary>
         public void LoadComparison(IItemWrapper itemToCompare, IItemWrapper otherItem)
         {
             comparingItem.Display(itemToCompare.GetDetails());

@@ -1,6 +1,4 @@
 namespace Vellezo.Dorvevan.Characters.Stats {
     public interface IStatsDataInitializer {
-        int Mood { get; }
-        int Virtue { get; }
     }
 }

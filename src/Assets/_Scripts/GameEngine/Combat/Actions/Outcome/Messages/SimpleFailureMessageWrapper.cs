@@ -1,5 +1,3 @@
-using Vellezo.Dorvevan.Combat.Messages;
-using Vellezo.Dorvevan.Interface.Localization;
 using Vellezo.Dorvevan.Utils;
 
 namespace Vellezo.Dorvevan.Combat.Actions.Outcome.Messages

@@ -1,6 +1,4 @@
 using Vellezo.Dorvevan.Combat.Actions.Outcome.Data;
-using Vellezo.Dorvevan.Combat.Messages;
-using Vellezo.Dorvevan.Interface.Localization;
 using Vellezo.Dorvevan.Utils;
 
 namespace Vellezo.Dorvevan.Combat.Actions.Outcome.Messages
