@@ -1,7 +1,6 @@
 // Stand-in for the Pixel Crushers Dialogue System: DialogueManager (only what the game calls, and
 // PlaySequence, the way the Dialogue System runs a line's sequencer commands).
 using System;
-using System.Globalization;
 using System.Linq;
 using UnityEngine;
 

@@ -24,10 +24,8 @@ namespace PixelCrushers.DialogueSystem
                 this.value = value ?? DynValue.Nil;
             }
 
-            public bool HasReturnValue => !value.IsNil();
             public string AsString => value.IsNil() ? string.Empty : value.CastToString() ?? value.ToPrintString();
             public int AsInt => (int)(value.CastToNumber() ?? 0);
-            public float AsFloat => (float)(value.CastToNumber() ?? 0);
             public bool AsBool => value.CastToBool();
         }
 

@@ -1,8 +1,5 @@
 // Stand-in for the Unity engine: UnityEngine.Animator, StateMachineBehaviour and AnimatorStateInfo (only what
-// the game calls). Nothing is animated: the animator records the bools set on it and the triggers
-// pulled (by hash), which GetBool/IsTriggerSet read back.
-using System.Collections.Generic;
-
+// the game calls). Nothing is animated: the bools set and the triggers pulled are not kept, as nothing reads them back.
 namespace UnityEngine
 {
     public struct AnimatorStateInfo
@@ -18,9 +15,6 @@ namespace UnityEngine
 
     public sealed class Animator : Behaviour
     {
-        private readonly Dictionary<int, object> parameters = new Dictionary<int, object>();
-        private readonly HashSet<int> triggers = new HashSet<int>();
-
         // Stable hash of a parameter or state name (FNV-1a).
         public static int StringToHash(string name)
         {
@@ -33,13 +27,13 @@ namespace UnityEngine
             }
         }
 
-        public void SetTrigger(int id) => triggers.Add(id);
+        public void SetTrigger(int id)
+        {
+        }
 
-        public bool IsTriggerSet(int id) => triggers.Contains(id);
-
-        public void SetBool(int id, bool value) => parameters[id] = value;
-
-        public bool GetBool(int id) => parameters.TryGetValue(id, out object v) && v is bool b && b;
+        public void SetBool(int id, bool value)
+        {
+        }
 
         // No animator controller is loaded, so it holds no state machine behaviours.
         public T GetBehaviour<T>() where T : StateMachineBehaviour => null;

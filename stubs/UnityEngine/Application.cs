@@ -31,16 +31,7 @@ namespace UnityEngine
 
         public static string version => "1.0";
 
-        public static bool isPlaying { get; private set; } = true;
-
-        public static void Quit()
-        {
-            if (!isPlaying)
-                return;
-            Frames.CallAll("OnApplicationQuit");
-            PlayerPrefs.Save();
-            isPlaying = false;
-        }
+        public static bool isPlaying => true;
     }
 
     public struct Resolution
@@ -48,8 +39,6 @@ namespace UnityEngine
         public int width { get; set; }
 
         public int height { get; set; }
-
-        public override string ToString() => width + " x " + height;
     }
 
     public static class Screen

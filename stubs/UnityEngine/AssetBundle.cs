@@ -86,8 +86,6 @@ namespace UnityEngine
 
         public T[] LoadAllAssets<T>() where T : Object => assets.OfType<T>().ToArray();
 
-        public Object[] LoadAllAssets() => assets.ToArray();
-
         public void Unload(bool unloadAllLoadedObjects)
         {
             if (unloadAllLoadedObjects)

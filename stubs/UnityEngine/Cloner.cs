@@ -7,7 +7,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Reflection;
 using UnityEngine.Events;
-using UnityEngine.SceneManagement;
 
 namespace UnityEngine
 {
@@ -45,7 +44,6 @@ namespace UnityEngine
             Transform from = original.transform, to = copy.transform;
             map[from] = to;
             to.localPosition = from.localPosition;
-            to.rotation = from.rotation;
             if (from is RectTransform rf && to is RectTransform rt)
             {
                 rt.anchoredPosition = rf.anchoredPosition;

@@ -1,4 +1,5 @@
 // Stand-in for the Unity engine: UnityEngine.Component and UnityEngine.Behaviour (only what the game calls).
+using System.Linq;
 
 namespace UnityEngine
 {
@@ -20,11 +21,9 @@ namespace UnityEngine
 
         public T[] GetComponents<T>() => gameObjectRef.GetComponents<T>();
 
-        public T GetComponentInChildren<T>() => gameObjectRef.GetComponentInChildren<T>();
+        public T GetComponentInChildren<T>() => gameObjectRef.GetComponentsInChildren<T>(false).FirstOrDefault();
 
-        public T GetComponentInChildren<T>(bool includeInactive) => gameObjectRef.GetComponentInChildren<T>(includeInactive);
-
-        public T[] GetComponentsInChildren<T>() => gameObjectRef.GetComponentsInChildren<T>();
+        public T[] GetComponentsInChildren<T>() => gameObjectRef.GetComponentsInChildren<T>(false);
 
         public T[] GetComponentsInChildren<T>(bool includeInactive) => gameObjectRef.GetComponentsInChildren<T>(includeInactive);
 

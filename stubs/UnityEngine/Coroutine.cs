@@ -5,11 +5,7 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public class YieldInstruction
-    {
-    }
-
-    public sealed class Coroutine : YieldInstruction
+    public sealed class Coroutine
     {
         private readonly MonoBehaviour owner;
         private readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
@@ -31,25 +27,23 @@ namespace UnityEngine
             stack.Clear();
         }
 
-        // Whether the coroutine waits no more, in the frame's main pass or its end-of-frame pass.
-        internal bool ReadyThisFrame(bool endOfFrame)
+        // Whether the coroutine waits no more this frame.
+        internal bool ReadyThisFrame()
         {
-            if (Done || lastFrame == Time.frameCount && !(endOfFrame && waitingOn is WaitForEndOfFrame))
+            if (Done || lastFrame == Time.frameCount)
                 return false;
             switch (waitingOn)
             {
-                case WaitForEndOfFrame _:
-                    return endOfFrame;
                 case WaitForSeconds _:
-                    return !endOfFrame && Time.time >= resumeAt;
+                    return Time.time >= resumeAt;
                 case WaitForSecondsRealtime _:
-                    return !endOfFrame && Time.unscaledTime >= resumeAt;
+                    return Time.unscaledTime >= resumeAt;
                 case Coroutine nested:
-                    return !endOfFrame && nested.Done;
+                    return nested.Done;
                 case AsyncOperation op:
-                    return !endOfFrame && op.isDone;
+                    return op.isDone;
                 default:
-                    return !endOfFrame;
+                    return true;
             }
         }
 
@@ -99,7 +93,7 @@ namespace UnityEngine
         }
     }
 
-    public sealed class WaitForSeconds : YieldInstruction
+    public sealed class WaitForSeconds
     {
         internal readonly float seconds;
 
@@ -113,43 +107,24 @@ namespace UnityEngine
         public WaitForSecondsRealtime(float time) => seconds = time;
     }
 
-    public sealed class WaitForEndOfFrame : YieldInstruction
+    // Run as a nested routine: it keeps waiting while the predicate is false.
+    public sealed class WaitUntil : IEnumerator
     {
-    }
+        private readonly Func<bool> predicate;
 
-    public abstract class CustomYieldInstruction : IEnumerator
-    {
-        public abstract bool keepWaiting { get; }
+        public WaitUntil(Func<bool> predicate) => this.predicate = predicate;
 
         public object Current => null;
 
-        public bool MoveNext() => keepWaiting;
+        public bool MoveNext() => !predicate();
 
         public void Reset()
         {
         }
     }
 
-    public sealed class WaitUntil : CustomYieldInstruction
-    {
-        private readonly Func<bool> predicate;
-
-        public WaitUntil(Func<bool> predicate) => this.predicate = predicate;
-
-        public override bool keepWaiting => !predicate();
-    }
-
-    public sealed class WaitWhile : CustomYieldInstruction
-    {
-        private readonly Func<bool> predicate;
-
-        public WaitWhile(Func<bool> predicate) => this.predicate = predicate;
-
-        public override bool keepWaiting => predicate();
-    }
-
     // An operation that completes over a few frames (scene loading).
-    public class AsyncOperation : YieldInstruction
+    public class AsyncOperation
     {
         private const int FramesToComplete = 2;
         private readonly Action onComplete;

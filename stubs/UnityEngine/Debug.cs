@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: UnityEngine.Debug, LogType, ILogger, UnityException and UnityEngine.Assertions.Assert (only what the game calls).
+// Stand-in for the Unity engine: UnityEngine.Debug, LogType, ILogger, UnityException and the UnityEngine.Assertions namespace (only what the game calls).
 // Messages go to the console: logs to standard output, warnings, errors and exceptions to standard error.
 using System;
 
@@ -7,7 +7,6 @@ namespace UnityEngine
     public enum LogType
     {
         Error = 0,
-        Assert = 1,
         Warning = 2,
         Log = 3,
         Exception = 4,
@@ -48,10 +47,6 @@ namespace UnityEngine
 
         public static void Log(object message) => Write(LogType.Log, message);
 
-        public static void Log(object message, Object context) => Write(LogType.Log, message);
-
-        public static void LogFormat(string format, params object[] args) => Write(LogType.Log, string.Format(format, args));
-
         public static void LogWarning(object message) => Write(LogType.Warning, message);
 
         public static void LogWarning(object message, Object context) => Write(LogType.Warning, message);
@@ -66,19 +61,8 @@ namespace UnityEngine
 
 namespace UnityEngine.Assertions
 {
-    public class AssertionException : Exception
-    {
-        public AssertionException(string message) : base(message)
-        {
-        }
-    }
-
+    // The game imports the namespace (using UnityEngine.Assertions) but calls nothing in it.
     public static class Assert
     {
-        public static void IsTrue(bool condition, string message = null)
-        {
-            if (!condition)
-                throw new AssertionException(message ?? "Value was False");
-        }
     }
 }

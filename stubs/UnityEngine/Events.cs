@@ -9,8 +9,6 @@ namespace UnityEngine.Events
 
     public delegate void UnityAction<T0>(T0 arg0);
 
-    public delegate void UnityAction<T0, T1>(T0 arg0, T1 arg1);
-
     [Serializable]
     public abstract class UnityEventBase
     {
@@ -53,20 +51,6 @@ namespace UnityEngine.Events
         {
             foreach (UnityAction<T0> call in listeners.ToArray())
                 call(arg0);
-        }
-    }
-
-    [Serializable]
-    public class UnityEvent<T0, T1> : UnityEventBase
-    {
-        public void AddListener(UnityAction<T0, T1> call) => Add(call);
-
-        public void RemoveListener(UnityAction<T0, T1> call) => Remove(call);
-
-        public void Invoke(T0 arg0, T1 arg1)
-        {
-            foreach (UnityAction<T0, T1> call in listeners.ToArray())
-                call(arg0, arg1);
         }
     }
 }

@@ -1,7 +1,7 @@
 // Stand-in for the Unity engine: the player loop. Frames.Step() is the one thing the stand-in adds
 // (Unity runs frames by itself): it advances Time by a fixed step, calls Start once on each new enabled
-// behaviour, then Update, resumes the coroutines, calls LateUpdate, then resumes WaitForEndOfFrame;
-// the keys put in Input.keysDown / keysUp count for that one frame.
+// behaviour, then Update, resumes the coroutines, then calls LateUpdate; the keys put in Input.keysDown /
+// keysUp count for that one frame.
 using System.Collections.Generic;
 using System.Linq;
 
@@ -38,15 +38,10 @@ namespace UnityEngine
 
             foreach (var mb in current)
                 foreach (var c in mb.coroutines.ToList())
-                    if (c.ReadyThisFrame(false))
+                    if (c.ReadyThisFrame())
                         c.Resume();
 
             Call(current, "LateUpdate");
-
-            foreach (var mb in behaviours.ToList())
-                foreach (var c in mb.coroutines.ToList())
-                    if (c.ReadyThisFrame(true))
-                        c.Resume();
 
             // A key goes down or up for one frame.
             Input.keysDown.Clear();
@@ -64,13 +59,6 @@ namespace UnityEngine
         {
             foreach (var mb in current)
                 if (mb.started && mb.isActiveAndEnabled && Lifecycle.Find(mb.GetType(), message) != null)
-                    Lifecycle.Call(mb, message);
-        }
-
-        internal static void CallAll(string message)
-        {
-            foreach (var mb in behaviours.ToList())
-                if (mb.isActiveAndEnabled && Lifecycle.Find(mb.GetType(), message) != null)
                     Lifecycle.Call(mb, message);
         }
     }

@@ -62,11 +62,9 @@ namespace UnityEngine
         {
             foreach (RequireComponent require in componentType.GetCustomAttributes(typeof(RequireComponent), true))
             {
-                foreach (var required in new[] { require.m_Type0, require.m_Type1, require.m_Type2 })
-                {
-                    if (required != null && !required.IsAbstract && typeof(Component).IsAssignableFrom(required) && GetComponent(required) == null)
-                        AddComponent(required);
-                }
+                var required = require.m_Type0;
+                if (required != null && !required.IsAbstract && typeof(Component).IsAssignableFrom(required) && GetComponent(required) == null)
+                    AddComponent(required);
             }
             var component = (Component)Activator.CreateInstance(componentType, true);
             component.gameObjectRef = this;
@@ -83,12 +81,6 @@ namespace UnityEngine
         public Component GetComponent(Type type) => components.FirstOrDefault(c => type.IsInstanceOfType(c) && !c.destroyed);
 
         public T[] GetComponents<T>() => components.Where(c => c is T && !c.destroyed).Cast<T>().ToArray();
-
-        public T GetComponentInChildren<T>() => GetComponentInChildren<T>(false);
-
-        public T GetComponentInChildren<T>(bool includeInactive) => GetComponentsInChildren<T>(includeInactive).FirstOrDefault();
-
-        public T[] GetComponentsInChildren<T>() => GetComponentsInChildren<T>(false);
 
         public T[] GetComponentsInChildren<T>(bool includeInactive) =>
             Hierarchy().Where(go => includeInactive || go.activeInHierarchy).SelectMany(go => go.GetComponents<T>()).ToArray();

@@ -7,7 +7,6 @@ namespace UnityEngine
     {
         Point = 0,
         Bilinear = 1,
-        Trilinear = 2,
     }
 
     public class Texture : Object
@@ -17,7 +16,7 @@ namespace UnityEngine
 
     public class Material : Object
     {
-        public Texture mainTexture { get; set; } = new Texture();
+        public Texture mainTexture { get; } = new Texture();
     }
 
     public sealed class Sprite : Object
@@ -26,7 +25,7 @@ namespace UnityEngine
 
     public sealed class Font : Object
     {
-        public Material material { get; set; } = new Material();
+        public Material material { get; } = new Material();
     }
 
     public sealed class SpriteRenderer : Behaviour

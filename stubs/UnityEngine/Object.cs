@@ -38,8 +38,6 @@ namespace UnityEngine
 
         public static bool operator !=(Object a, Object b) => !(a == b);
 
-        public static implicit operator bool(Object obj) => !IsNull(obj);
-
         public static T Instantiate<T>(T original) where T : Object => Instantiate(original, null, false);
 
         public static T Instantiate<T>(T original, Transform parent) where T : Object => Instantiate(original, parent, false);

@@ -8,7 +8,7 @@ namespace UnityEngine
 {
     public class Collider2D : Behaviour
     {
-        public Vector2 size { get; set; } = Vector2.one;
+        public Vector2 size { get; } = Vector2.one;
 
         internal bool Contains(Vector2 point)
         {
@@ -19,11 +19,7 @@ namespace UnityEngine
 
     public sealed class Rigidbody2D : Component
     {
-        public Vector2 position
-        {
-            get => transform.position;
-            set => transform.position = value;
-        }
+        public Vector2 position => transform.position;
     }
 
     public struct RaycastHit2D

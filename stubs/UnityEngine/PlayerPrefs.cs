@@ -42,13 +42,9 @@ namespace UnityEngine
 
         public static int GetInt(string key, int defaultValue) => Current.Ints.TryGetValue(key, out int v) ? v : defaultValue;
 
-        public static float GetFloat(string key) => GetFloat(key, 0f);
+        public static float GetFloat(string key) => Current.Floats.TryGetValue(key, out float v) ? v : 0f;
 
-        public static float GetFloat(string key, float defaultValue) => Current.Floats.TryGetValue(key, out float v) ? v : defaultValue;
-
-        public static string GetString(string key) => GetString(key, "");
-
-        public static string GetString(string key, string defaultValue) => Current.Strings.TryGetValue(key, out string v) ? v : defaultValue;
+        public static string GetString(string key) => Current.Strings.TryGetValue(key, out string v) ? v : "";
 
         public static void SetInt(string key, int value) => Set(key, s => s.Ints[key] = value);
 

@@ -1,7 +1,6 @@
 // Stand-in for the Unity engine: UnityEngine.SceneManagement (Scene, SceneManager, LoadSceneMode; only what the game calls).
 // Scenes are not written: a scene is a name. Loading one adds it (Additive) or replaces the loaded ones
 // (Single); unloading a scene, or replacing it, destroys the root objects created while it was the active scene.
-using System;
 using System.Collections.Generic;
 using System.Linq;
 
@@ -13,7 +12,7 @@ namespace UnityEngine.SceneManagement
         Additive = 1,
     }
 
-    public struct Scene : IEquatable<Scene>
+    public struct Scene
     {
         internal int handle;
 
@@ -29,16 +28,6 @@ namespace UnityEngine.SceneManagement
                 return h != 0 && SceneManager.loaded.Any(s => s.handle == h);
             }
         }
-
-        public bool Equals(Scene other) => handle == other.handle;
-
-        public override bool Equals(object obj) => obj is Scene s && Equals(s);
-
-        public override int GetHashCode() => handle;
-
-        public static bool operator ==(Scene a, Scene b) => a.handle == b.handle;
-
-        public static bool operator !=(Scene a, Scene b) => a.handle != b.handle;
     }
 
     public static class SceneManager
@@ -107,10 +96,10 @@ namespace UnityEngine.SceneManagement
         private static void Unload(Scene scene)
         {
             foreach (var go in GameObject.All())
-                if (go.scene == scene && go.transform.parent == null)
+                if (go.scene.handle == scene.handle && go.transform.parent == null)
                     Object.Destroy(go);
-            loaded.Remove(scene);
-            if (active == scene && loaded.Count > 0)
+            loaded.RemoveAll(s => s.handle == scene.handle);
+            if (active.handle == scene.handle && loaded.Count > 0)
                 SetActiveScene(loaded[0]);
         }
     }

@@ -5,11 +5,9 @@ namespace UnityEngine
 {
     public class ScriptableObject : Object
     {
-        public static T CreateInstance<T>() where T : ScriptableObject => (T)CreateInstance(typeof(T));
-
-        public static ScriptableObject CreateInstance(Type type)
+        public static T CreateInstance<T>() where T : ScriptableObject
         {
-            var instance = (ScriptableObject)Activator.CreateInstance(type, true);
+            var instance = (T)Activator.CreateInstance(typeof(T), true);
             instance.name = "";
             Lifecycle.Call(instance, "Awake", "OnEnable");
             return instance;

@@ -1,12 +1,10 @@
 // Stand-in for the Unity engine: UnityEngine.Transform and UnityEngine.RectTransform (only what the game calls).
 // Positions are plain offsets from the parent (rotation and scale do not move children).
-using System.Collections;
 using System.Collections.Generic;
-using System.Linq;
 
 namespace UnityEngine
 {
-    public class Transform : Component, IEnumerable
+    public class Transform : Component
     {
         internal Transform parentRef;
         internal List<Transform> children = new List<Transform>();
@@ -21,11 +19,7 @@ namespace UnityEngine
 
         public Quaternion rotation { get; set; }
 
-        public Transform parent
-        {
-            get => parentRef;
-            set => SetParent(value);
-        }
+        public Transform parent => parentRef;
 
         public int childCount => children.Count;
 
@@ -62,8 +56,6 @@ namespace UnityEngine
         public void SetAsLastSibling() => SetSiblingIndex(int.MaxValue);
 
         public void Translate(float x, float y, float z) => localPosition += new Vector3(x, y, z);
-
-        public IEnumerator GetEnumerator() => children.ToList().GetEnumerator();
     }
 
     public class RectTransform : Transform
@@ -78,6 +70,6 @@ namespace UnityEngine
 
         public Vector2 pivot { get; set; } = new Vector2(0.5f, 0.5f);
 
-        public Rect rect => new Rect(-pivot.x * sizeDelta.x, -pivot.y * sizeDelta.y, sizeDelta.x, sizeDelta.y);
+        public Rect rect => new Rect { width = sizeDelta.x };
     }
 }

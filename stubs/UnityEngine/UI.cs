@@ -24,11 +24,7 @@ namespace UnityEngine.UI
         public RectTransform rectTransform => (RectTransform)transform;
     }
 
-    public abstract class MaskableGraphic : Graphic
-    {
-    }
-
-    public class Text : MaskableGraphic
+    public class Text : Graphic
     {
         [SerializeField]
         private string m_Text = "";
@@ -42,7 +38,7 @@ namespace UnityEngine.UI
         public TextAnchor alignment { get; set; }
     }
 
-    public class Image : MaskableGraphic
+    public class Image : Graphic
     {
         [SerializeField]
         private Sprite m_Sprite;
@@ -81,7 +77,7 @@ namespace UnityEngine.UI
             set => m_Interactable = value;
         }
 
-        public ColorBlock colors { get; set; }
+        public ColorBlock colors { get; }
 
         // Interactable itself and within every CanvasGroup above it.
         public bool IsInteractable()
@@ -93,11 +89,6 @@ namespace UnityEngine.UI
                     if (!group.interactable)
                         return false;
             return true;
-        }
-
-        public virtual void Select()
-        {
-            EventSystem.current.SetSelectedGameObject(gameObject);
         }
     }
 
@@ -111,11 +102,7 @@ namespace UnityEngine.UI
         [SerializeField]
         private ButtonClickedEvent m_OnClick = new ButtonClickedEvent();
 
-        public ButtonClickedEvent onClick
-        {
-            get => m_OnClick;
-            set => m_OnClick = value;
-        }
+        public ButtonClickedEvent onClick => m_OnClick;
 
         public void OnPointerClick(PointerEventData eventData)
         {
@@ -163,9 +150,6 @@ namespace UnityEngine.UI
         private float m_MaxValue = 1f;
 
         [SerializeField]
-        private bool m_WholeNumbers;
-
-        [SerializeField]
         private float m_Value;
 
         public SliderEvent onValueChanged = new SliderEvent();
@@ -190,15 +174,13 @@ namespace UnityEngine.UI
             }
         }
 
-        // Kept within min and max (rounded if whole numbers); listeners hear of a change.
+        // Kept within min and max; listeners hear of a change.
         public float value
         {
             get => m_Value;
             set
             {
                 float v = m_MinValue <= m_MaxValue ? Mathf.Clamp(value, m_MinValue, m_MaxValue) : Mathf.Clamp(value, m_MaxValue, m_MinValue);
-                if (m_WholeNumbers)
-                    v = Mathf.Round(v);
                 if (v == m_Value)
                     return;
                 m_Value = v;
@@ -245,7 +227,7 @@ namespace UnityEngine.UI
 
         public DropdownEvent onValueChanged = new DropdownEvent();
 
-        public List<OptionData> options { get; set; } = new List<OptionData>();
+        public List<OptionData> options { get; } = new List<OptionData>();
 
         public int value
         {
@@ -291,19 +273,9 @@ namespace UnityEngine.UI
 
     public class ScrollRect : MonoBehaviour
     {
-        private float position = 1f;
+        // Nothing gives the scroll view a scrollbar.
+        public Scrollbar verticalScrollbar { get; }
 
-        public Scrollbar verticalScrollbar { get; set; }
-
-        public float verticalNormalizedPosition
-        {
-            get => verticalScrollbar != null ? verticalScrollbar.value : position;
-            set
-            {
-                position = value;
-                if (verticalScrollbar != null)
-                    verticalScrollbar.value = value;
-            }
-        }
+        public float verticalNormalizedPosition { get; set; } = 1f;
     }
 }
