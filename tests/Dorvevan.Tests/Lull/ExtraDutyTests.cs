@@ -1,5 +1,6 @@
 using System.Linq;
 using PixelCrushers.DialogueSystem;
+using UnityEngine;
 using Vellezo.Dorvevan.Lull.Happenings;
 using Vellezo.Dorvevan.Lull.Misc;
 using Xunit;
@@ -19,6 +20,14 @@ namespace Dorvevan.Tests.Lull
                 .Set("comradesOpIncreaseMin", 2).Set("comradesOpIncreaseMax", 2).Set("superiorOpIncreaseMin", 1).Set("superiorOpIncreaseMax", 1)
                 .Set("charismaReq", 10).Set("checker", Checker(100)).Set("maxMoodLoss", 0).Set("outputProducer", messenger);
         }
+
+        // A sacrifice of 5 denarii: a mood of +10, or +4 when the player disbelieves.
+        internal static OfferSacrifice Sacrifice(GameObject go) =>
+            go.AddComponent<OfferSacrifice>().Set("fullMoodIncrease", 10).Set("partialMoodIncrease", 4).Set("disbeliefIntellectMin", 8)
+                .Set("disbeliefIntellectAvg", 10).Set("disbeliefIntellectMax", 12).Set("minCost", 5).Set("checker", Checker(100))
+                .Set("outputProducer", go.AddComponent<OfferSacrificeMessenger>().Set("message", "You offer a lamb").Set("fullBoostMessage", "The gods smile")
+                    .Set("partialBoostMessage", "Perhaps the gods smile").Set("limitReachedMessage", "Enough lambs").Set("alteredValueTpl", AlteredValues())
+                    .Set("moneyMessageTemplate", MoneyMessages()));
 
         [Fact]
         public void ExtraPatrolWinsOpinionsAndMayLeadToAnEncounter()
@@ -61,12 +70,7 @@ namespace Dorvevan.Tests.Lull
             var player = Start(intellect: intellect, mood: 50, money: 30);
             var alerts = Alerts();
             var turns = MakeLull(turns: 5).TurnRunner;
-            var messenger = Inactive<OfferSacrificeMessenger>().Set("message", "You offer a lamb").Set("fullBoostMessage", "The gods smile")
-                .Set("partialBoostMessage", "Perhaps the gods smile").Set("limitReachedMessage", "Enough lambs").Set("alteredValueTpl", AlteredValues())
-                .Set("moneyMessageTemplate", MoneyMessages()).Wake();
-            var sacrifice = Inactive<OfferSacrifice>().Set("fullMoodIncrease", 10).Set("partialMoodIncrease", 4).Set("disbeliefIntellectMin", 8)
-                .Set("disbeliefIntellectAvg", 10).Set("disbeliefIntellectMax", 12).Set("minCost", 5).Set("checker", Checker(100))
-                .Set("outputProducer", messenger).Wake();
+            var sacrifice = Sacrifice(new GameObject("Sacrifice"));
 
             sacrifice.Perform(player, turns);
             sacrifice.Perform(player, turns);

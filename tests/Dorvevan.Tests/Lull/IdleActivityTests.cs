@@ -12,15 +12,18 @@ namespace Dorvevan.Tests.Lull
     {
         private static TurnRunner Turns() => LullTurnTests.MakeLull(turns: 10).TurnRunner;
 
+        // Hanging around that always wins the comrades over and lifts the mood.
+        internal static HangAround HangingAround(GameObject go) =>
+            go.AddComponent<HangAround>().Set("charismaReq", 10).Set("moodImprovementChance", 1f).Set("checker", Checker(100))
+                .Set("messengerFactory", go.AddComponent<HangAroundMessengerFactory>().Set("message", "You hang around").Set("alteredValueMessageTpl", AlteredValues()));
+
         [Fact]
         public void HangingAroundRaisesComradesOpinionAndMoodAndSpendsATurn()
         {
             var player = Start(mood: 50);
             var turns = Turns();
             var alerts = Alerts();
-            var messengers = Inactive<HangAroundMessengerFactory>().Set("message", "You hang around").Set("alteredValueMessageTpl", AlteredValues()).Wake();
-            var hangAround = Inactive<HangAround>().Set("charismaReq", 10).Set("moodImprovementChance", 1f)
-                .Set("checker", Checker(100)).Set("messengerFactory", messengers).Wake();
+            var hangAround = HangingAround(new GameObject("HangAround"));
 
             hangAround.Perform(player, turns);
 

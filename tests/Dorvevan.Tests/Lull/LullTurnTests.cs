@@ -40,7 +40,7 @@ namespace Dorvevan.Tests.Lull
         // The lull scene: its initializer with the configurable data, and the lull prefab it makes.
         internal static LullScene MakeLull(int turns, int coldStart = 99, int coldEnd = 99, int[] payTurns = null,
             RandomHappeningSelector randomSelector = null, TraitBasedHappeningSelector traitBased = null, OpinionIncidentSelector opinionIncidents = null,
-            System.Action<ExtraDuty> extraDutySetup = null, ExtraDutyInitData extraPatrol = null)
+            System.Action<ExtraDuty> extraDutySetup = null, ExtraDutyInitData extraPatrol = null, System.Action<GameObject> activities = null)
         {
             var prefab = Child(Prefabs(), "Lull");
             var gateway = prefab.AddComponent<LullInitGateway>();
@@ -58,6 +58,11 @@ namespace Dorvevan.Tests.Lull
             title.Set("txtPartNumber", title.gameObject.AddComponent<Text>());
             var extraDuty = Child(prefab, "ExtraDuty").AddComponent<ExtraDuty>();
             extraDutySetup?.Invoke(extraDuty);
+            activities?.Invoke(prefab);
+            foreach (var activity in prefab.GetComponentsInChildren<IActivityPerformer>(true))
+            {
+                ((Component)activity).gameObject.AddComponent<ActivityStarter>().Set("turnRunner", turnRunner);
+            }
 
             gateway.Set("turnRunner", turnRunner).Set("moveOnButton", moveOn).Set("extraPatrolDuty", extraDuty).Set("lullPartTitle", title)
                 .Set("shopHandler", shop.AddComponent<ShopHandler>().Set("detailsView", details).Set("turnRunner", turnRunner)
