@@ -2,6 +2,7 @@
 // PlaySequence, the way the Dialogue System runs a line's sequencer commands).
 using System;
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 
 namespace PixelCrushers.DialogueSystem
@@ -16,11 +17,30 @@ namespace PixelCrushers.DialogueSystem
         public static void StartConversation(string title)
         {
             CurrentConversation = title;
+            Send("OnConversationStart");
         }
 
         public static void StopConversation()
         {
             CurrentConversation = null;
+            Send("OnConversationEnd");
+        }
+
+        /// <summary>
+        /// Sends a conversation message (actor: none known) to the Dialogue Manager's object, as Unity's SendMessage does.
+        /// The participants are the dialogue database's actors, which are not rebuilt, so no participant gets it.
+        /// </summary>
+        private static void Send(string message)
+        {
+            if (DialogueSystemController.instance == null)
+            {
+                return;
+            }
+            foreach (var component in DialogueSystemController.instance.GetComponents<MonoBehaviour>())
+            {
+                component.GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
+                    ?.Invoke(component, new object[] { null });
+            }
         }
 
         /// <summary>Sets the dialogues' language, and the UI's through its localization manager when there is one.</summary>

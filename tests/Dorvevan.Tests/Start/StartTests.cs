@@ -36,7 +36,7 @@ namespace Dorvevan.Tests.Startup
         }
 
         // As the game starts: its first scene loaded alone, then the frames until the starting scene is in.
-        private static GamePersistence StartGame()
+        internal static GamePersistence StartGame()
         {
             SceneManager.LoadScene("Main");
             Assert.True(FirstScene.RunUntilStarted(FirstScene.Load(), 600));
