@@ -11,7 +11,7 @@ namespace Dorvevan.Tests.Characters
 {
     public class PromotionTests
     {
-        private static PromotionInterludeEndProcessor Processor(float vacancy, int comradesReq)
+        internal static PromotionInterludeEndProcessor Processor(float vacancy, int comradesReq)
         {
             var rankSetting = Asset<PromotionRankSetting>("ToDecanus").Set("rankLevel", 1).Set("vacancy", vacancy).Set("promotionMessage", "promotion.msg")
                 .Set("promotionReq", Asset<PromotionRequirement>("Req").Set("comradesOpinionReq", comradesReq).Set("superiorOpinionReq", 10).Set("commanderOpinionReq", 0));
