@@ -53,7 +53,10 @@ namespace Dorvevan.Tests.Equipment
                 .Set("armorComponentsName", "armorcomponents").Set("weaponComponentsName", "weaponcomponents")
                 .Set("armorTypesName", "armortypes").Set("weaponTypesName", "weapontypes").Set("shieldTypesName", "shieldtypes")
                 .Set("armorSpecificName", "armorspecific").Set("weaponSpecificName", "weaponspecific");
-            return new AssetBundleItemsDBFactory(config).MakeItemsDatabase();
+            var database = new AssetBundleItemsDBFactory(config).MakeItemsDatabase();
+            Environment.SetEnvironmentVariable("UNITY_STREAMING_ASSETS_PATH", null);
+            Directory.Delete(root, true);
+            return database;
         }
 
         [Fact]
