@@ -69,6 +69,17 @@ namespace Dorvevan.Tests.Management
             Assert.Equal("parma", player.Inventory.Shield.HeldShield.ItemId);
         }
 
+        [Fact]
+        public void AnUnknownShieldGivenByADialogueLeavesTheHeldShield()
+        {
+            var player = GamePersistenceTests.Player(100);
+            World.Make<LuaInventory>().RegisterItemDatabase(new ItemsDatabase(new List<ArmorTypeData>(), new List<WeaponTypeData>(), new List<ShieldTypeData>()));
+
+            Lua.Run("ObtainShield(\"no_such_shield\")");
+
+            Assert.Equal("scutum", player.Inventory.Shield.HeldShield.ItemId);
+        }
+
         [Theory]
         [InlineData("CheckFeedback(\"STR\")", "[<color=#FF0000FF>Strength</color>]")]
         [InlineData("CheckFeedbackWgt(\"STR\", 0.5)", "[<color=#80000080>Strength</color>]")]

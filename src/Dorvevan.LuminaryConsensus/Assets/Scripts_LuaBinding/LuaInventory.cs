@@ -32,6 +32,11 @@ namespace Vellezo.Dorvevan.Characters.LuaFunctions
 
     void ObtainArmor(string luaId) => PlayerLocator.GetPlayer().Inventory.ToStorage(obtainedArmors.GetArmor(luaId));
 
-    void ObtainShield(string shieldId) => PlayerLocator.GetPlayer().Inventory.HoldShield(itemsDatabase.GetShield(shieldId));
+    void ObtainShield(string shieldId)
+    {
+      var shield = itemsDatabase.GetShield(shieldId);
+      if (shield != null)
+        PlayerLocator.GetPlayer().Inventory.HoldShield(shield);
+    }
   }
 }
