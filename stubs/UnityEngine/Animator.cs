@@ -1,5 +1,8 @@
 // Stand-in for the Unity engine: UnityEngine.Animator, StateMachineBehaviour and AnimatorStateInfo (only what
 // the game calls). Nothing is animated: the bools set and the triggers pulled are not kept, as nothing reads them back.
+// The animator holds the state machine behaviours that its controller would, in a field that the scene or prefab sets.
+using System.Linq;
+
 namespace UnityEngine
 {
     public struct AnimatorStateInfo
@@ -15,6 +18,9 @@ namespace UnityEngine
 
     public sealed class Animator : Behaviour
     {
+        [SerializeField]
+        private StateMachineBehaviour[] behaviours = new StateMachineBehaviour[0];
+
         // Stable hash of a parameter or state name (FNV-1a).
         public static int StringToHash(string name)
         {
@@ -35,9 +41,8 @@ namespace UnityEngine
         {
         }
 
-        // No animator controller is loaded, so it holds no state machine behaviours.
-        public T GetBehaviour<T>() where T : StateMachineBehaviour => null;
+        public T GetBehaviour<T>() where T : StateMachineBehaviour => behaviours.OfType<T>().FirstOrDefault();
 
-        public T[] GetBehaviours<T>() where T : StateMachineBehaviour => new T[0];
+        public T[] GetBehaviours<T>() where T : StateMachineBehaviour => behaviours.OfType<T>().ToArray();
     }
 }

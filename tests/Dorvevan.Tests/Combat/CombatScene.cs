@@ -94,7 +94,7 @@ namespace Dorvevan.Tests.Combat
                 .Set("canvasGroup", Ui<CanvasGroup>())
                 .Set("roundCounter", World.Make<RoundCounter>(r => r.Set("txtRound", Ui<Text>()).Set("fader", Management.Stage.Fader())))
                 .Set("endNearUrge", World.Make<EndNearUrge>(u => u.Set("urgeFader", Management.Stage.Fader())))
-                .Set("combatMessageDisplay", World.Make<CombatMessage>(m => m.Set("messagePrefab", World.Make<CombatMessageText>(t => t.Set("animator", t.gameObject.AddComponent<Animator>()).WithControls()))))
+                .Set("combatMessageDisplay", World.Make<CombatMessage>(m => m.Set("messagePrefab", World.Make<CombatMessageText>(t => t.Set("animator", t.gameObject.AddComponent<Animator>().Set("behaviours", new StateMachineBehaviour[] { Items.Asset<PopupDestroyer>() })).WithControls()))))
                 .Set("playerEnvironment", Environment()).Set("enemyEnvironment", Environment())
                 .Set("fader", Management.Stage.Fader())
                 .Set("waitForSecondsOnFinish", 1).Set("waitForSecondsBeforeRotation", 1).Set("waitForSecondsOnHighlightWounded", 1)
