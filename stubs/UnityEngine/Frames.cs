@@ -1,7 +1,7 @@
 // Stand-in for the Unity engine: the player loop. Frames.Step() is the one thing the stand-in adds
 // (Unity runs frames by itself): it advances Time by a fixed step, calls Start once on each new enabled
-// behaviour, then Update, resumes the coroutines, then calls LateUpdate; the keys put in Input.keysDown /
-// keysUp count for that one frame.
+// behaviour, sends the 2D triggers (see Physics2D), then Update, resumes the coroutines, then calls LateUpdate;
+// the keys put in Input.keysDown / keysUp count for that one frame.
 using System.Collections.Generic;
 using System.Linq;
 
@@ -34,6 +34,7 @@ namespace UnityEngine
                     mb.StartCoroutine(routine);
             }
 
+            Physics2D.Step();
             Call(current, "Update");
 
             foreach (var mb in current)

@@ -89,11 +89,11 @@ namespace UnityEngine
     {
         private const BindingFlags Flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
 
-        internal static MethodInfo Find(Type type, string method)
+        internal static MethodInfo Find(Type type, string method, params Type[] parameters)
         {
             for (var t = type; t != null && t != typeof(object); t = t.BaseType)
             {
-                var m = t.GetMethod(method, Flags | BindingFlags.DeclaredOnly, null, Type.EmptyTypes, null);
+                var m = t.GetMethod(method, Flags | BindingFlags.DeclaredOnly, null, parameters, null);
                 if (m != null)
                     return m;
             }
@@ -118,6 +118,19 @@ namespace UnityEngine
                 }
             }
             return result;
+        }
+
+        // A message with one argument, as OnTriggerEnter2D(Collider2D).
+        internal static void Send<T>(object target, string method, T argument)
+        {
+            try
+            {
+                Find(target.GetType(), method, typeof(T))?.Invoke(target, new object[] { argument });
+            }
+            catch (TargetInvocationException e)
+            {
+                Debug.LogException(e.InnerException ?? e);
+            }
         }
     }
 }

@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine: 2D physics of UnityEngine (Rigidbody2D, Collider2D, Physics2D, RaycastHit2D,
 // LayerMask; only what the game calls). No simulation: a Collider2D is a box of `size` centred on its object,
-// and Physics2D.Raycast with a zero direction finds the collider under a point.
+// and Physics2D.Raycast with a zero direction finds the collider under a point. Checked at each frame step, a
+// Collider2D's object gets OnTriggerEnter2D / OnTriggerExit2D when a Rigidbody2D's object enters / leaves its box.
 using System.Collections.Generic;
 using System.Linq;
 
@@ -49,6 +50,9 @@ namespace UnityEngine
 
     public static class Physics2D
     {
+        // The (collider, rigidbody) pairs whose rigidbody was inside the collider's box at the last frame step.
+        private static HashSet<(Collider2D, Rigidbody2D)> inside = new HashSet<(Collider2D, Rigidbody2D)>();
+
         public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction, float distance, int layerMask)
         {
             Vector2 end = origin + direction.normalized * distance;
@@ -61,6 +65,27 @@ namespace UnityEngine
                     return new RaycastHit2D { collider = hit };
             }
             return new RaycastHit2D();
+        }
+
+        internal static void Step()
+        {
+            var live = GameObject.All().Where(go => go.activeInHierarchy).ToList();
+            var now = new HashSet<(Collider2D, Rigidbody2D)>(
+                from collider in live.SelectMany(go => go.GetComponents<Collider2D>()).Where(c => c.enabled)
+                from body in live.SelectMany(go => go.GetComponents<Rigidbody2D>())
+                where body.gameObject != collider.gameObject && collider.Contains(body.position)
+                select (collider, body));
+            foreach (var (collider, body) in now.Except(inside))
+                Send(collider, "OnTriggerEnter2D", body);
+            foreach (var (collider, body) in inside.Except(now))
+                Send(collider, "OnTriggerExit2D", body);
+            inside = now;
+        }
+
+        private static void Send(Collider2D collider, string message, Rigidbody2D body)
+        {
+            foreach (var mb in collider.GetComponents<MonoBehaviour>())
+                Lifecycle.Send(mb, message, body.GetComponent<Collider2D>());
         }
     }
 }

@@ -21,21 +21,26 @@ namespace Dorvevan.Tests.Management
         private readonly IDisposable data = Stage.TempData();
         private readonly List<string> alerts = new List<string>();
         private readonly List<GameObject> scene = new List<GameObject>();
+        private int backToStart;
 
         public ForagingTests()
         {
             Stage.OpenManagementScene();
             AlertDispatcher.MessageDispatched += Collect;
+            BackToStartListener.BackToStart += BackToStart;
         }
 
         public void Dispose()
         {
             AlertDispatcher.MessageDispatched -= Collect;
+            BackToStartListener.BackToStart -= BackToStart;
             scene.ForEach(UnityEngine.Object.Destroy);
             data.Dispose();
         }
 
         private void Collect(object sender, AlertEventArgs alert) => alerts.Add(alert.Message);
+
+        private void BackToStart(object sender, EventArgs e) => backToStart++;
 
         private T Keep<T>(T component) where T : Component
         {
@@ -63,9 +68,11 @@ namespace Dorvevan.Tests.Management
         private static TimeCostText Cost() => World.Make<TimeCostText>(t => t.gameObject.AddComponent<Text>());
 
         [Fact]
-        public void TheForagingMapIsGeneratedAndThePlayerMovesAndCollectsOnIt()
+        public void TheForagingMapIsGeneratedAndThePlayerMovesCollectsAndComesBackToTheStart()
         {
             World.Player();
+            var start = TilePrefab(Type("tile_start", 1f));
+            start.gameObject.AddComponent<BackToStartListener>();
             var settlement = Type("tile_settlement", 3f);
             var data = Items.Asset<ForagingData>().Set("maxTime", 100f).Set("suppliesGoal", 50f).Set("collectMaxCost", 15f)
                 .Set("ambushMaxCooldown", 2).Set("intCollectCostDiscount", 0.05f).Set("awaCollectInfluence", 0.01f)
@@ -73,7 +80,7 @@ namespace Dorvevan.Tests.Management
             var mover = Keep(World.Make<ForagingMover>(m => m.Set("moveTime", 0.05f).Set("dragResistance", 1f)));
             var map = Keep(World.Make<Map>(m => m.Set("height", 10).Set("width", 10).Set("subGridSize", 5).Set("foragingMover", mover)
                 .Set("distanceSettings", Items.Asset<ForagingMapDistanceSet>().Set("startToSettlementMin", 3).Set("startToRichAreaDistance", 2))
-                .Set("startTile", TilePrefab(Type("tile_start", 1f))).Set("plainTile", TilePrefab(Type("tile_plain", 2f), 3f))
+                .Set("startTile", start).Set("plainTile", TilePrefab(Type("tile_plain", 2f), 3f))
                 .Set("forestTile", TilePrefab(Type("tile_forest", 4f))).Set("settlementTile", TilePrefab(settlement, 5f))
                 .Set("hillTile", TilePrefab(Type("tile_hill", 5f))).Set("minSettlements", 1).Set("maxSettlements", 2)
                 .Set("supOpinionSettlementsModifier", Items.Asset<SuperiorOpinionSettlementsModifier>().Set("levelDropMin", -100)
@@ -119,6 +126,7 @@ namespace Dorvevan.Tests.Management
             mover.OrderMove(0, -1);
             Stage.StepUntil(() => mover.transform.position == new Vector3(0f, -5f, 0f));
             Frames.Step();
+            Assert.Equal(1, backToStart);
             mover.OrderMove(0, -1);
             Assert.Contains("foraging_invalid_move", alerts);
         }
