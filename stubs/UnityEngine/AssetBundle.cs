@@ -15,7 +15,14 @@
 // - A field holding a UnityEngine.Object (or an array/list of them) holds names: each is the asset of that name
 //   in the same bundle (else in another bundle already loaded); a missing Sprite, AudioClip, Font or Texture is
 //   a blank placeholder of that name; any other missing name is null.
-// Loading creates every asset, fills the fields, then calls Awake and OnEnable as Unity does.
+// - A prefab is an asset of type "UnityEngine.GameObject" with its components instead of fields, each with its
+//   full type name and its fields in the same form:
+//       { "name": "Warrior", "type": "UnityEngine.GameObject", "components": [
+//           { "type": "Vellezo.Dorvevan.Characters.Character", "fields": { "charName": "WARRIOR" } }, ... ] }
+//   A field holding a component names its prefab: it is that prefab's component of the field's type.
+// Loading creates every asset, fills the fields, then calls Awake and OnEnable as Unity does. A prefab stays
+// asleep, as a prefab asset does (it lies in no scene, under the bundle's inactive holder); Instantiate copies it
+// into the active scene, awake.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -29,6 +36,7 @@ namespace UnityEngine
         private static readonly List<AssetBundle> loadedBundles = new List<AssetBundle>();
 
         private readonly List<Object> assets = new List<Object>();
+        private GameObject prefabHolder;
 
         private AssetBundle()
         {
@@ -59,10 +67,23 @@ namespace UnityEngine
                 {
                     string typeName = entry.GetProperty("type").GetString();
                     Type type = FindType(typeName) ?? throw new InvalidDataException("Unknown asset type " + typeName + " in " + file);
+                    if (type == typeof(GameObject))
+                    {
+                        var prefab = bundle.NewPrefab(entry.GetProperty("name").GetString());
+                        bundle.assets.Add(prefab);
+                        foreach (var part in entry.GetProperty("components").EnumerateArray())
+                        {
+                            string partName = part.GetProperty("type").GetString();
+                            var component = prefab.AddComponent(FindType(partName) ?? throw new InvalidDataException("Unknown component type " + partName + " in " + file));
+                            bundle.assets.Add(component);
+                            entries.Add((component, Fields(part)));
+                        }
+                        continue;
+                    }
                     var asset = (Object)Activator.CreateInstance(type, true);
                     asset.name = entry.GetProperty("name").GetString();
                     bundle.assets.Add(asset);
-                    entries.Add((asset, entry.TryGetProperty("fields", out var fields) ? fields.GetRawText() : null));
+                    entries.Add((asset, Fields(entry)));
                 }
             }
 
@@ -89,8 +110,11 @@ namespace UnityEngine
         public void Unload(bool unloadAllLoadedObjects)
         {
             if (unloadAllLoadedObjects)
+            {
                 foreach (var asset in assets)
                     Destroy(asset);
+                Destroy(prefabHolder);
+            }
             assets.Clear();
             loadedBundles.Remove(this);
             Destroy(this);
@@ -100,6 +124,21 @@ namespace UnityEngine
         {
             foreach (var bundle in loadedBundles.ToList())
                 bundle.Unload(unloadAllObjects);
+        }
+
+        private static string Fields(JsonElement entry) => entry.TryGetProperty("fields", out var fields) ? fields.GetRawText() : null;
+
+        // A prefab of this bundle: under the inactive holder, in no scene, so that it neither wakes nor goes with a scene.
+        private GameObject NewPrefab(string prefabName)
+        {
+            if (prefabHolder == null)
+            {
+                prefabHolder = new GameObject(name) { scene = default };
+                prefabHolder.SetActive(false);
+            }
+            var prefab = new GameObject(prefabName) { scene = default };
+            prefab.transform.SetParent(prefabHolder.transform);
+            return prefab;
         }
 
         // An asset of this bundle, else of another loaded bundle, else a placeholder for missing art.
