@@ -11,6 +11,13 @@ namespace UnityEngine
     {
         Return = 13,
         Escape = 27,
+        Alpha1 = 49,
+        Alpha2 = 50,
+        Alpha3 = 51,
+        Alpha4 = 52,
+        Alpha5 = 53,
+        Alpha6 = 54,
+        A = 97,
         C = 99,
         F = 102,
         Q = 113,

@@ -1,4 +1,12 @@
 using System;
+using System.Collections.Generic;
+using PixelCrushers.DialogueSystem;
+using UnityEngine.UI;
+using Vellezo.Dorvevan.Combat;
+using Vellezo.Dorvevan.Combat.UI;
+using Vellezo.Dorvevan.Combat.Looting.Display.UI;
+using Vellezo.Dorvevan.Rng;
+using Dorvevan.Tests.Actions;
 using System.IO;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -77,6 +85,73 @@ namespace Dorvevan.Tests.Startup
 
             Assert.True(persistence.HasSavedGame);
             Assert.Equal("{}", File.ReadAllText(savedGame));
+        }
+    
+        // The main menu's new game hands the player his starting kit.
+        private static PlayerCharacter NewGame(GamePersistence persistence)
+        {
+            persistence.Reset();
+            return (PlayerCharacter)PlayerLocator.GetPlayer();
+        }
+
+        [Fact]
+        public void TheShippedBattleLaunchedFromTheStartIsFoughtWithThePlayersButtonsToItsEnd()
+        {
+            var player = NewGame(StartGame());
+            var ui = (CombatUI)GameObject.Find("GameManagement").GetComponent<CombatMaker>().Get("combatUI");
+            var choices = (ActionChoiceContainer)ui.Get("choiceContainer");
+            var enemies = new List<Character>();
+            bool finished = false;
+            EventHandler onFinished = (s, e) => finished = true;
+            Vellezo.Dorvevan.Combat.Combat.Finished += onFinished;
+            // every check lands, so that the battle goes one way
+            RandomLocator.ProvideRandomGenerator(new Dice(true));
+
+            // as the dialogues launch it, then the player clicks the first action offered, an attack at the legs
+            DialogueManager.PlaySequence("LaunchCombat(hispania, first_skirmish)");
+            for (int frame = 0; frame < 20000 && !finished; frame++)
+            {
+                Frames.Step();
+                ((Button)GameObject.Find("LootDisplay(Clone)")?.GetComponent<LootingScreenUI>().Get("btnCloseLooting"))?.onClick.Invoke();
+                var enemy = (Character)ui.Get("enemyUI").Get("fighterUI").Get("currentCharacter");
+                if (enemy != null && !enemies.Contains(enemy))
+                {
+                    enemies.Add(enemy);
+                }
+                if (choices.DetailedChoiceContainer.IsOpen)
+                {
+                    choices.DetailedChoiceContainer.GetContainedActionButtons()[5].GetComponent<Button>().onClick.Invoke();
+                }
+                else if (choices.IsActive)
+                {
+                    choices.GetContainedActionButtons()[0].GetComponent<Button>().onClick.Invoke();
+                }
+            }
+            Vellezo.Dorvevan.Combat.Combat.Finished -= onFinished;
+
+            Assert.True(finished);
+            Assert.Equal(2, enemies.Count);
+            Assert.All(enemies, e => Assert.Equal("hasta", e.Inventory.Weapon.HeldWeapon.ItemId));
+            Assert.All(enemies, e => Assert.Equal("galea", e.Inventory.Helmet.WornItem.ItemId));
+            Assert.Equal(2, player.DefeatedEnemies.LastCombatKillCount);
+            Assert.True(player.Stats.Health > 0);
+        }
+
+        [Fact]
+        public void TheStartsPlayerIsSavedAndLoadedBackWithHisKit()
+        {
+            var persistence = StartGame();
+            var player = NewGame(persistence);
+            Frames.Step();
+
+            persistence.Save();
+            player.Inventory.ConsumeJavelin();
+            persistence.Load();
+            Dorvevan.Tests.Management.Stage.StepUntil(() => player.Inventory.Javelin.Javelins == 2);
+
+            Assert.Equal("pilum", player.Inventory.Javelin.CarriedJavelin.ItemId);
+            Assert.Equal("gladius", player.Inventory.Weapon.HeldWeapon.ItemId);
+            Assert.Equal("scutum", player.Inventory.Shield.HeldShield.ItemId);
         }
     }
 }
