@@ -21,30 +21,13 @@ using Vellezo.Dorvevan.Combat.Sfx;
 using Xunit;
 using static Dorvevan.Tests.Actions.Arena;
 using static Dorvevan.Tests.Equipment.Items;
+using static Vellezo.Dorvevan.Host.FirstScene;
 
 namespace Dorvevan.Tests.Actions
 {
     public class ActionTests
     {
-        private static AttackActionType Attack()
-        {
-            var settings = Settings();
-            var helper = Asset<AttackActionHelper>("AttackHelper")
-                .Set("mainSettings", settings)
-                .Set("scoreCalculator", ScoreCalculator())
-                .Set("strengthDamageMultiplier", Asset<StrengthDamageMultiplier>("Strength")
-                    .Set("minStrength", 1).Set("minDamageMultiplier", 0.5f).Set("lowStrength", 25).Set("lowDamageMultiplier", 0.75f)
-                    .Set("avgStrength", 50).Set("avgDamageMultiplier", 1f).Set("maxStrength", 100).Set("maxDamageMultiplier", 2f).Set("minDamage", 1))
-                .Set("armorBypassCalculator", Asset<ArmorBypassCalculator>("Bypass").Set("settings", settings.Get("armorBypassSettings")))
-                .Set("attackSounds", Asset<AttackEffectSet>("AttackSounds").Set("hit", Sound()).Set("metalArmorHit", Sound())
-                    .Set("nonMetalArmorHit", Sound()).Set("miss", Sound()).Set("block", Sound()));
-            var container = Container<AttackMessageContainer>("attack")
-                .Set("success", Template("attack.success", "[DEFENDER] loses [HP][ARMOR]"))
-                .Set("failure", Template("attack.failure", "[ATTACKER] loses [STANCE]"))
-                .Set("armor", Template("attack.armor", "armor absorbs [DP]"));
-            return Asset<AttackActionType>("Attack").Set("description", "action.attack")
-                .Set("helper", helper).Set("attackMessageContainer", container);
-        }
+        private static AttackActionType Attack() => Vellezo.Dorvevan.Host.FirstScene.Attack(Settings(), null);
 
         private static BodyPartType Torso(Character defender)
         {
@@ -239,10 +222,7 @@ namespace Dorvevan.Tests.Actions
             Open(check);
             var (soldier, _) = Duel();
             soldier.Stats.Fatigue = 3;
-            var respite = Asset<RespiteActionType>("Respite").Set("description", "action.respite")
-                .Set("helper", Asset<RespiteActionHelper>("RespiteHelper").Set("mainSettings", Settings())
-                    .Set("respiteDifficulty", 50).Set("inCombatChecker", Checker()))
-                .Set("respiteMessageContainer", Container<BasicMessageContainer>("respite"));
+            var respite = Respite(Settings());
 
             respite.MakeCommand(new ActionAim(soldier)).Execute();
             Depict();

@@ -19,6 +19,7 @@ using Vellezo.Dorvevan.Rng;
 using Vellezo.Dorvevan.Utils;
 using static Dorvevan.Tests.Characters.World;
 using static Dorvevan.Tests.Equipment.Items;
+using static Vellezo.Dorvevan.Host.FirstScene;
 
 namespace Dorvevan.Tests.Actions
 {
@@ -72,41 +73,8 @@ namespace Dorvevan.Tests.Actions
             Asset<SpatialSettings>("Spatial").Set("inferiorReachCoefficient", 0.8f).Set("phalanxMinReach", 10)
                 .Set("enclosedSpaceMaxReach", 3f).Set("enclosedSpaceAttackCoefficient", 0.5f).Set("enclosedSpaceDefenseCoefficient", 0.5f);
 
-        public static MainCombatSettings Settings()
-        {
-            return Asset<MainCombatSettings>("MainCombatSettings")
-                .Set("armorBypassSettings", Asset<ArmorBypassSettings>("ArmorBypass").Set("normalMultiplier", 1f).Set("softSpotMultiplier", 2f))
-                .Set("characterLimitsSettings", Limits())
-                .Set("spatialSettings", Spatial())
-                .Set("stanceLossSettings", Asset<StanceLossSettings>("StanceLoss")
-                    .Set("attackerMissedLossMin", 0.1f).Set("attackerMissedLossMax", 0.2f)
-                    .Set("feintLossMin", 0.2f).Set("feintLossMax", 0.3f)
-                    .Set("knockdownLossMin", 0.3f).Set("knockdownLossMax", 0.4f)
-                    .Set("knockdownMissedLossMin", 0.15f).Set("knockdownMissedLossMax", 0.25f)
-                    .Set("unpreparedAfterThrowMin", 0.05f).Set("unpreparedAfterThrowMax", 0.1f)
-                    .Set("feintResistedCoeff", 0.5f).Set("knockdownResistedDefenderCoeff", 0.5f).Set("knockdownResistedAttackerCoeff", 0.5f))
-                .Set("fatigueCostSettings", Asset<FatigueCostSettings>("FatigueCost").Set("attack", 2).Set("feint", 1).Set("knockdown", 3).Set("recover", 1));
-        }
-
-        public static List<StatTier> Tiers() => new List<StatTier> { new StatTier().Set("level", 0).Set("modifier", 1f) };
-
-        public static CombatScoreCalculator ScoreCalculator() =>
-            Asset<CombatScoreCalculator>("ScoreCalculator").Set("scoreDampener", 10f).Set("stanceCoeffLowerBound", 0.5f)
-                .Set("fatigueController", Asset<FatigueController>("Fatigue").Set("fatigueSettings", Tiers()))
-                .Set("moodController", Asset<MoodController>("Mood").Set("moodSettings", Tiers()));
-
-        public static InCombatChecker Checker() =>
-            Asset<InCombatChecker>("InCombatChecker").Set("scoreDampener", 10f).Set("stanceScoreCoefficentLBound", 0.5f)
-                .Set("fatigueController", Asset<FatigueController>("Fatigue").Set("fatigueSettings", Tiers()))
-                .Set("moodController", Asset<MoodController>("Mood").Set("moodSettings", Tiers()));
-
-        public static SimpleAudioEvent Sound() => Asset<SimpleAudioEvent>("Sound").Set("clips", new AudioClip[0]);
-
-        public static CombatMessageTemplate Template(string key, string log = null) =>
-            Asset<CombatMessageTemplate>(key).Set("basicMessage", key).Set("logMessage", log ?? key + ".log");
-
-        public static T Container<T>(string action) where T : BasicMessageContainer, new() =>
-            new T().Set("opening", Template(action + ".opening")).Set("success", Template(action + ".success")).Set("failure", Template(action + ".failure"));
+        // The first scene's combat settings, over the combat scene's spatial settings.
+        public static MainCombatSettings Settings() => CombatSettings(Spatial(), Limits());
 
         // A soldier of the combat scene: the character, its fighter and its depiction on the same object.
         public static Character Soldier(string name, bool regenerates = false)

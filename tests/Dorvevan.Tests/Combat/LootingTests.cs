@@ -26,28 +26,6 @@ namespace Dorvevan.Tests.Combat
             return type;
         }
 
-        private static LootingDisplay LootDisplayPrefab()
-        {
-            var row = World.Make<ItemRow>(r => r
-                .Set("txtName", Ui<Text>())
-                .Set("picture", World.Make<ItemPicture>(p => p.Set("imgIcon", Ui<Image>()).Set("txtCraftingQuality", Ui<Text>()).Set("txtMaterialQuality", Ui<Text>())))
-                .Set("btnSelect", Ui<Button>()));
-            return World.Make<LootingDisplay>(d =>
-            {
-                var screen = d.gameObject.AddComponent<LootingScreenUI>()
-                    .Set("lootItemsContainer", Container())
-                    .Set("txtNoLoot", Ui<Text>())
-                    .Set("itemRowPrefab", row)
-                    .Set("detailsView", World.Make<LootItemDetailsView>(v => v.Set("detailsView", World.Make<ItemDetailsView>(i => i.Set("txtDetails", Ui<Text>()))).Set("canvasGroup", Ui<CanvasGroup>())))
-                    .Set("fightSpoilsTitle", "spoils")
-                    .Set("txtTitle", Ui<Text>())
-                    .Set("additionalMoney", World.Make<AdditionalMoneyText>(m => m.gameObject.AddComponent<Text>()))
-                    .Set("btnCloseLooting", Ui<Button>())
-                    .Set("btnUndoEquip", Ui<Button>());
-                d.Set("wrapperMaker", d.gameObject.AddComponent<LootWrapperMaker>()).Set("screenUI", screen);
-            });
-        }
-
         [Fact]
         public void CombatLootGoesToThePlayerAndItsScreenListsItUntilClosed()
         {
@@ -56,7 +34,7 @@ namespace Dorvevan.Tests.Combat
                 .Set("weapons", new List<WeaponSpecificData> { Asset<WeaponSpecificData>(w => w.Set("weaponTypeData", Sword("gladius", WeaponSkillType.ShortSword, 80))) })
                 .Set("armors", new List<ArmorSpecificData>())
                 .Set("money", 30));
-            ILootProcessor processor = Asset<LootProcessor>(p => p.Set("lootDisplayPrefab", LootDisplayPrefab()));
+            ILootProcessor processor = Asset<LootProcessor>(p => p.Set("lootDisplayPrefab", FromFirstScene((root, prefabs) => Vellezo.Dorvevan.Host.FirstScene.LootDisplay(prefabs))));
 
             ILoot loot = maker.MakeLoot();
             processor.AcquireLoot(player, loot);

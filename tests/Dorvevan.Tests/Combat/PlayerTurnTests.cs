@@ -36,6 +36,15 @@ namespace Dorvevan.Tests.Combat
 {
     public class PlayerTurnTests
     {
+        // The combat UI started as the combat starts it, once the fighters have entered.
+        private static void StartCombat(CombatUI ui, PlayerCharacter player, params Character[] enemies)
+        {
+            int entered = 0;
+            ui.IngressCompleted += (s, e) => entered++;
+            ui.StartCombat(player, enemies, new ICharacter[0]);
+            Management.Stage.StepUntil(() => entered == enemies.Length);
+        }
+
         [Fact]
         public void TheFirstEnemyOnTheFieldIsTargetedAndWhenHeFallsTheTargetPassesToTheNext()
         {
@@ -46,12 +55,9 @@ namespace Dorvevan.Tests.Combat
             var second = Arena.Npc<AIActionHandler>("Second", Arena.Weapon("gladius", 2, WeaponSkillType.ShortSword));
             Arena.Face(player, first, second);
             Frames.Step();
-            int entered = 0;
-            ui.IngressCompleted += (s, e) => entered++;
             var targets = (TargetSelectionGroup)ui.Get("targetSelectionGroup");
 
-            ui.StartCombat(player, new[] { first, second }, new ICharacter[0]);
-            Management.Stage.StepUntil(() => entered == 2);
+            StartCombat(ui, player, first, second);
             Assert.Same(first, targets.CurrentTarget);
 
             first.Stats.Health = 0;
@@ -67,7 +73,7 @@ namespace Dorvevan.Tests.Combat
             var feint = Asset<FeintActionType>(f => f.Set("description", "Feint").Set("hitEstimateTitle", "Hit").Set("checkEstimateTitle", "Check")
                 .Set("feintHotkey", Asset<Hotkey>(k => k.Set("associatedKeyCode", KeyCode.F)))
                 .Set("helper", Asset<FeintActionHelper>(h => h.Set("mainSettings", Actions.Arena.Settings())
-                    .Set("scoreCalculator", Actions.Arena.ScoreCalculator()).Set("inCombatChecker", Actions.Arena.Checker())))
+                    .Set("scoreCalculator", Vellezo.Dorvevan.Host.FirstScene.ScoreCalculator()).Set("inCombatChecker", Vellezo.Dorvevan.Host.FirstScene.Checker())))
                 .Set("subActionContainer", new FeintSubActionContainer().Set("subActions", new[] { quickFeint })));
             return Asset<ActionTypes>(a => a.Set("actions", new List<ActionType> { feint }));
         }
@@ -81,10 +87,7 @@ namespace Dorvevan.Tests.Combat
             var enemy = Arena.Npc<AIActionHandler>("Enemy", Arena.Weapon("gladius", 2, WeaponSkillType.ShortSword));
             Arena.Face(player, enemy);
             Frames.Step();
-            int entered = 0;
-            ui.IngressCompleted += (s, e) => entered++;
-            ui.StartCombat(player, new[] { enemy }, new ICharacter[0]);
-            Management.Stage.StepUntil(() => entered == 1);
+            StartCombat(ui, player, enemy);
             CommandEventArgs command = null;
             player.ActionHandler.Command += (s, e) => command = e;
             player.ActionHandler.SetContextInfo(CombatScene.Context(CombatType.Normal));
@@ -121,6 +124,7 @@ namespace Dorvevan.Tests.Combat
             var enemy = Arena.Npc<AIActionHandler>("Enemy", Arena.Weapon("gladius", 2, WeaponSkillType.ShortSword));
             Arena.Face(player, enemy);
             Frames.Step();
+            StartCombat(ui, player, enemy);
             player.Stats.Stance = 0.4f;
             CommandEventArgs command = null;
             player.ActionHandler.Command += (s, e) => command = e;
@@ -148,6 +152,7 @@ namespace Dorvevan.Tests.Combat
             var enemy = Arena.Npc<AIActionHandler>("Enemy", Arena.Weapon("gladius", 2, WeaponSkillType.ShortSword));
             Arena.Face(player, enemy);
             Frames.Step();
+            StartCombat(ui, player, enemy);
             player.Stats.Stance = 0.4f;
             int commands = 0;
             player.ActionHandler.Command += (s, e) => commands++;

@@ -35,6 +35,19 @@ namespace Dorvevan.Tests.Combat
             return component;
         }
 
+        // A part of the first scene, built as the first scene builds it under its root, with its prefabs asleep, then woken.
+        public static T FromFirstScene<T>(Func<GameObject, GameObject, T> build)
+        {
+            var root = new GameObject("FirstScene");
+            root.SetActive(false);
+            var prefabs = new GameObject("Prefabs");
+            prefabs.transform.SetParent(root.transform);
+            prefabs.SetActive(false);
+            var part = build(root, prefabs);
+            Vellezo.Dorvevan.Host.FirstScene.Wake(root);
+            return part;
+        }
+
         // A plain control (Text, Button, CanvasGroup...) on its own GameObject.
         public static T Ui<T>() where T : Component => new GameObject(typeof(T).Name).AddComponent<T>();
 

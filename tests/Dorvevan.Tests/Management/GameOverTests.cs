@@ -24,22 +24,9 @@ namespace Dorvevan.Tests.Management
 
         public void Dispose() => data.Dispose();
 
-        private static PointsSource Source() =>
-            World.Make<PointsSource>(s => s.Set("txtPoints", World.Make<Text>())
-                .Set("pointsAnimator", World.Make<Animator>()).Set("highlighterAnimator", World.Make<Animator>()));
-
-        // The game over prefab, as GameOverGenerator instantiates it.
+        // The game over screen of the first scene, as GameOverGenerator instantiates it.
         private static GameOverMaster MakeGameOverMaster() =>
-            World.Make<GameOverMaster>(m => m
-                .Set("gameOverScreen", World.Make<GameOverScreen>(s => s.Set("initialPause", 0.02f).Set("fader", Stage.Fader())
-                    .Set("gameOverScreen", s.gameObject.AddComponent<CanvasGroup>())))
-                .Set("infoDisplay", World.Make<GameOverDisplay>(d => d.Set("txtPlayerName", World.Make<Text>())
-                    .Set("txtRank", World.Make<Text>()).Set("txtScore", World.Make<Text>())))
-                .Set("pointsAssigner", World.Make<PointsAnimatedAssignment>(p => p.Set("decorationsSource", Source())
-                    .Set("vanquishedSource", Source()).Set("rankSource", Source()).Set("retirementSource", Source())
-                    .Set("txtTotalScore", World.Make<Text>()).Set("sumDuration", 0.05f).Set("sumDelay", 0.01f).Set("sumIncrements", 5)
-                    .Set("pointsCounter", World.Make<AudioSource>())))
-                .Set("buttonClose", World.Make<Button>()));
+            UnityEngine.Object.Instantiate(Combat.Scene.FromFirstScene((root, prefabs) => Vellezo.Dorvevan.Host.FirstScene.GameOverScreen(prefabs)));
 
         [Fact]
         public void WinningEndsTheGameRecordsItInTheHallAndLeadsThere()
