@@ -2,7 +2,6 @@
 // PlaySequence, the way the Dialogue System runs a line's sequencer commands).
 using System;
 using System.Linq;
-using System.Reflection;
 using UnityEngine;
 
 namespace PixelCrushers.DialogueSystem
@@ -32,14 +31,9 @@ namespace PixelCrushers.DialogueSystem
         /// </summary>
         private static void Send(string message)
         {
-            if (DialogueSystemController.instance == null)
+            if (DialogueSystemController.instance != null)
             {
-                return;
-            }
-            foreach (var component in DialogueSystemController.instance.GetComponents<MonoBehaviour>())
-            {
-                component.GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
-                    ?.Invoke(component, new object[] { null });
+                DialogueSystemController.instance.gameObject.SendMessage(message, null);
             }
         }
 

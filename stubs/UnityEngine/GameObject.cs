@@ -82,6 +82,13 @@ namespace UnityEngine
 
         public T[] GetComponents<T>() => components.Where(c => c is T && !c.destroyed).Cast<T>().ToArray();
 
+        // Calls the method of that name taking one argument on each of the object's behaviours.
+        public void SendMessage(string methodName, object value)
+        {
+            foreach (var mb in GetComponents<MonoBehaviour>())
+                Lifecycle.Send(mb, methodName, value);
+        }
+
         public T[] GetComponentsInChildren<T>(bool includeInactive) =>
             Hierarchy().Where(go => includeInactive || go.activeInHierarchy).SelectMany(go => go.GetComponents<T>()).ToArray();
 

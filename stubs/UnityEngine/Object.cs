@@ -1,5 +1,6 @@
 // Stand-in for the Unity engine: UnityEngine.Object (only what the game calls).
 using System;
+using System.Linq;
 using System.Reflection;
 
 namespace UnityEngine
@@ -89,11 +90,11 @@ namespace UnityEngine
     {
         private const BindingFlags Flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
 
-        internal static MethodInfo Find(Type type, string method, params Type[] parameters)
+        internal static MethodInfo Find(Type type, string method, int parameters = 0)
         {
             for (var t = type; t != null && t != typeof(object); t = t.BaseType)
             {
-                var m = t.GetMethod(method, Flags | BindingFlags.DeclaredOnly, null, parameters, null);
+                var m = t.GetMethods(Flags | BindingFlags.DeclaredOnly).FirstOrDefault(x => x.Name == method && x.GetParameters().Length == parameters);
                 if (m != null)
                     return m;
             }
@@ -121,11 +122,11 @@ namespace UnityEngine
         }
 
         // A message with one argument, as OnTriggerEnter2D(Collider2D).
-        internal static void Send<T>(object target, string method, T argument)
+        internal static void Send(object target, string method, object argument)
         {
             try
             {
-                Find(target.GetType(), method, typeof(T))?.Invoke(target, new object[] { argument });
+                Find(target.GetType(), method, 1)?.Invoke(target, new object[] { argument });
             }
             catch (TargetInvocationException e)
             {

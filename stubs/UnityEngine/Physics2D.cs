@@ -76,16 +76,10 @@ namespace UnityEngine
                 where body.gameObject != collider.gameObject && collider.Contains(body.position)
                 select (collider, body));
             foreach (var (collider, body) in now.Except(inside))
-                Send(collider, "OnTriggerEnter2D", body);
+                collider.gameObject.SendMessage("OnTriggerEnter2D", body.GetComponent<Collider2D>());
             foreach (var (collider, body) in inside.Except(now))
-                Send(collider, "OnTriggerExit2D", body);
+                collider.gameObject.SendMessage("OnTriggerExit2D", body.GetComponent<Collider2D>());
             inside = now;
-        }
-
-        private static void Send(Collider2D collider, string message, Rigidbody2D body)
-        {
-            foreach (var mb in collider.GetComponents<MonoBehaviour>())
-                Lifecycle.Send(mb, message, body.GetComponent<Collider2D>());
         }
     }
 }
