@@ -7,7 +7,6 @@ using Vellezo.Dorvevan.Audio;
 using Vellezo.Dorvevan.CustomFields;
 using Vellezo.Dorvevan.GameOver;
 using Vellezo.Dorvevan.GameOver.Points;
-using Vellezo.Dorvevan.GameOver.UI;
 using Vellezo.Dorvevan.HallOfFame;
 using Vellezo.Dorvevan.Management.Persistence.Data;
 using Vellezo.Dorvevan.Management.Persistence.Serializers;
