@@ -21,7 +21,7 @@ namespace Dorvevan.Tests.Combat
     internal static class CombatScene
     {
         // The combat UI of the first scene, with its action choice containers.
-        public static CombatUI CombatUI() => FromFirstScene(Vellezo.Dorvevan.Host.FirstScene.CombatUI);
+        public static CombatUI CombatUI() => FromFirstScene((root, prefabs) => Vellezo.Dorvevan.Host.FirstScene.CombatUI(root, prefabs, World.Limits()));
 
         // The combat maker of the first scene, with its combat settings over the combat scene's spatial settings.
         public static CombatMaker CombatMaker(CombatUI ui, PlayerCharacter player)

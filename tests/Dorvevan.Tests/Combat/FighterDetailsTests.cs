@@ -3,13 +3,11 @@ using UnityEngine;
 using UnityEngine.UI;
 using Vellezo.Dorvevan.Characters;
 using Vellezo.Dorvevan.Characters.Skills;
-using Vellezo.Dorvevan.Characters.UI;
 using Vellezo.Dorvevan.Combat.ActionHandlers;
 using Vellezo.Dorvevan.Combat.Fighters.Details;
 using Vellezo.Dorvevan.Combat.Fighters.Details.Reach;
 using Vellezo.Dorvevan.Combat.Fighters.Details.UI;
 using Vellezo.Dorvevan.Combat.Fighters.Details.UI.Reach;
-using Vellezo.Dorvevan.Combat.Fighters.Effects;
 using Vellezo.Dorvevan.Combat.UI;
 using Dorvevan.Tests.Characters;
 using Xunit;
@@ -19,30 +17,9 @@ namespace Dorvevan.Tests.Combat
 {
     public class FighterDetailsTests
     {
-        private static EffectData Effect(EffectType type) => Asset<EffectData>(e => e.Set("effectType", type).Set("description", type.ToString()));
-
-        private static MainFighterDetails DetailsScreen()
-        {
-            var effects = Asset<EffectDataRepository>(r => r.Set("effects", new[] { Effect(EffectType.EnclosedWeapon), Effect(EffectType.EnclosedDefense), Effect(EffectType.Slope) }));
-            Management.Stage.Send(effects, "OnEnable");
-            var reachIcon = World.Make<ReachIcon>(i => i.gameObject.AddComponent<Image>());
-            var icons = Asset<ReachIconSelector>(s => s
-                .Set("advantageOpponent", Asset<ReachIconInitializer>(i => i.Set("tooltipMessage", "advantage")))
-                .Set("disadvantageOpponent", Asset<ReachIconInitializer>(i => i.Set("tooltipMessage", "disadvantage"))));
-            var reachDisplay = Make(typeof(MainFighterDetails).Assembly.GetType("Vellezo.Dorvevan.Combat.Fighters.Details.UI.Reach.ReachComparisonDisplay"));
-
-            return World.Make<MainFighterDetails>(d => d
-                .Set("nameDisplay", World.Make<FighterNameDisplay>(n => n.WithControls()))
-                .Set("attributesDisplay", World.Make<AttributesDisplayContainer>(a => a.gameObject.AddComponent<TextAttributesDisplay>().WithControls()))
-                .Set("skillsDisplay", World.Make<FighterSkillsDisplayContainer>(s => s.Set("characterLimits", Dorvevan.Tests.Characters.World.Limits()).gameObject.AddComponent<TextFighterSkillsDisplay>().WithControls()))
-                .Set("statsDisplay", World.Make<StatsDisplayContainer>(s => s.gameObject.AddComponent<NullStatsDisplay>()))
-                .Set("effectsDisplay", World.Make<EffectsDisplayContainer>(e => e.Set("effectsRepository", effects).Set("buttonsContainerTransform", Container())
-                    .Set("effectButtonPrefab", World.Make<EffectButton>(b => b.Set("imgEffect", Ui<Image>()).WithControls()))))
-                .Set("equipmentDisplay", World.Make<FighterEquipmentDisplayContainer>(e => e.gameObject.AddComponent<NPFighterEquipmentDisplay>().WithControls()))
-                .Set("reachDisplay", reachDisplay.Set("txtOwnReachValue", Ui<Text>())
-                    .Set("rowsContainer", World.Make<OpponentReachRowsContainer>(r => r.Set("reachIconInitializerSelector", icons).WithControls()
-                        .Set("rowPrefab", World.Make<OpponentReachRow>(row => row.Set("reachComparisonIcon", reachIcon).WithControls()))))));
-        }
+        // The first scene's details screen, as its launcher instantiates it.
+        private static MainFighterDetails DetailsScreen() =>
+            Object.Instantiate(FromFirstScene((root, prefabs) => Vellezo.Dorvevan.Host.FirstScene.FighterDetails(prefabs, World.Limits())));
 
         [Fact]
         public void TheDetailsOfAFighterShowHisEquipmentSkillsEffectsAndReachAgainstEachOpponent()
@@ -61,11 +38,11 @@ namespace Dorvevan.Tests.Combat
             Assert.Equal("hasta", Text(screen, "equipmentDisplay", "txtWeapon", typeof(NPFighterEquipmentDisplay)));
             Assert.Equal("40", Text(screen, "skillsDisplay", "txtThrowingSkill", typeof(TextFighterSkillsDisplay)));
             var effects = ((RectTransform)((EffectsDisplayContainer)screen.Get("effectsDisplay")).Get("buttonsContainerTransform")).GetComponentsInChildren<EffectButton>();
-            Assert.Equal(new[] { "EnclosedDefense", "EnclosedWeapon" }, effects.Select(b => (string)b.Get("infoLocKey")).OrderBy(k => k));
+            Assert.Equal(new[] { "EFFECT_ENCLOSEDDEFENSE", "EFFECT_ENCLOSEDWEAPON" }, effects.Select(b => (string)b.Get("infoLocKey")).OrderBy(k => k));
             var rows = ((Component)((Component)screen.Get("reachDisplay")).Get("rowsContainer")).GetComponentsInChildren<OpponentReachRow>();
             Assert.Equal("Player", ((Text)rows.Single().Get("txtOpponentName")).text);
             Assert.Equal("2", ((Text)rows.Single().Get("txtOpponentReach")).text);
-            Assert.Equal("disadvantage", ((ReachIcon)rows.Single().Get("reachComparisonIcon")).Get("tooltipMessage"));
+            Assert.Equal("REACH_DISADVANTAGE", ((ReachIcon)rows.Single().Get("reachComparisonIcon")).Get("tooltipMessage"));
         }
 
         [Theory]

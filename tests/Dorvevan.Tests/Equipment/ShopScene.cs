@@ -3,15 +3,14 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Vellezo.Dorvevan.Characters;
-using Vellezo.Dorvevan.Characters.Skills;
 using Vellezo.Dorvevan.Combat.Looting;
 using Vellezo.Dorvevan.Common;
 using Vellezo.Dorvevan.Common.Confirms;
 using Vellezo.Dorvevan.Common.UI;
-using Vellezo.Dorvevan.Equipment.Armors;
 using Vellezo.Dorvevan.Equipment.Generators;
 using Vellezo.Dorvevan.Equipment.Generators.Whole;
 using Vellezo.Dorvevan.Equipment.Weapons;
+using Vellezo.Dorvevan.Host;
 using Vellezo.Dorvevan.Inventory.UI;
 using Vellezo.Dorvevan.Lull.Shop;
 using Vellezo.Dorvevan.Lull.Shop.Tabs;
@@ -45,28 +44,6 @@ namespace Dorvevan.Tests.Equipment
 
         public static RectTransform Rect(GameObject parent, string name) => (RectTransform)Child(parent, name).transform;
 
-        public static WeaponDetailsLabelSet WeaponLabels() =>
-            Asset<WeaponDetailsLabelSet>().Set("skillTypeTitle", "Skill").Set("damageTitle", "Damage").Set("reachTitle", "Reach")
-                .Set("handinessTitle", "Handiness").Set("antiArmorTitle", "AntiArmor").Set("craftingQualityTitle", "Crafting")
-                .Set("materialQualityTitle", "Material").Set("priceTitle", "Price").Set("wieldVerb", "Wield")
-                .Set("skillLocKeys", Asset<SkillLocalizationKeys>().Set("shortSword", "ShortSword").Set("longSword", "LongSword")
-                    .Set("axeMace", "AxeMace").Set("polearm", "Polearm").Set("javelin", "Javelin").Set("shield", "Shield"));
-
-        public static ArmorDetailsLabelSet ArmorLabels()
-        {
-            var labels = Asset<ArmorDetailsLabelSet>();
-            foreach (var title in new[] { "coverTitle", "headTitle", "neckTitle", "torsoTitle", "armTitle", "groinTitle", "legTitle",
-                "damageProtectionTitle", "antiArmorResistanceTitle", "penaltyTitle", "awarenessTitle", "quicknessTitle",
-                "materialQualityTitle", "priceTitle", "wearVerb" })
-            {
-                labels.Set(title, title);
-            }
-            return labels;
-        }
-
-        public static ItemDetailsView DetailsView(GameObject parent) =>
-            Ui<ItemDetailsView>(parent, "Details").Set("txtDetails", Ui<Text>(parent, "TxtDetails"));
-
         // A shop search finds this weapon, made one quality step better than its type.
         public static ShopGenerator Generator(WeaponTypeData found, int items) =>
             Asset<ShopGenerator>()
@@ -75,7 +52,7 @@ namespace Dorvevan.Tests.Equipment
                         .Set("goodQualityChance", 1f).Set("maxQuality", 10).Set("awaWeight", 1).Set("intWeight", 1))) })
                 .Set("armorGenerators", new List<WeightedArmorGenerator>())
                 .Set("minItems", items).Set("maxItems", items)
-                .Set("weaponDetailsLabelSet", WeaponLabels()).Set("armorDetailsLabelSet", ArmorLabels());
+                .Set("weaponDetailsLabelSet", FirstScene.WeaponLabels()).Set("armorDetailsLabelSet", FirstScene.ArmorLabels());
 
         private static T Row<T>(GameObject prefabs, string name) where T : ShopItemRow
         {
@@ -95,7 +72,7 @@ namespace Dorvevan.Tests.Equipment
 
             var root = Child(prefabs, "Sales");
             var modal = Ui<ItemDetailModalDisplay>(root, "Modal");
-            modal.Set("detailsView", DetailsView(modal.gameObject)).Set("btnClose", Ui<Button>(modal.gameObject, "Close"));
+            modal.Set("detailsView", FirstScene.DetailsView(modal.gameObject)).Set("btnClose", Ui<Button>(modal.gameObject, "Close"));
             var onSale = Ui<SellingItemList>(root, "OnSale");
             var empty = Ui<EmptyMutableContainer>(root, "OnSaleContainer");
             empty.Set("displayWhenEmpty", Rect(empty.gameObject, "Empty")).Set("containerTransform", empty.transform);
@@ -111,9 +88,9 @@ namespace Dorvevan.Tests.Equipment
             weaponTab.gameObject.GetComponent<Toggle>().isOn = true;
             weaponTab.Set("salesHandler", sales).Set("modalConfirmFactory", confirms)
                 .Set("equippedOnSaleConfirmData", Asset<ConfirmData>("EquippedOnSale").Set("stopShowingOptionName", "STOP_EQUIPPED_SALE")).Set("noBackupOnSaleConfirmData", Asset<ConfirmData>("NoBackupOnSale"))
-                .Set("labels", WeaponLabels());
+                .Set("labels", FirstScene.WeaponLabels());
             Ui<ArmorArmorSaleTab>(root, "ArmorTab").Set("salesHandler", sales).Set("modalConfirmFactory", confirms)
-                .Set("equippedOnSaleConfirmData", Asset<ConfirmData>("EquippedOnSale")).Set("labels", ArmorLabels());
+                .Set("equippedOnSaleConfirmData", Asset<ConfirmData>("EquippedOnSale")).Set("labels", FirstScene.ArmorLabels());
             root.AddComponent<MainSalesUI>().Set("salesHandler", sales).Set("btnClose", Ui<Button>(root, "Close"))
                 .Set("btnHelp", Ui<Button>(root, "Help")).Set("helpAlerts", root.AddComponent<AlertSet>());
             return sales;
@@ -127,10 +104,6 @@ namespace Dorvevan.Tests.Equipment
 
             var prefabs = Prefabs();
             var rowPrefab = Row<ShopItemRow>(prefabs, "ShopItemRow");
-            var comparisonGo = Child(prefabs, "Comparison");
-            var comparison = comparisonGo.AddComponent<ItemComparison>().Set("comparingItem", DetailsView(comparisonGo))
-                .Set("equippedItem", DetailsView(Child(comparisonGo, "Equipped"))).Set("weaponLabelSet", WeaponLabels())
-                .Set("armorLabelSet", ArmorLabels()).Set("btnClose", Ui<Button>(comparisonGo, "Close"));
 
             var board = new GameObject("ShopBoard");
             board.SetActive(false);
@@ -139,8 +112,8 @@ namespace Dorvevan.Tests.Equipment
             scene.ComparisonParent = Rect(board, "SubWindows");
             var detailsGo = Child(board, "ItemDetails");
             scene.Details = detailsGo.AddComponent<ShopItemDetailsView>().Set("btnCompare", Ui<Button>(detailsGo, "Compare"))
-                .Set("btnBuy", Ui<Button>(detailsGo, "Buy")).Set("detailsView", DetailsView(detailsGo)).Set("txtPrice", Ui<Text>(detailsGo, "Price"))
-                .Set("canvasGroup", detailsGo.AddComponent<CanvasGroup>()).Set("comparisonPrefab", comparison)
+                .Set("btnBuy", Ui<Button>(detailsGo, "Buy")).Set("detailsView", FirstScene.DetailsView(detailsGo)).Set("txtPrice", Ui<Text>(detailsGo, "Price"))
+                .Set("canvasGroup", detailsGo.AddComponent<CanvasGroup>()).Set("comparisonPrefab", FirstScene.Comparison(prefabs))
                 .Set("purchaser", detailsGo.AddComponent<ItemPurchaser>()).Set("subWindowsParent", scene.ComparisonParent);
             scene.Shop = board.AddComponent<ShopHandler>()
                 .Set("priceInflater", Asset<PriceInflater>().Set("maxGrowth", 0.5f).Set("growthReductionPerCharisma", 0.02f).Set("minGrowth", 0.1f))

@@ -29,7 +29,7 @@ namespace Dorvevan.Tests.Equipment
             Click((Button)rows[0].Get("btnSelect"));
             Click((Button)scene.Details.Get("btnCompare"));
             var comparison = scene.ComparisonParent.GetComponentInChildren<ItemComparison>();
-            Assert.Contains("Damage: 3-7", ((Text)((ItemDetailsView)comparison.Get("comparingItem")).Get("txtDetails")).text);
+            Assert.Contains("ITEM_DAMAGE: 3-7", ((Text)((ItemDetailsView)comparison.Get("comparingItem")).Get("txtDetails")).text);
             var held = scene.Player.Inventory.Weapon.HeldWeapon;
             Assert.StartsWith(held.DisplayName(), ((Text)((ItemDetailsView)comparison.Get("equippedItem")).Get("txtDetails")).text);
 

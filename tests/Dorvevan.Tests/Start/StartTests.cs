@@ -23,7 +23,7 @@ using Xunit;
 
 namespace Dorvevan.Tests.Startup
 {
-    public class StartTests : IDisposable
+    public partial class StartTests : IDisposable
     {
         private readonly string dataPath = Path.Combine(Path.GetTempPath(), "dorvevan-start-" + Guid.NewGuid().ToString("N"));
 
@@ -94,30 +94,20 @@ namespace Dorvevan.Tests.Startup
             return (PlayerCharacter)PlayerLocator.GetPlayer();
         }
 
-        [Fact]
-        public void TheShippedBattleLaunchedFromTheStartIsFoughtWithThePlayersButtonsToItsEnd()
-        {
-            var player = NewGame(StartGame());
-            var ui = (CombatUI)GameObject.Find("GameManagement").GetComponent<CombatMaker>().Get("combatUI");
-            var choices = (ActionChoiceContainer)ui.Get("choiceContainer");
-            var enemies = new List<Character>();
-            bool finished = false;
-            EventHandler onFinished = (s, e) => finished = true;
-            Vellezo.Dorvevan.Combat.Combat.Finished += onFinished;
-            // every check lands, so that the battle goes one way
-            RandomLocator.ProvideRandomGenerator(new Dice(true));
+        // The first scene's combat UI.
+        private static CombatUI TheCombatUI() => (CombatUI)GameObject.Find("GameManagement").GetComponent<CombatMaker>().Get("combatUI");
 
-            // as the dialogues launch it, then the player clicks the first action offered, an attack at the legs
+        // The shipped battle, as the dialogues launch it, fought with the player's buttons until done: every check lands,
+        // so that the battle goes one way, and the player clicks the first action offered, an attack at the legs.
+        private static void FightShippedBattle(Func<bool> done, Action eachFrame = null)
+        {
+            var choices = (ActionChoiceContainer)TheCombatUI().Get("choiceContainer");
+            RandomLocator.ProvideRandomGenerator(new Dice(true));
             DialogueManager.PlaySequence("LaunchCombat(hispania, first_skirmish)");
-            for (int frame = 0; frame < 20000 && !finished; frame++)
+            for (int frame = 0; frame < 20000 && !done(); frame++)
             {
                 Frames.Step();
-                ((Button)GameObject.Find("LootDisplay(Clone)")?.GetComponent<LootingScreenUI>().Get("btnCloseLooting"))?.onClick.Invoke();
-                var enemy = (Character)ui.Get("enemyUI").Get("fighterUI").Get("currentCharacter");
-                if (enemy != null && !enemies.Contains(enemy))
-                {
-                    enemies.Add(enemy);
-                }
+                eachFrame?.Invoke();
                 if (choices.DetailedChoiceContainer.IsOpen)
                 {
                     choices.DetailedChoiceContainer.GetContainedActionButtons()[5].GetComponent<Button>().onClick.Invoke();
@@ -127,6 +117,27 @@ namespace Dorvevan.Tests.Startup
                     choices.GetContainedActionButtons()[0].GetComponent<Button>().onClick.Invoke();
                 }
             }
+        }
+
+        [Fact]
+        public void TheShippedBattleLaunchedFromTheStartIsFoughtWithThePlayersButtonsToItsEnd()
+        {
+            var player = NewGame(StartGame());
+            var ui = TheCombatUI();
+            var enemies = new List<Character>();
+            bool finished = false;
+            EventHandler onFinished = (s, e) => finished = true;
+            Vellezo.Dorvevan.Combat.Combat.Finished += onFinished;
+
+            FightShippedBattle(() => finished, () =>
+            {
+                ((Button)GameObject.Find("LootDisplay(Clone)")?.GetComponent<LootingScreenUI>().Get("btnCloseLooting"))?.onClick.Invoke();
+                var enemy = (Character)ui.Get("enemyUI").Get("fighterUI").Get("currentCharacter");
+                if (enemy != null && !enemies.Contains(enemy))
+                {
+                    enemies.Add(enemy);
+                }
+            });
             Vellezo.Dorvevan.Combat.Combat.Finished -= onFinished;
 
             Assert.True(finished);
