@@ -21,12 +21,12 @@ namespace Dorvevan.Tests.Management
         public void ThePromotionMessageStaysUntilThePlayerContinuesThenTheInterludeFinishes()
         {
             var player = World.Player();
-            World.ProvideLocalizer(("promotion.msg", "You are now [rank]"), ("decanus", "Decanus"));
+            World.ProvideLocalizer(("PROMOTION", "You are now [RANK]"), ("decanus", "Decanus"));
             player.PlayerOpinions.Comrades.Score = 30;
             player.PlayerOpinions.Superior.Score = 15;
             bool finished = false;
 
-            PromotionTests.Processor(vacancy: 1f, comradesReq: 25).Process(() => finished = true);
+            PromotionTests.Processor().Process(() => finished = true);
             Frames.Step();
 
             Assert.Equal("You are now Decanus", Shown);

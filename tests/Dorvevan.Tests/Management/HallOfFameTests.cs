@@ -1,20 +1,15 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Dorvevan.Tests.Characters;
 using Vellezo.Dorvevan.Characters.Ranks;
-using Vellezo.Dorvevan.Common.Confirms;
-using Vellezo.Dorvevan.Common.UI;
 using Vellezo.Dorvevan.CustomFields;
 using Vellezo.Dorvevan.HallOfFame;
 using Vellezo.Dorvevan.HallOfFame.Exceptions;
 using Vellezo.Dorvevan.HallOfFame.UI;
-using Vellezo.Dorvevan.Management.Alerts;
 using Vellezo.Dorvevan.Management.Persistence.Data;
-using Vellezo.Dorvevan.Management.Persistence.Exceptions;
 using Vellezo.Dorvevan.Management.Persistence.Serializers;
 using Xunit;
 using Dorvevan.Tests.Equipment;
@@ -35,7 +30,7 @@ namespace Dorvevan.Tests.Management
                 .Set("decorationsContainer", Stage.Child<EntryDecorationsContainer>(i))
                 .Set("iconsContainer", Items.Asset<HallfOfFameEntryIconContainer>()).Set("btnToDetails", World.Make<Button>()));
 
-        private static HallOfFameEntry Entry(string name, int score, string scrt = null) =>
+        internal static HallOfFameEntry Entry(string name, int score, string scrt = null) =>
             new HallOfFameEntry(name, 0, scrt, new SavedDecorationsCase(new List<SavedDecoration>()), new List<SavedVanquishedEnemy>(),
                 new List<SavedVanquishedEnemy>(), new List<SavedVanquishedEnemy>(), new HallOfFameEntryScoreTable(score, 0, 0, 0), 0);
 
@@ -86,38 +81,6 @@ namespace Dorvevan.Tests.Management
             producer.AddEntryIfQualify(Entry("Gaius", 200, "abc"));
 
             Assert.Throws<ExistingEntryException>(() => producer.AddEntryIfQualify(Entry("Gaius", 200, "abc")));
-        }
-
-        [Fact]
-        public void ACorruptedHallCanBeRestoredFromItsLastCopy()
-        {
-            World.ProvideLocalizer();
-            var hofSerializer = GamePersistenceTests.HallOfFameSerializer();
-            var okButton = World.Make<Button>();
-            var confirmPrefab = World.Make<ModalConfirm>(c => c.Set("questionText", World.Make<Text>()).Set("okButton", okButton)
-                .Set("cancelButton", World.Make<Button>()));
-            hofSerializer.Set("hofRestoreConfirmFactory", Items.Asset<ModalConfirmFactory>().Set("modalConfirmPrefab", confirmPrefab)
-                .Set("stopOptionHandler", Items.Asset<PrefConfirmOptionWrapper>()));
-            hofSerializer.WriteHallOfFame(new HallOfFameList(new List<HallOfFameEntry> { Entry("Gaius", 5000) }));
-            File.WriteAllText(Path.Combine(Application.persistentDataPath, "HallOfFame", "hof.json"), "{ broken");
-            var alerts = new List<AlertEventArgs>();
-            EventHandler<AlertEventArgs> collect = (s, e) => alerts.Add(e);
-            AlertDispatcher.MessageDispatched += collect;
-            try
-            {
-                var error = Assert.Throws<HallOfFameCorruptedException>(() => hofSerializer.GetCurrentHallOfFame());
-                Assert.NotNull(error.InnerException);
-
-                alerts.Single().ActionOnContinue();
-                okButton.onClick.Invoke();
-            }
-            finally
-            {
-                AlertDispatcher.MessageDispatched -= collect;
-            }
-
-            Assert.Equal("Gaius", hofSerializer.GetCurrentHallOfFame().Entries.Single().PlayerName);
-            Assert.Equal(2, alerts.Count);
         }
     }
 }

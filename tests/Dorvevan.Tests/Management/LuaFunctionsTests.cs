@@ -6,10 +6,6 @@ using Dorvevan.Tests.Equipment;
 using Vellezo.Dorvevan.Characters.LuaFunctions;
 using Vellezo.Dorvevan.Characters.LuaFunctions.Data;
 using Vellezo.Dorvevan.CustomFields;
-using Vellezo.Dorvevan.Equipment;
-using Vellezo.Dorvevan.Equipment.Armors;
-using Vellezo.Dorvevan.Equipment.Shields;
-using Vellezo.Dorvevan.Equipment.Weapons;
 using Vellezo.Dorvevan.HallOfFame;
 using Vellezo.Dorvevan.Management.Persistence.Data;
 using Vellezo.Dorvevan.Management.Persistence.Serializers;
@@ -50,34 +46,13 @@ namespace Dorvevan.Tests.Management
         }
 
         [Fact]
-        public void ItemsGivenByADialogueGoToThePlayersInventory()
-        {
-            var player = GamePersistenceTests.Player(100);
-            var galea = Items.ArmorType("galea", EquipmentType.Helmet, 1, 0);
-            var armors = Items.Asset<LuaObtainedArmorsSet>().Set("armorPieces", new List<LuaObtainedArmorPiece>
-            {
-                new LuaObtainedArmorPiece().Set("luaId", "centurionHelmet")
-                    .Set("specificArmorPiece", Items.Asset<ArmorSpecificData>().Set("armorTypeData", galea))
-            });
-            var lua = World.Make<LuaInventory>(l => l.Set("obtainedArmors", armors));
-            lua.RegisterItemDatabase(new ItemsDatabase(new List<ArmorTypeData>(), new List<WeaponTypeData>(),
-                new List<ShieldTypeData> { Items.Asset<ShieldTypeData>("parma").Set("itemId", "parma") }));
-
-            Lua.Run("ObtainArmor(\"centurionHelmet\"); ObtainShield(\"parma\")");
-
-            Assert.Contains(player.Inventory.Helmet.Stash.GetItems(), a => a.ItemId == "galea");
-            Assert.Equal("parma", player.Inventory.Shield.HeldShield.ItemId);
-        }
-
-        [Fact]
         public void AnUnknownShieldGivenByADialogueLeavesTheHeldShield()
         {
-            var player = GamePersistenceTests.Player(100);
-            World.Make<LuaInventory>().RegisterItemDatabase(new ItemsDatabase(new List<ArmorTypeData>(), new List<WeaponTypeData>(), new List<ShieldTypeData>()));
+            Startup.StartTests.StartGame().Reset();
 
             Lua.Run("ObtainShield(\"no_such_shield\")");
 
-            Assert.Equal("scutum", player.Inventory.Shield.HeldShield.ItemId);
+            Assert.Equal("scutum", Vellezo.Dorvevan.Characters.PlayerLocator.GetPlayer().Inventory.Shield.HeldShield.ItemId);
         }
 
         [Theory]

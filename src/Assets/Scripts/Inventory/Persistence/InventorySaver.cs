@@ -68,6 +68,10 @@ namespace Vellezo.Dorvevan.Inventory.Persistence
 
         private SavedShield MakeSavedShield(Shield shield)
         {
+            if (shield == null)
+            {
+                return null;
+            }
             return new SavedShield(shield.ItemId);
         }
 
