@@ -38,10 +38,9 @@ namespace Dorvevan.Tests.Management
                 .Set("fileReaderFactory", Items.Asset<BinaryLowLevelSerializerFactory>())
                 .Set("fileWriterFactory", Items.Asset<BinaryLowLevelSerializerFactory>());
 
+        // The first scene's hall of fame serializer.
         internal static FileHallOfFameSerializer HallOfFameSerializer(int sizeLimit = 10) =>
-            Items.Asset<FileHallOfFameSerializer>().Set("sizeLimit", sizeLimit).Set("saveDir", "HallOfFame").Set("fileName", "hof.json")
-                .Set("tempFileName", "hof.tmp").Set("fileReaderFactory", Items.Asset<JsonLowLevelSerializerFactory>())
-                .Set("fileWriterFactory", Items.Asset<JsonLowLevelSerializerFactory>());
+            Combat.Scene.FromFirstScene((root, prefabs) => Vellezo.Dorvevan.Host.FirstScene.HallOfFameSerializer(Vellezo.Dorvevan.Host.FirstScene.Confirms(prefabs))).Set("sizeLimit", sizeLimit);
 
         private static readonly ShieldTypeData Scutum = Items.Asset<ShieldTypeData>("scutum").Set("itemId", "scutum");
 
