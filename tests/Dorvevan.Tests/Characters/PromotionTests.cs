@@ -38,21 +38,23 @@ namespace Dorvevan.Tests.Characters
         }
 
         [Fact]
-        public void AQualifiedSoldierIsPromotedWhenThePostIsFree()
+        public void AQualifiedSoldierIsPromotedAndHisNewSuperiorJudgesHimAnew()
         {
-            var player = World.Player();
-            World.ProvideLocalizer(("PROMOTION", "You are now [RANK]"), ("decanus", "Decanus"));
+            var player = World.Player(ranks: World.Ranks(World.Rank(0, "miles"), World.Rank(1, "decanus"), World.Rank(2, "centurio")));
+            player.Rank.OverrideRank(1);
+            World.ProvideLocalizer(("PROMOTION", "You are now [RANK]"), ("centurio", "Centurio"));
             player.PlayerOpinions.Comrades.Score = 30;
             player.PlayerOpinions.Superior.Score = 15;
+            player.PlayerOpinions.Commander.Score = 8;
             using var alerts = new AlertBox();
             bool finished = false;
 
             Processor().Process(() => finished = true);
 
-            Assert.Equal(1, player.Rank.CurrentRank);
-            Assert.Equal("decanus", player.Rank.CurrentRankNameLocalizationKey);
-            Assert.Equal(15, player.PlayerOpinions.Superior.Score);
-            Assert.Equal(new[] { "You are now Decanus" }, alerts.Shown.ToArray());
+            Assert.Equal(2, player.Rank.CurrentRank);
+            Assert.Equal("centurio", player.Rank.CurrentRankNameLocalizationKey);
+            Assert.Equal(15 - 5 + (30 - 20) / 2 + 8 / 4, player.PlayerOpinions.Superior.Score);
+            Assert.Equal(new[] { "You are now Centurio" }, alerts.Shown.ToArray());
             Assert.True(finished);
         }
 
