@@ -88,7 +88,7 @@ namespace Dorvevan.Tests.Startup
         }
     
         // The main menu's new game hands the player his starting kit.
-        private static PlayerCharacter NewGame(GamePersistence persistence)
+        internal static PlayerCharacter NewGame(GamePersistence persistence)
         {
             persistence.Reset();
             return (PlayerCharacter)PlayerLocator.GetPlayer();

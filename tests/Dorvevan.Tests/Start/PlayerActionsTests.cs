@@ -1,0 +1,68 @@
+using System;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using UnityEngine.UI;
+using Vellezo.Dorvevan.Characters;
+using Vellezo.Dorvevan.Combat;
+using Vellezo.Dorvevan.Combat.UI;
+using Vellezo.Dorvevan.Rng;
+using Dorvevan.Tests.Actions;
+using Xunit;
+using static Dorvevan.Tests.Management.Stage;
+
+namespace Dorvevan.Tests.Startup
+{
+    // The player's own actions, clicked on the first scene's combat UI in a battle launched after a new game.
+    public class PlayerActionsTests : IDisposable
+    {
+        private readonly StartTests start = new StartTests();
+        private readonly PlayerCharacter player;
+        private readonly ActionChoiceContainer choices;
+
+        public PlayerActionsTests()
+        {
+            player = StartTests.NewGame(StartTests.StartGame());
+            choices = (ActionChoiceContainer)GameObject.Find("GameManagement").GetComponent<CombatMaker>().Get("combatUI").Get("choiceContainer");
+            Arena.Messages.Clear();
+            RandomLocator.ProvideRandomGenerator(new Dice(true));
+        }
+
+        public void Dispose()
+        {
+            start.Dispose();
+        }
+
+        // Waits for the player's choices, then clicks the action of that label.
+        private void Click(string action)
+        {
+            StepUntil(() => choices.IsActive && choices.GetContainedActionButtons().Any(b => ((Text)b.Get("text")).text == action));
+            choices.GetContainedActionButtons().First(b => ((Text)b.Get("text")).text == action).GetComponent<Button>().onClick.Invoke();
+        }
+
+        [Fact]
+        public void ThePlayerThrowsAPilumInTheOpeningOfABattleThatAllowsASecondThrow()
+        {
+            // the shipped battle allows none: the same battle, its data allowing it, launched as the combat loader launches it
+            var battle = AssetBundle.LoadFromFile(Path.Combine(Application.streamingAssetsPath, "Combats", "hispania"))
+                .LoadAsset<CombatContextData>("first_skirmish").Set("canSecondThrow", true);
+            battle.LaunchCombat(GameObject.Find("GameManagement").GetComponent<CombatMaker>());
+
+            Click("action.throw");
+            StepUntil(() => Arena.Messages.Contains("throw.success"));
+
+            Assert.Equal(1, player.Inventory.Javelin.Javelins);
+        }
+
+        [Fact]
+        public void ThePlayerRecoversHisStanceInTheMeleeOfTheShippedBattle()
+        {
+            PixelCrushers.DialogueSystem.DialogueManager.PlaySequence("LaunchCombat(hispania, first_skirmish)");
+            Click("ACTION_CLOSE_IN");
+            player.Stats.Stance = 0.5f;
+
+            Click("action.recover");
+            StepUntil(() => Arena.Messages.Contains("recover.opening"));
+        }
+    }
+}
