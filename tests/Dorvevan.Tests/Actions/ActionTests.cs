@@ -1,23 +1,14 @@
 using UnityEngine;
 using Vellezo.Dorvevan.Characters;
 using Vellezo.Dorvevan.Characters.Anatomy;
-using Vellezo.Dorvevan.Characters.Attributes;
 using Vellezo.Dorvevan.Characters.Events;
-using Vellezo.Dorvevan.Characters.Stats;
 using Vellezo.Dorvevan.Combat.Actions.Helpers;
-using Vellezo.Dorvevan.Combat.Actions.Helpers.AttackFactors;
-using Vellezo.Dorvevan.Combat.Actions.Helpers.CheckFormulas;
-using Vellezo.Dorvevan.Combat.Actions.Helpers.Shared;
-using Vellezo.Dorvevan.Combat.Actions.Helpers.Sub;
-using Vellezo.Dorvevan.Combat.Actions.Helpers.Support;
-using Vellezo.Dorvevan.Combat.Actions.Types.SubActions;
-using Vellezo.Dorvevan.Combat.Actions.Types.SubActions.Containers;
 using Vellezo.Dorvevan.Combat.Fighters.Regeneration;
 using Vellezo.Dorvevan.Combat.Actions.Input;
 using Vellezo.Dorvevan.Combat.Actions.Types;
 using Vellezo.Dorvevan.Combat.Messages.Containers;
 using Vellezo.Dorvevan.Combat.Settings;
-using Vellezo.Dorvevan.Combat.Sfx;
+using Vellezo.Dorvevan.Equipment.Shields;
 using Xunit;
 using static Dorvevan.Tests.Actions.Arena;
 using static Dorvevan.Tests.Equipment.Items;
@@ -110,13 +101,9 @@ namespace Dorvevan.Tests.Actions
             Assert.Equal(new[] { "attack.opening", "attack.failure" }, Messages);
         }
 
-        private static ResistableEffectSet Sounds() =>
-            Asset<ResistableEffectSet>("Sounds").Set("success", Sound()).Set("failure", Sound()).Set("resisted", Sound());
-
-        private static ResistableActionMessageContainer Resistable(string action) =>
-            Container<ResistableActionMessageContainer>(action).Set("resist", Template(action + ".resist"));
-
-        private static SimpleMultiplierAttackFactor Factor() => Asset<SimpleMultiplierAttackFactor>("Factor").Set("multiplier", 1f);
+        // A shield to knock down with, as the first scene's knockdowns take it.
+        private static void Shove(Character attacker) =>
+            attacker.Inventory.HoldShield(new Shield(Asset<ShieldTypeData>("Shield").Set("knockdown", 1f)));
 
         // hit and contest: the feint lands, is resisted, or misses
         [Theory]
@@ -127,14 +114,7 @@ namespace Dorvevan.Tests.Actions
         {
             Open(checks);
             var (attacker, defender) = Duel();
-            var subAction = Asset<FeintSubAction>("QuickFeint").Set("description", "feint.quick")
-                .Set("helper", Asset<FeintSubActionHelper>("QuickFeintHelper").Set("stanceLossMultiplier", 1f)
-                    .Set("checkFormula", Asset<QuickFeintCheckFormula>("Formula")).Set("attackFactor", Factor()))
-                .Set("feintMessageContainer", Resistable("feint"));
-            var feint = Asset<FeintActionType>("Feint").Set("description", "action.feint")
-                .Set("helper", Asset<FeintActionHelper>("FeintHelper").Set("mainSettings", Settings())
-                    .Set("scoreCalculator", ScoreCalculator()).Set("inCombatChecker", Checker()).Set("feintSounds", Sounds()))
-                .Set("subActionContainer", new FeintSubActionContainer().Set("subActions", new[] { subAction }));
+            var feint = Feint(Settings());
 
             feint.MakeCommand(new ActionAim(attacker) { Target = defender }, feint.SubActions[0]).Execute();
             Depict();
@@ -154,16 +134,8 @@ namespace Dorvevan.Tests.Actions
         {
             Open(checks);
             var (attacker, defender) = Duel();
-            attacker.Body.NaturalParameters.Set("knockdownCoeff", 1f);
-            var subAction = Asset<KnockdownSubAction>("Shove").Set("description", "knockdown.shove")
-                .Set("helper", Asset<KnockdownSubActionHelper>("ShoveHelper").Set("victimStanceLossMultiplier", 1f)
-                    .Set("defenderOpposedCheckFactor", 1f).Set("attackFactor", Factor()))
-                .Set("knockdownMessageContainer", Resistable("knockdown"));
-            var knockdown = Asset<KnockdownActionType>("Knockdown").Set("description", "action.knockdown")
-                .Set("helper", Asset<KnockdownActionHelper>("KnockdownHelper").Set("mainSettings", Settings())
-                    .Set("scoreCalculator", ScoreCalculator()).Set("inCombatChecker", Checker())
-                    .Set("knockdownSupport", Asset<NaturalKnockdownSupport>("Natural")).Set("knockdownSounds", Sounds()))
-                .Set("subActionContainer", new KnockdownSubActionContainer().Set("subActions", new[] { subAction }));
+            Shove(attacker);
+            var knockdown = Knockdown(Settings());
 
             knockdown.MakeCommand(new ActionAim(attacker) { Target = defender }, knockdown.SubActions[0]).Execute();
             Depict();
@@ -174,15 +146,6 @@ namespace Dorvevan.Tests.Actions
             Assert.Equal(new[] { "knockdown.opening", message }, Messages);
         }
 
-        private static RecoverActionType Recover() =>
-            Asset<RecoverActionType>("Recover").Set("description", "action.recover")
-                .Set("helper", Asset<RecoverActionHelper>("RecoverHelper").Set("mainSettings", Settings())
-                    .Set("recoverCalculator", Asset<RecoverCalculator>("RecoverCalculator").Set("baseChance", 0.2f).Set("chanceDivisor", 100f)
-                        .Set("fatigueController", Asset<FatigueController>("Fatigue").Set("fatigueSettings", Tiers()))
-                        .Set("moodController", Asset<MoodController>("Mood").Set("moodSettings", Tiers()))
-                        .Set("minFailures", 3).Set("baseQuantity", 0.1f).Set("quantityDivisor", 250f)))
-                .Set("recoverMessageContainer", Container<BasicMessageContainer>("recover"));
-
         [Fact]
         public void RecoverGivesBackStanceWhenNotAttackedSinceTheLastAction()
         {
@@ -190,7 +153,7 @@ namespace Dorvevan.Tests.Actions
             var (soldier, _) = Duel();
             soldier.Stats.Stance = 0.5f;
 
-            Recover().MakeCommand(new ActionAim(soldier)).Execute();
+            Recover(Settings()).MakeCommand(new ActionAim(soldier)).Execute();
             Depict();
 
             Assert.Equal(0.5f + 0.1f + 50 / 250f, soldier.Stats.Stance, 3);
@@ -206,7 +169,7 @@ namespace Dorvevan.Tests.Actions
             soldier.Stats.Stance = 0.5f;
             soldier.Fighter.WasAttackedSinceLastAction = true;
 
-            Recover().MakeCommand(new ActionAim(soldier)).Execute();
+            Recover(Settings()).MakeCommand(new ActionAim(soldier)).Execute();
             Depict();
 
             Assert.Equal(0.5f, soldier.Stats.Stance, 3);
@@ -269,27 +232,6 @@ namespace Dorvevan.Tests.Actions
             Assert.Equal(new[] { string.Empty, string.Empty }, Messages);
         }
 
-        private static ThrowActionType Throw()
-        {
-            var settings = Settings();
-            var helper = Asset<ThrowActionHelper>("ThrowHelper").Set("mainSettings", settings)
-                .Set("scoreCalculator", ScoreCalculator()).Set("inCombatChecker", Checker())
-                .Set("strengthDamageMultiplier", Asset<StrengthDamageMultiplier>("Strength")
-                    .Set("avgStrength", 50).Set("avgDamageMultiplier", 1f).Set("maxStrength", 100).Set("maxDamageMultiplier", 2f).Set("minDamage", 1))
-                .Set("armorBypassCalculator", Asset<ArmorBypassCalculator>("Bypass").Set("settings", settings.Get("armorBypassSettings")))
-                .Set("bodyPartTargetSelector", Asset<RangedTargetSelector>("Selector").Set("armorBypassSettings", settings.Get("armorBypassSettings")))
-                .Set("onTargetDifficulty", 40).Set("pickBodyPartDifficulty", 40).Set("criticalDifficulty", 60).Set("criticalMultiplier", 2f)
-                .Set("shieldBrokenJavelinCoeff", 1).Set("shieldBrokenShieldCoeff", 1).Set("shieldBrokenDefenderFactor", 1f).Set("defenderApproachQckFactor", 1f)
-                .Set("throwSounds", Asset<ThrowEffectSet>("ThrowSounds").Set("hit", Sound()).Set("metalArmorHit", Sound())
-                    .Set("nonMetalArmorHit", Sound()).Set("miss", Sound()).Set("shieldBroken", Sound()));
-            var container = Container<ThrowActionMessageContainer>("throw")
-                .Set("success", Template("throw.success", "[DEFENDER] loses [HP][ARMOR][CRITICAL]"))
-                .Set("failure", Template("throw.failure", "[ATTACKER] misses[APPROACH]"))
-                .Set("armor", Template("throw.armor")).Set("critical", Template("throw.critical", ", critical"))
-                .Set("shieldBroken", Template("throw.shield")).Set("failApproach", Template("throw.approach", ", [DEFENDER] closes in"));
-            return Asset<ThrowActionType>("Throw").Set("description", "action.throw").Set("helper", helper).Set("throwMessageContainer", container);
-        }
-
         private static (Character thrower, Character defender) ThrowingDuel()
         {
             var (thrower, defender) = Duel();
@@ -306,7 +248,7 @@ namespace Dorvevan.Tests.Actions
             Torso(defender);
             int damage = Mathf.FloorToInt(thrower.Inventory.Javelin.CarriedJavelin.MinDamage * 2 * 1.5f);
 
-            Throw().MakeCommand(new ActionAim(thrower) { Target = defender }).Execute();
+            Throw(Settings()).MakeCommand(new ActionAim(thrower) { Target = defender }).Execute();
             Depict();
 
             Assert.Equal(30 - damage, defender.Stats.Health);
@@ -321,7 +263,7 @@ namespace Dorvevan.Tests.Actions
             Open(false);
             var (thrower, defender) = ThrowingDuel();
 
-            Throw().MakeCommand(new ActionAim(thrower) { Target = defender }).Execute();
+            Throw(Settings()).MakeCommand(new ActionAim(thrower) { Target = defender }).Execute();
             Depict();
 
             Assert.Equal(30, defender.Stats.Health);
@@ -354,14 +296,7 @@ namespace Dorvevan.Tests.Actions
         {
             Open(true);
             var (attacker, phalanx) = Duel();
-            var attack = Asset<VsPhalanxAttackActionType>("VsPhalanxAttack").Set("description", "action.vsphalanx.attack")
-                .Set("helper", Asset<VsPhalanxAttackActionHelper>("VsPhalanxAttackHelper").Set("mainSettings", Settings())
-                    .Set("scoreCalculator", ScoreCalculator())
-                    .Set("strengthDamageMultiplier", Asset<StrengthDamageMultiplier>("Strength")
-                        .Set("avgStrength", 50).Set("avgDamageMultiplier", 1f).Set("maxStrength", 100).Set("maxDamageMultiplier", 2f).Set("minDamage", 1))
-                    .Set("attackFactor", Factor()).Set("failedStanceLossMultiplier", 1f).Set("damageMultiplier", 2f)
-                    .Set("attackSounds", Sounds()))
-                .Set("attackMessageContainer", Container<AttackMessageContainer>("vsphalanx").Set("armor", Template("vsphalanx.armor")));
+            var attack = VsPhalanxAttack(Settings());
             int damage = attacker.Inventory.Weapon.HeldWeapon.MinDamage * 2;
 
             attack.MakeCommand(new ActionAim(attacker) { Target = phalanx }).Execute();
@@ -377,19 +312,9 @@ namespace Dorvevan.Tests.Actions
         {
             Open(true);
             var (attacker, phalanx) = Duel();
-            attacker.Body.NaturalParameters.Set("knockdownCoeff", 1f);
-            var decoy = Asset<VsPhalanxDecoyActionType>("Decoy").Set("description", "action.decoy")
-                .Set("helper", Asset<VsPhalanxDecoyActionHelper>("DecoyHelper").Set("mainSettings", Settings())
-                    .Set("scoreCalculator", ScoreCalculator()).Set("inCombatChecker", Checker()).Set("stanceLossMultiplier", 1f)
-                    .Set("checkFormula", Asset<QuickFeintCheckFormula>("Formula")).Set("attackFactor", Factor())
-                    .Set("knockdownSupport", Asset<NaturalKnockdownSupport>("Natural")).Set("sounds", Sounds()))
-                .Set("messageContainer", Resistable("decoy"));
-            var push = Asset<VsPhalanxPushActionType>("Push").Set("description", "action.push")
-                .Set("helper", Asset<VsPhalanxPushActionHelper>("PushHelper").Set("mainSettings", Settings())
-                    .Set("scoreCalculator", ScoreCalculator()).Set("inCombatChecker", Checker())
-                    .Set("knockdownSupport", Asset<NaturalKnockdownSupport>("Natural")).Set("attackFactor", Factor())
-                    .Set("victimStanceLossMultiplier", 1f).Set("attackerStanceLossMultiplier", 1f).Set("sounds", Sounds()))
-                .Set("messageContainer", Resistable("push"));
+            Shove(attacker);
+            var decoy = VsPhalanxDecoy(Settings());
+            var push = VsPhalanxPush(Settings());
 
             decoy.MakeCommand(new ActionAim(attacker) { Target = phalanx }).Execute();
             Depict();

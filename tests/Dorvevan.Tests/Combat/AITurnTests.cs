@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using Vellezo.Dorvevan.Characters;
 using Vellezo.Dorvevan.Characters.Skills;
 using Vellezo.Dorvevan.Combat.ActionHandlers;
-using Vellezo.Dorvevan.Combat.Actions.Helpers;
 using Vellezo.Dorvevan.Combat.Actions.Types;
 using Vellezo.Dorvevan.Combat.AI;
 using Vellezo.Dorvevan.Combat.CustomEvents;
@@ -11,7 +10,6 @@ using Vellezo.Dorvevan.Rng;
 using Dorvevan.Tests.Characters;
 using Xunit;
 using static Dorvevan.Tests.Combat.Scene;
-using Dorvevan.Tests.Equipment;
 
 namespace Dorvevan.Tests.Combat
 {
@@ -28,7 +26,7 @@ namespace Dorvevan.Tests.Combat
         public void AnAIFighterChoosesAmongItsAvailableActionsAfterAPause(float stance, string chosenCommand)
         {
             var player = Arena.Player<UIActionHandler>();
-            var actions = Asset<ActionTypes>(a => a.Set("actions", new List<ActionType> { Asset<RecoverActionType>(r => r.Set("helper", Items.Asset<RecoverActionHelper>())) }));
+            var actions = Asset<ActionTypes>(a => a.Set("actions", new List<ActionType> { Vellezo.Dorvevan.Host.FirstScene.Recover(Tests.Actions.Arena.Settings()) }));
             var enemy = Arena.Npc<AIActionHandler>("Enemy", Arena.Weapon("gladius", 2, WeaponSkillType.ShortSword),
                 h => h.Set("aiSettings", Settings()).Set("accessibleActions", actions));
             Arena.Face(player, enemy);

@@ -7,13 +7,7 @@ using Vellezo.Dorvevan.Characters.Skills;
 using Vellezo.Dorvevan.Characters.Generators.Spawn;
 using Vellezo.Dorvevan.Combat;
 using Vellezo.Dorvevan.Combat.ActionHandlers;
-using Vellezo.Dorvevan.Combat.Actions.Helpers.AttackFactors;
-using Vellezo.Dorvevan.Combat.Actions.Helpers.CheckFormulas;
-using Vellezo.Dorvevan.Combat.Actions.Helpers.Sub;
-using Vellezo.Dorvevan.Combat.Actions.Types.SubActions;
-using Vellezo.Dorvevan.Combat.Actions.Types.SubActions.Containers;
 using Vellezo.Dorvevan.Combat.PreliminaryLosses;
-using Vellezo.Dorvevan.Combat.Actions.Helpers;
 using Vellezo.Dorvevan.Combat.Actions.Types;
 using Vellezo.Dorvevan.Combat.CustomEvents;
 using Vellezo.Dorvevan.Combat.UI;
@@ -30,7 +24,7 @@ using Vellezo.Dorvevan.Manual.Tooltips;
 using Vellezo.Dorvevan.Manual.Tooltips.CombatActions;
 using Xunit;
 using static Dorvevan.Tests.Combat.Scene;
-using Dorvevan.Tests.Equipment;
+using Vellezo.Dorvevan.Host;
 
 namespace Dorvevan.Tests.Combat
 {
@@ -50,7 +44,7 @@ namespace Dorvevan.Tests.Combat
         {
             ProvideInputTracker();
             var ui = CombatScene.CombatUI();
-            var player = Arena.Player<UIActionHandler>(h => h.Set("combatUI", ui).Set("accessibleActions", Recover()));
+            var player = Arena.Player<UIActionHandler>(h => h.Set("combatUI", ui).Set("accessibleActions", Offered(FirstScene.Recover(Tests.Actions.Arena.Settings()))));
             var first = Arena.Npc<AIActionHandler>("First", Arena.Weapon("gladius", 2, WeaponSkillType.ShortSword));
             var second = Arena.Npc<AIActionHandler>("Second", Arena.Weapon("gladius", 2, WeaponSkillType.ShortSword));
             Arena.Face(player, first, second);
@@ -65,25 +59,15 @@ namespace Dorvevan.Tests.Combat
             Assert.Same(second, targets.CurrentTarget);
         }
 
-        private static ActionTypes Feint()
-        {
-            var quickFeint = Asset<FeintSubAction>(f => f.Set("description", "Quick feint").Set("subActionHotkey", Asset<Hotkey>(k => k.Set("associatedKeyCode", KeyCode.Q)))
-                .Set("helper", Asset<FeintSubActionHelper>(h => h.Set("stanceLossMultiplier", 1f).Set("checkFormula", Items.Asset<QuickFeintCheckFormula>())
-                    .Set("attackFactor", Asset<SimpleMultiplierAttackFactor>(a => a.Set("multiplier", 1f))))));
-            var feint = Asset<FeintActionType>(f => f.Set("description", "Feint").Set("hitEstimateTitle", "Hit").Set("checkEstimateTitle", "Check")
-                .Set("feintHotkey", Asset<Hotkey>(k => k.Set("associatedKeyCode", KeyCode.F)))
-                .Set("helper", Asset<FeintActionHelper>(h => h.Set("mainSettings", Actions.Arena.Settings())
-                    .Set("scoreCalculator", Vellezo.Dorvevan.Host.FirstScene.ScoreCalculator()).Set("inCombatChecker", Vellezo.Dorvevan.Host.FirstScene.Checker())))
-                .Set("subActionContainer", new FeintSubActionContainer().Set("subActions", new[] { quickFeint })));
-            return Asset<ActionTypes>(a => a.Set("actions", new List<ActionType> { feint }));
-        }
+        // The first scene's actions, over the combat scene's settings.
+        private static ActionTypes Offered(ActionType action) => Asset<ActionTypes>(a => a.Set("actions", new List<ActionType> { action }));
 
         [Fact]
         public void AnActionWithSubActionsOpensTheirChoiceWithTheEstimatesAgainstTheTarget()
         {
             ProvideInputTracker();
             var ui = CombatScene.CombatUI();
-            var player = Arena.Player<UIActionHandler>(h => h.Set("combatUI", ui).Set("accessibleActions", Feint()));
+            var player = Arena.Player<UIActionHandler>(h => h.Set("combatUI", ui).Set("accessibleActions", Offered(FirstScene.Feint(Tests.Actions.Arena.Settings()))));
             var enemy = Arena.Npc<AIActionHandler>("Enemy", Arena.Weapon("gladius", 2, WeaponSkillType.ShortSword));
             Arena.Face(player, enemy);
             Frames.Step();
@@ -100,8 +84,8 @@ namespace Dorvevan.Tests.Combat
             var detailed = choices.DetailedChoiceContainer;
             Assert.True(detailed.IsOpen);
             var subButton = detailed.GetContainedActionButtons().Single();
-            Assert.Equal("Quick feint", ((Text)subButton.Get("text")).text);
-            Assert.Equal(new[] { "Hit", "Check" }, subButton.GetComponentsInChildren<ActionTextEstimate>().Select(e => e.GetComponent<Text>().text.Split(':')[0]));
+            Assert.Equal("feint.quick", ((Text)subButton.Get("text")).text);
+            Assert.Equal(new[] { "ESTIMATE_HIT", "ESTIMATE_CHECK" }, subButton.GetComponentsInChildren<ActionTextEstimate>().Select(e => e.GetComponent<Text>().text.Split(':')[0]));
             Assert.Null(command);
 
             subButton.GetComponent<Button>().onClick.Invoke();
@@ -110,17 +94,12 @@ namespace Dorvevan.Tests.Combat
             Assert.False(detailed.IsOpen);
         }
 
-        private static ActionTypes Recover(KeyCode key = KeyCode.R) => Asset<ActionTypes>(a => a.Set("actions", new List<ActionType>
-        {
-            Asset<RecoverActionType>(r => r.Set("description", "Recover").Set("recoverEstimateTitle", "Chance").Set("helper", Items.Asset<RecoverActionHelper>()).Set("recoverHotkey", Asset<Hotkey>(k => k.Set("associatedKeyCode", key))))
-        }));
-
         [Fact]
         public void ThePlayerChoosesHisActionOnTheCombatUIAndItIsHandedOnAsHisCommand()
         {
             ProvideInputTracker();
             var ui = CombatScene.CombatUI();
-            var player = Arena.Player<UIActionHandler>(h => h.Set("combatUI", ui).Set("accessibleActions", Recover()));
+            var player = Arena.Player<UIActionHandler>(h => h.Set("combatUI", ui).Set("accessibleActions", Offered(FirstScene.Recover(Tests.Actions.Arena.Settings()))));
             var enemy = Arena.Npc<AIActionHandler>("Enemy", Arena.Weapon("gladius", 2, WeaponSkillType.ShortSword));
             Arena.Face(player, enemy);
             Frames.Step();
@@ -134,8 +113,8 @@ namespace Dorvevan.Tests.Combat
             var choices = (ActionChoiceContainer)ui.Get("choiceContainer");
             Assert.True(choices.IsActive);
             var button = choices.GetContainedActionButtons().Single();
-            Assert.Equal("Recover", ((Text)button.Get("text")).text);
-            Assert.Equal("Chance:100%", button.GetComponentInChildren<ActionTextEstimate>().GetComponent<Text>().text);
+            Assert.Equal("action.recover", ((Text)button.Get("text")).text);
+            Assert.Equal("ESTIMATE_RECOVER:100%", button.GetComponentInChildren<ActionTextEstimate>().GetComponent<Text>().text);
             Assert.Null(command);
 
             button.GetComponent<Button>().onClick.Invoke();
@@ -148,7 +127,7 @@ namespace Dorvevan.Tests.Combat
         {
             ProvideInputTracker();
             var ui = CombatScene.CombatUI();
-            var player = Arena.Player<UIActionHandler>(h => h.Set("combatUI", ui).Set("accessibleActions", Recover(KeyCode.R)));
+            var player = Arena.Player<UIActionHandler>(h => h.Set("combatUI", ui).Set("accessibleActions", Offered(FirstScene.Recover(Tests.Actions.Arena.Settings()))));
             var enemy = Arena.Npc<AIActionHandler>("Enemy", Arena.Weapon("gladius", 2, WeaponSkillType.ShortSword));
             Arena.Face(player, enemy);
             Frames.Step();
@@ -161,11 +140,11 @@ namespace Dorvevan.Tests.Combat
             player.ActionHandler.Act();
             Frames.Step();
             choices.Close();
-            Press(KeyCode.R);
+            Press(KeyCode.E);
             Assert.Equal(0, commands);
 
             choices.Show();
-            Press(KeyCode.R);
+            Press(KeyCode.E);
             Assert.Equal(1, commands);
         }
 
