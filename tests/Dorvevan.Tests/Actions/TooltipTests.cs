@@ -1,16 +1,13 @@
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
-using Vellezo.Dorvevan.Combat.Actions.Types;
 using Vellezo.Dorvevan.Interface.Localization;
 using Vellezo.Dorvevan.Manual.Tooltips;
 using Vellezo.Dorvevan.Manual.Tooltips.CombatActions;
 using Vellezo.Dorvevan.Manual.Tooltips.CombatActions.Data;
 using Vellezo.Dorvevan.Manual.Tooltips.CombatNonActions;
-using Vellezo.Dorvevan.Combat.Actions.Helpers.Sub;
 using Vellezo.Dorvevan.Combat.Actions.Types.SubActions;
-using Vellezo.Dorvevan.Combat.Settings;
-using Vellezo.Dorvevan.Utils;
+using Vellezo.Dorvevan.Host;
 using Xunit;
 using static Dorvevan.Tests.Characters.World;
 using static Dorvevan.Tests.Equipment.Items;
@@ -114,15 +111,14 @@ namespace Dorvevan.Tests.Actions
         public void PressTriggerOpensTheActionTooltipWhileHeld()
         {
             var container = Container();
-            var action = Asset<CloseInActionType>("CloseIn").Set("description", "action.closein")
-                .Set("tooltipData", Asset<SimpleTooltipData>("Data").Set("content", "action.closein.content"));
+            var action = FirstScene.CloseIn();
             var trigger = Make<PressTooltipTrigger>();
             new CombatTooltipOpener(container, action.MakeTooltipMaker()).SetTrigger(trigger);
 
             trigger.OnPointerDown(Pointer());
             Assert.True(container.gameObject.activeSelf);
-            Assert.Equal("action.closein", ((Text)container.Get("txtTitle")).text);
-            Assert.Equal("action.closein.content", ((Text)container.Get("txtContent")).text);
+            Assert.Equal("ACTION_CLOSE_IN", ((Text)container.Get("txtTitle")).text);
+            Assert.Equal("ACTION_CLOSE_IN.tooltip", ((Text)container.Get("txtContent")).text);
 
             trigger.OnPointerUp(Pointer());
             Assert.False(container.gameObject.activeSelf);
@@ -133,26 +129,17 @@ namespace Dorvevan.Tests.Actions
         [InlineData(2f, "40-60")]
         public void SubActionTooltipShowsTheStanceLossScaledBySubActionAndTheFatigueCost(float multiplier, string loss)
         {
-            var colorant = Asset<CombatTooltipColorant>("Colorant").Set("highlight", new Color(1f, 0f, 0f, 1f));
-            var data = Asset<TwoChecksActionTooltipData>("FeintTooltip")
-                .Set("tooltipTemplate", Asset<ActionTooltipTemplate>("Template").Set("colorant", colorant)
-                    .Set("successTitle", "tooltip.success").Set("failureTitle", "tooltip.failure")
-                    .Set("fatigueTitle", "tooltip.fatigue").Set("indicatorsTitle", "tooltip.indicators"))
-                .Set("lossSettings", Asset<StanceLossSettings>("Loss").Set("feintLossMin", 0.2f).Set("feintLossMax", 0.3f).Set("feintResistedCoeff", 0.5f))
-                .Set("fatigueSettings", Asset<FatigueCostSettings>("Fatigue").Set("feint", 1))
-                .Set("successContentTemplateText", "[STAT] loses [VALUE]").Set("damagedStatName", "stance")
-                .Set("failureText", "nothing happens");
-            var subAction = Asset<FeintSubAction>("QuickFeint").Set("description", "feint.quick").Set("tooltipData", data)
-                .Set("helper", Asset<FeintSubActionHelper>("Helper").Set("stanceLossMultiplier", multiplier));
+            var subAction = (FeintSubAction)FirstScene.Feint(Arena.Settings()).SubActions[0];
+            subAction.Get("helper").Set("stanceLossMultiplier", multiplier);
+            subAction.Get("tooltipData").Set("successContentTemplateText", "[STAT] loses [VALUE]").Set("damagedStatName", "stance");
 
             var maker = subAction.MakeTooltipMaker("action.feint");
 
-            string red(string text) => UIHelper.RichTextEncloseColorTag(text, new Color(1f, 0f, 0f, 1f));
             Assert.Equal("action.feint - feint.quick", maker.ComposeTitle());
             string text = maker.ComposeText();
-            Assert.Contains(red("stance") + " loses " + red(loss), text);
-            Assert.Contains("nothing happens", text);
-            Assert.Contains("tooltip.fatigue</color> 1", text);
+            Assert.Contains(FirstScene.Colorant.HighlightText("stance") + " loses " + FirstScene.Colorant.HighlightText(loss), text);
+            Assert.Contains("feint.quick.failureText", text);
+            Assert.Contains("TOOLTIP_FATIGUE</color> 1", text);
         }
     }
 }

@@ -13,7 +13,6 @@ using Vellezo.Dorvevan.Combat.ActionHandlers;
 using Vellezo.Dorvevan.Combat.Actions.Types;
 using Vellezo.Dorvevan.Combat.UI;
 using Vellezo.Dorvevan.Dialogue;
-using Vellezo.Dorvevan.Interface.UInput;
 using Vellezo.Dorvevan.Combat.CustomEvents;
 using Vellezo.Dorvevan.Combat.Fighters.Wimpy;
 using Vellezo.Dorvevan.Combat.Messages;
@@ -50,10 +49,7 @@ namespace Dorvevan.Tests.Combat
             typeof(Vellezo.Dorvevan.Combat.Combat).GetField("Finished", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).SetValue(null, null);
             ProvideInputTracker();
             var ui = CombatScene.CombatUI();
-            var closeIn = Asset<ActionTypes>(a => a.Set("actions", new List<ActionType>
-            {
-                Asset<CloseInActionType>(c => c.Set("description", "Close in").Set("closeInHotkey", Items.Asset<Hotkey>()))
-            }));
+            var closeIn = Asset<ActionTypes>(a => a.Set("actions", new List<ActionType> { Vellezo.Dorvevan.Host.FirstScene.CloseIn() }));
             var player = Arena.Player<UIActionHandler>(h => h.Set("combatUI", ui).Set("accessibleActions", closeIn).Set("rangedActions", closeIn));
             var barbarian = Arena.Npc<AIActionHandler>("Barbarian", Arena.Weapon("axe", 2, WeaponSkillType.AxeMace));
             var maker = CombatScene.CombatMaker(ui, player);
