@@ -15,9 +15,6 @@ using Vellezo.Dorvevan.Combat.UI;
 using Vellezo.Dorvevan.Dialogue;
 using Vellezo.Dorvevan.Interface.UInput;
 using Vellezo.Dorvevan.Combat.CustomEvents;
-using Vellezo.Dorvevan.Combat.Fighters.Wimpy;
-using Vellezo.Dorvevan.Combat.Messages;
-using Vellezo.Dorvevan.Combat.Rotation;
 using Vellezo.Dorvevan.Combat.Settings;
 using Vellezo.Dorvevan.Combat.Timers;
 using Vellezo.Dorvevan.Common.UI;
@@ -144,34 +141,10 @@ namespace Dorvevan.Tests.Combat
             Assert.Equal(urged, timedEnd.IsRoundLimitAlmostReached(round, settings));
         }
 
-        [Theory]
-        [InlineData(-0.5f, 40)]
-        [InlineData(0f, 50)]
-        [InlineData(0.5f, 50)]
-        public void ATooDefensiveFighterLosesMoodAtTheEndOfHisTurns(float attitude, int mood)
-        {
-            var (player, _, _) = Fight();
-            Attach<WimpyProcessor>(player.gameObject, w => w.Set("settings", Asset<WimpySettings>(s => s.Set("minCoefficient", 10).Set("maxCoefficient", 10).Set("penaltyWimpyCoefficient", 10)
-                .Set("moodPenalty", 10).Set("logMessage", "[ATTACKER] loses [MOOD]")))
-                .Set("characterDataLoader", player.gameObject.AddComponent<WimpyCharacterDataLoader>()));
-            Frames.Step();
-            string log = null;
-            System.EventHandler<ActionMessageEventArgs> listener = (s, e) => log = e.Message;
-            CombatMessageStream.LogMessage += listener;
-            player.Stats.Attitude = attitude;
-
-            player.Fighter.OnEndOfTurn();
-            CombatMessageStream.LogMessage -= listener;
-
-            Assert.Equal(mood, player.Stats.Mood);
-            Assert.Equal(mood < 50 ? "Player loses 10" : null, log);
-        }
-
         [Fact]
         public void ASimpleSoldierIsToldTheRotationEndsAndFallsBack()
         {
-            var player = World.Player(ranks: World.Ranks(World.Rank(0, "miles").Set("rotationHandler",
-                Asset<SimpleRotationHandler>(h => h.Set("endRotationMessage", "Fall back!").Set("nextRotationMessage", "Forward!")))));
+            var player = World.Player(ranks: World.Ranks(World.Rank(0, "miles").Set("rotationHandler", Vellezo.Dorvevan.Host.FirstScene.Rotations())));
             var alerts = new List<string>();
             System.EventHandler<AlertEventArgs> listener = (s, e) => alerts.Add(e.Message);
             AlertDispatcher.MessageDispatched += listener;
@@ -182,7 +155,7 @@ namespace Dorvevan.Tests.Combat
             AlertDispatcher.MessageDispatched -= listener;
 
             Assert.Equal("fall back", outcome);
-            Assert.Equal(new[] { "Fall back!", "Forward!" }, alerts);
+            Assert.Equal(new[] { "ROTATION_END", "ROTATION_NEXT" }, alerts);
         }
 
         [Theory]

@@ -42,6 +42,8 @@ namespace Dorvevan.Tests.Combat
             int entered = 0;
             ui.IngressCompleted += (s, e) => entered++;
             ui.StartCombat(player, enemies, new ICharacter[0]);
+            // the player acts within the combat's context, as the combat hands it to him
+            player.ActionHandler.SetContextInfo(CombatScene.Context(CombatType.Normal));
             Management.Stage.StepUntil(() => entered == enemies.Length);
         }
 

@@ -81,16 +81,15 @@ namespace Dorvevan.Tests.Management
         [Fact]
         public void CombatManualOpensAndItsSectionsLeadBackToIt()
         {
-            var section = World.Make<CombatHelpSection>(s => s.Set("btnClose", World.Make<Button>()));
-            section.gameObject.SetActive(false);
-            var main = World.Make<CombatHelpMain>(m => m.Set("btnClose", World.Make<Button>()).Set("sections", new[] { section }));
-            main.gameObject.SetActive(false);
-            var launcher = World.Make<CombatManualLauncher>(l => l.Set("mainHelp", main));
+            var launcher = Dorvevan.Tests.Combat.Scene.FromFirstScene((root, prefabs) => Vellezo.Dorvevan.Host.FirstScene.CombatManual(root));
+            var main = (CombatHelpMain)launcher.Get("mainHelp");
+            var section = ((CombatHelpSection[])main.Get("sections")).Single();
 
             launcher.GetComponent<Button>().onClick.Invoke();
             Assert.True(main.gameObject.activeSelf);
-            section.Open();
+            main.GetComponentInChildren<CombatHelpSectionButton>().GetComponent<Button>().onClick.Invoke();
             Assert.False(main.gameObject.activeSelf);
+            Assert.Contains("HELP_ATTACK_SUCCESS", ((Text)section.GetComponentInChildren<CombatHelpActionEntry>().Get("txtActionEntry")).text);
             ((Button)section.Get("btnClose")).onClick.Invoke();
 
             Assert.False(section.gameObject.activeSelf);

@@ -88,19 +88,17 @@ namespace Dorvevan.Tests.Startup
         }
     
         // The main menu's new game hands the player his starting kit.
-        private static PlayerCharacter NewGame(GamePersistence persistence)
+        internal static PlayerCharacter NewGame(GamePersistence persistence)
         {
             persistence.Reset();
             return (PlayerCharacter)PlayerLocator.GetPlayer();
         }
 
-        [Fact]
-        public void TheShippedBattleLaunchedFromTheStartIsFoughtWithThePlayersButtonsToItsEnd()
+        // The shipped battle fought with the player's buttons until it is finished (true) or until stop, asked at each frame, says so.
+        internal static bool FightShippedBattle(Func<CombatUI, bool> stop)
         {
-            var player = NewGame(StartGame());
             var ui = (CombatUI)GameObject.Find("GameManagement").GetComponent<CombatMaker>().Get("combatUI");
             var choices = (ActionChoiceContainer)ui.Get("choiceContainer");
-            var enemies = new List<Character>();
             bool finished = false;
             EventHandler onFinished = (s, e) => finished = true;
             Vellezo.Dorvevan.Combat.Combat.Finished += onFinished;
@@ -109,15 +107,10 @@ namespace Dorvevan.Tests.Startup
 
             // as the dialogues launch it, then the player clicks the first action offered, an attack at the legs
             DialogueManager.PlaySequence("LaunchCombat(hispania, first_skirmish)");
-            for (int frame = 0; frame < 20000 && !finished; frame++)
+            for (int frame = 0; frame < 20000 && !finished && !stop(ui); frame++)
             {
                 Frames.Step();
                 ((Button)GameObject.Find("LootDisplay(Clone)")?.GetComponent<LootingScreenUI>().Get("btnCloseLooting"))?.onClick.Invoke();
-                var enemy = (Character)ui.Get("enemyUI").Get("fighterUI").Get("currentCharacter");
-                if (enemy != null && !enemies.Contains(enemy))
-                {
-                    enemies.Add(enemy);
-                }
                 if (choices.DetailedChoiceContainer.IsOpen)
                 {
                     choices.DetailedChoiceContainer.GetContainedActionButtons()[5].GetComponent<Button>().onClick.Invoke();
@@ -128,6 +121,24 @@ namespace Dorvevan.Tests.Startup
                 }
             }
             Vellezo.Dorvevan.Combat.Combat.Finished -= onFinished;
+            return finished;
+        }
+
+        [Fact]
+        public void TheShippedBattleLaunchedFromTheStartIsFoughtWithThePlayersButtonsToItsEnd()
+        {
+            var player = NewGame(StartGame());
+            var enemies = new List<Character>();
+
+            bool finished = FightShippedBattle(ui =>
+            {
+                var enemy = (Character)ui.Get("enemyUI").Get("fighterUI").Get("currentCharacter");
+                if (enemy != null && !enemies.Contains(enemy))
+                {
+                    enemies.Add(enemy);
+                }
+                return false;
+            });
 
             Assert.True(finished);
             Assert.Equal(2, enemies.Count);

@@ -1,0 +1,32 @@
+using System;
+using UnityEngine.UI;
+using Vellezo.Dorvevan.Combat.UI;
+using Xunit;
+using static Dorvevan.Tests.Startup.StartTests;
+
+namespace Dorvevan.Tests.Startup
+{
+    public class CombatScreensTests : IDisposable
+    {
+        // the start's data folders, as the start's tests lay them
+        private readonly StartTests start = new StartTests();
+
+        public void Dispose() => start.Dispose();
+
+        [Fact]
+        public void ThePlayerAtTheMostDefensiveAttitudeLosesMoodForHisWimpinessInTheShippedBattle()
+        {
+            var player = NewGame(StartGame());
+
+            // he slides his attitude to the most defensive, then fights until his mood changes
+            FightShippedBattle(ui =>
+            {
+                ((Slider)((FighterPlacement)ui.Get("playerUI")).GetComponent<PlayerContainer>().Get("attitudeSlider").Get("slider")).value = -0.5f;
+                return player.Stats.Mood != 50;
+            });
+
+            Assert.Equal(-0.5f, player.Stats.Attitude);
+            Assert.Equal(45, player.Stats.Mood);
+        }
+    }
+}
