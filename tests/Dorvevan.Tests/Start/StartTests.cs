@@ -95,11 +95,11 @@ namespace Dorvevan.Tests.Startup
         }
 
         // The first scene's combat UI.
-        private static CombatUI TheCombatUI() => (CombatUI)GameObject.Find("GameManagement").GetComponent<CombatMaker>().Get("combatUI");
+        internal static CombatUI TheCombatUI() => (CombatUI)GameObject.Find("GameManagement").GetComponent<CombatMaker>().Get("combatUI");
 
         // The shipped battle, as the dialogues launch it, fought with the player's buttons until done: every check lands,
         // so that the battle goes one way, and the player clicks the first action offered, an attack at the legs.
-        private static void FightShippedBattle(Func<bool> done, Action eachFrame = null)
+        internal static void FightShippedBattle(Func<bool> done, Action eachFrame = null)
         {
             var choices = (ActionChoiceContainer)TheCombatUI().Get("choiceContainer");
             RandomLocator.ProvideRandomGenerator(new Dice(true));
