@@ -1,6 +1,9 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using UnityEngine.UI;
 using Vellezo.Dorvevan.Combat.UI;
+using Vellezo.Dorvevan.Combat.UI.Tutorial;
 using Xunit;
 using static Dorvevan.Tests.Startup.StartTests;
 
@@ -24,6 +27,28 @@ namespace Dorvevan.Tests.Startup
 
             Assert.Equal(-0.5f, player.Stats.Attitude);
             Assert.Equal(45, player.Stats.Mood);
+        }
+
+        [Fact]
+        public void TheTutorialShowsAtTheFirstChoiceUntilClosedAndNotAtTheNext()
+        {
+            NewGame(StartGame());
+            var tutorial = TheCombatUI().GetComponentsInChildren<CombatTutorial>(true).Single();
+            var pages = new List<string>();
+            int choices = 0;
+            TheCombatUI().PreparedForAction += (s, e) => choices++;
+
+            // the player closes the tutorial each time it shows, through his first three choices
+            FightShippedBattle(() => choices >= 3, () =>
+            {
+                if (tutorial.gameObject.activeSelf)
+                {
+                    pages.Add(tutorial.GetComponentInChildren<TutorialPage>().GetComponentInChildren<Text>().text);
+                    ((Button)tutorial.Get("btnClose")).onClick.Invoke();
+                }
+            });
+
+            Assert.Equal(new[] { "TUTORIAL_ACTIONS" }, pages);
         }
     }
 }

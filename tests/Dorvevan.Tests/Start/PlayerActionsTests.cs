@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using UnityEngine;
@@ -6,6 +7,7 @@ using UnityEngine.UI;
 using Vellezo.Dorvevan.Characters;
 using Vellezo.Dorvevan.Combat;
 using Vellezo.Dorvevan.Combat.UI;
+using Vellezo.Dorvevan.Management.Alerts;
 using Vellezo.Dorvevan.Rng;
 using Dorvevan.Tests.Actions;
 using Xunit;
@@ -62,7 +64,28 @@ namespace Dorvevan.Tests.Startup
             player.Stats.Stance = 0.5f;
 
             Click("action.recover");
-            StepUntil(() => Arena.Messages.Contains("recover.opening"));
+            StepUntil(() => Arena.Messages.Contains("recover.success"));
+
+            Assert.True(player.Stats.Stance > 0.5f);
+        }
+
+        [Fact]
+        public void AgainstAPhalanxThePlayerIsGivenTheHintsOnceAndPushes()
+        {
+            var alerts = new List<string>();
+            EventHandler<AlertEventArgs> onAlert = (s, e) => alerts.Add(e.Message);
+            AlertDispatcher.MessageDispatched += onAlert;
+            // the shipped battle, its data making it a battle against a phalanx
+            var battle = AssetBundle.LoadFromFile(Path.Combine(Application.streamingAssetsPath, "Combats", "hispania"))
+                .LoadAsset<CombatContextData>("first_skirmish").Set("combatType", CombatType.VsPhalanx);
+            battle.LaunchCombat(GameObject.Find("GameManagement").GetComponent<CombatMaker>());
+
+            Click("ACTION_CLOSE_IN");
+            Click("action.push");
+            StepUntil(() => Arena.Messages.Contains("push.opening"));
+            AlertDispatcher.MessageDispatched -= onAlert;
+
+            Assert.Equal(new[] { "HINT_PHALANX_PUSH", "HINT_PHALANX_DECOY" }, alerts);
         }
     }
 }
