@@ -41,7 +41,7 @@ namespace Dorvevan.Tests.Actions
                     .Set("tooltipData", Asset<SimpleTooltipData>("Data").Set("content", "tooltip.stance.content")))
                 .Set("tooltipTriggerFactory", Asset<TooltipTriggerFactory>("Triggers").Set("hoverDelay", 0.2f))
                 .Set("tooltipContainer", container)
-                .Set("tooltipColorant", Asset<CombatTooltipColorant>("Colorant")));
+                .Set("tooltipColorant", FirstScene.Colorant));
             container.gameObject.SetActive(false);
             var trigger = status.GetComponent<HoverTooltipTrigger>();
 

@@ -11,7 +11,6 @@ using Vellezo.Dorvevan.Common.UI;
 using Vellezo.Dorvevan.CustomFields;
 using Vellezo.Dorvevan.Management;
 using Vellezo.Dorvevan.Manual;
-using Vellezo.Dorvevan.Management.Persistence.Serializers;
 using Vellezo.Dorvevan.Rng;
 using Xunit;
 using static Dorvevan.Tests.Equipment.Items;
@@ -59,7 +58,7 @@ namespace Dorvevan.Tests.Characters
                 World.Make<EnhancementMainUI>(m => m.Set("btnHelp", UI<Button>()).Set("helpRunner", UI<EnhancementHelpRunner>()))));
             var creation = World.Make<CharacterCreationMain>(c => c
                 .Set("attributesGenerator", attributesScreen).Set("nameChoice", nameScreen).Set("characterEnhancement", enhancementScreen)
-                .Set("serializer", Asset<FileHallOfFameSerializer>("HallOfFame").Set("sizeLimit", 10).Set("saveDir", "hof").Set("fileName", "hof.dat").Set("tempFileName", "hof.tmp"))
+                .Set("serializer", Management.GamePersistenceTests.HallOfFameSerializer())
                 .Set("enhancementPointsSettings", Asset<EnhancementPointsConfiguration>("Points"))
                 .Set("mainMenuScene", new SceneField().Set("sceneName", "MainMenu"))
                 .Set("prologueScene", new SceneField().Set("sceneName", "Prologue"))

@@ -8,7 +8,6 @@ using Vellezo.Dorvevan.Characters.TypeFactories;
 using Vellezo.Dorvevan.Combat.ActionHandlers;
 using Vellezo.Dorvevan.Combat.Depictions;
 using Vellezo.Dorvevan.Combat.Fighters;
-using Vellezo.Dorvevan.Combat.Rotation;
 using Vellezo.Dorvevan.Combat.Settings;
 using Vellezo.Dorvevan.Equipment.Armors;
 using Vellezo.Dorvevan.Equipment.Weapons;
@@ -58,7 +57,7 @@ namespace Dorvevan.Tests.Combat
         // The player of the combat scene, with his Fighter and his action handler.
         public static PlayerCharacter Player<T>(Action<T> fillHandler = null) where T : ActionHandler
         {
-            var player = World.Player(ranks: World.Ranks(World.Rank(0, "miles").Set("rotationHandler", Asset<SimpleRotationHandler>())));
+            var player = World.Player(ranks: World.Ranks(World.Rank(0, "miles").Set("rotationHandler", Vellezo.Dorvevan.Host.FirstScene.Rotations())));
             var go = player.gameObject;
             go.SetActive(false);
             go.AddComponent<CombatDepiction>();
