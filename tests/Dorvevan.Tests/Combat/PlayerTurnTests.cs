@@ -31,6 +31,9 @@ namespace Dorvevan.Tests.Combat
     public class PlayerTurnTests
     {
         // The combat UI started as the combat starts it, once the fighters have entered.
+        // The first scene's recover, the one action offered.
+        private static ActionTypes Recover() => Offered(FirstScene.Recover(Tests.Actions.Arena.Settings()));
+
         private static void StartCombat(CombatUI ui, PlayerCharacter player, params Character[] enemies)
         {
             int entered = 0;
@@ -46,7 +49,7 @@ namespace Dorvevan.Tests.Combat
         {
             ProvideInputTracker();
             var ui = CombatScene.CombatUI();
-            var player = Arena.Player<UIActionHandler>(h => h.Set("combatUI", ui).Set("accessibleActions", Offered(FirstScene.Recover(Tests.Actions.Arena.Settings()))));
+            var player = Arena.Player<UIActionHandler>(h => h.Set("combatUI", ui).Set("accessibleActions", Recover()));
             var first = Arena.Npc<AIActionHandler>("First", Arena.Weapon("gladius", 2, WeaponSkillType.ShortSword));
             var second = Arena.Npc<AIActionHandler>("Second", Arena.Weapon("gladius", 2, WeaponSkillType.ShortSword));
             Arena.Face(player, first, second);
@@ -101,7 +104,7 @@ namespace Dorvevan.Tests.Combat
         {
             ProvideInputTracker();
             var ui = CombatScene.CombatUI();
-            var player = Arena.Player<UIActionHandler>(h => h.Set("combatUI", ui).Set("accessibleActions", Offered(FirstScene.Recover(Tests.Actions.Arena.Settings()))));
+            var player = Arena.Player<UIActionHandler>(h => h.Set("combatUI", ui).Set("accessibleActions", Recover()));
             var enemy = Arena.Npc<AIActionHandler>("Enemy", Arena.Weapon("gladius", 2, WeaponSkillType.ShortSword));
             Arena.Face(player, enemy);
             Frames.Step();
@@ -129,7 +132,7 @@ namespace Dorvevan.Tests.Combat
         {
             ProvideInputTracker();
             var ui = CombatScene.CombatUI();
-            var player = Arena.Player<UIActionHandler>(h => h.Set("combatUI", ui).Set("accessibleActions", Offered(FirstScene.Recover(Tests.Actions.Arena.Settings()))));
+            var player = Arena.Player<UIActionHandler>(h => h.Set("combatUI", ui).Set("accessibleActions", Recover()));
             var enemy = Arena.Npc<AIActionHandler>("Enemy", Arena.Weapon("gladius", 2, WeaponSkillType.ShortSword));
             Arena.Face(player, enemy);
             Frames.Step();
