@@ -1,10 +1,12 @@
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
+using Vellezo.Dorvevan.Characters.UI.Status;
 using Vellezo.Dorvevan.Combat.Fighters.Details;
 using Vellezo.Dorvevan.Combat.Fighters.Details.UI;
 using Vellezo.Dorvevan.Combat.Looting.Display.UI;
 using Vellezo.Dorvevan.Combat.UI;
+using Vellezo.Dorvevan.Common.UI;
 using Vellezo.Dorvevan.Lull.Shop.UI;
 using Xunit;
 
@@ -21,10 +23,16 @@ namespace Dorvevan.Tests.Startup
 
             FightShippedBattle(() => (screen = GameObject.Find("LootDisplay(Clone)")?.GetComponent<LootingScreenUI>()) != null);
             var row = ((RectTransform)screen.Get("lootItemsContainer")).GetComponentsInChildren<ItemRow>().Single();
+            var wear = (Button)screen.Get("detailsView").Get("btnWear");
+            Assert.False(wear.IsInteractable());
             ((Button)row.Get("btnSelect")).onClick.Invoke();
-            ((Button)screen.Get("detailsView").Get("btnWear")).onClick.Invoke();
+            Assert.True(wear.IsInteractable());
+            wear.onClick.Invoke();
 
             Assert.Equal("hasta", player.Inventory.Weapon.HeldWeapon.ItemId);
+            Assert.Equal(new[] { "gladius" }, player.Inventory.Weapon.Stash.GetItems().Select(w => w.ItemId));
+            ((Button)screen.Get("btnUndoEquip")).onClick.Invoke();
+            Assert.Equal(new[] { "hasta" }, player.Inventory.Weapon.Stash.GetItems().Select(w => w.ItemId));
             Assert.StartsWith("LOOT_MONEY <color=", ((Component)screen.Get("additionalMoney")).GetComponent<Text>().text);
         }
 
@@ -37,8 +45,13 @@ namespace Dorvevan.Tests.Startup
             FightShippedBattle(() => ((FighterUI)enemyUI.Get("fighterUI"))?.CurrentCharacter != null);
             ((Component)enemyUI.Get("detailsLauncher")).GetComponent<Button>().onClick.Invoke();
 
-            var equipment = (Component)GameObject.Find("FighterDetails(Clone)").GetComponent<MainFighterDetails>().Get("equipmentDisplay");
+            var details = GameObject.Find("FighterDetails(Clone)").GetComponent<MainFighterDetails>();
+            var equipment = (Component)details.Get("equipmentDisplay");
             Assert.Equal("Hasta", ((Text)equipment.GetComponent<NPFighterEquipmentDisplay>().Get("txtWeapon")).text);
+            Assert.Equal("MOOD_STEADY", ((Text)details.GetComponentInChildren<MoodTextDisplay>().Get("txtMoodDescription")).text);
+            ((Button)details.GetComponent<DestroyerOnClose>().Get("btnClose")).onClick.Invoke();
+            Frames.Step();
+            Assert.Null(GameObject.Find("FighterDetails(Clone)"));
         }
     }
 }

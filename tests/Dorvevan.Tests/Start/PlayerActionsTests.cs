@@ -6,7 +6,9 @@ using UnityEngine;
 using UnityEngine.UI;
 using Vellezo.Dorvevan.Characters;
 using Vellezo.Dorvevan.Combat;
+using Vellezo.Dorvevan.Combat.PreliminaryLosses;
 using Vellezo.Dorvevan.Combat.UI;
+using Vellezo.Dorvevan.Interface.UInput;
 using Vellezo.Dorvevan.Management.Alerts;
 using Vellezo.Dorvevan.Rng;
 using Dorvevan.Tests.Actions;
@@ -54,6 +56,38 @@ namespace Dorvevan.Tests.Startup
             StepUntil(() => Arena.Messages.Contains("throw.success"));
 
             Assert.Equal(1, player.Inventory.Javelin.Javelins);
+        }
+
+        [Fact]
+        public void AnEffectiveFirstThrowTiresTheEnteringEnemy()
+        {
+            // the shipped battle, its data opening it with a first throw at one of its enemies
+            var battle = AssetBundle.LoadFromFile(Path.Combine(Application.streamingAssetsPath, "Combats", "hispania"))
+                .LoadAsset<CombatContextData>("first_skirmish");
+            battle.Set("firstThrow", ScriptableObject.CreateInstance<FirstJavelinThrow>().Set("targetSpawnerFactory", battle.EnemySpawnerFactory).Set("onTargetDifficulty", 40));
+            var combatMaker = GameObject.Find("GameManagement").GetComponent<CombatMaker>();
+            var enemyUI = (FighterUI)combatMaker.Get("combatUI").Get("enemyUI").Get("fighterUI");
+
+            battle.LaunchCombat(combatMaker);
+            StepUntil(() => enemyUI.CurrentCharacter != null);
+
+            // the throw kills its target: the first scene's fatigue for one effective throw
+            Assert.Equal(5, enemyUI.CurrentCharacter.Stats.Fatigue);
+        }
+
+        [Fact]
+        public void HoldingCtrlShowsTheOfferedActionsHotkeysUntilReleased()
+        {
+            PixelCrushers.DialogueSystem.DialogueManager.PlaySequence("LaunchCombat(hispania, first_skirmish)");
+            StepUntil(() => choices.IsActive);
+            string[] Shown() => choices.GetComponentsInChildren<HotkeyPanel>().Select(p => ((Text)p.Get("txtHotkeyDisplay")).text).ToArray();
+
+            Input.keysDown.Add(KeyCode.LeftControl);
+            Frames.Step();
+            Assert.Equal(new[] { "C" }, Shown());
+            Input.keysUp.Add(KeyCode.LeftControl);
+            Frames.Step();
+            Assert.Empty(Shown());
         }
 
         [Fact]

@@ -78,8 +78,6 @@ namespace Vellezo.Dorvevan.Combat.Looting.Display.UI
                 this.txtWear.text = currentItem.GetEquipVerb();
                 this.btnWear.onClick.AddListener(() =>
                 {
-                    currentItem.EquipItem();
-
                     this.EnableButtons(false);
                     lootEqTracker.EquipLootItem(currentItem);
                 });
