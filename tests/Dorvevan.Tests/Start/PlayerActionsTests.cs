@@ -44,12 +44,15 @@ namespace Dorvevan.Tests.Startup
             choices.GetContainedActionButtons().First(b => ((Text)b.Get("text")).text == action).GetComponent<Button>().onClick.Invoke();
         }
 
+        // The shipped battle's data, as the combat loader loads it, for a test to change as another battle's data would be.
+        private static CombatContextData ShippedBattleData() =>
+            AssetBundle.LoadFromFile(Path.Combine(Application.streamingAssetsPath, "Combats", "hispania")).LoadAsset<CombatContextData>("first_skirmish");
+
         [Fact]
         public void ThePlayerThrowsAPilumInTheOpeningOfABattleThatAllowsASecondThrow()
         {
             // the shipped battle allows none: the same battle, its data allowing it, launched as the combat loader launches it
-            var battle = AssetBundle.LoadFromFile(Path.Combine(Application.streamingAssetsPath, "Combats", "hispania"))
-                .LoadAsset<CombatContextData>("first_skirmish").Set("canSecondThrow", true);
+            var battle = ShippedBattleData().Set("canSecondThrow", true);
             battle.LaunchCombat(GameObject.Find("GameManagement").GetComponent<CombatMaker>());
 
             Click("action.throw");
@@ -62,8 +65,7 @@ namespace Dorvevan.Tests.Startup
         public void AnEffectiveFirstThrowTiresTheEnteringEnemy()
         {
             // the shipped battle, its data opening it with a first throw at one of its enemies
-            var battle = AssetBundle.LoadFromFile(Path.Combine(Application.streamingAssetsPath, "Combats", "hispania"))
-                .LoadAsset<CombatContextData>("first_skirmish");
+            var battle = ShippedBattleData();
             battle.Set("firstThrow", ScriptableObject.CreateInstance<FirstJavelinThrow>().Set("targetSpawnerFactory", battle.EnemySpawnerFactory).Set("onTargetDifficulty", 40));
             var combatMaker = GameObject.Find("GameManagement").GetComponent<CombatMaker>();
             var enemyUI = (FighterUI)combatMaker.Get("combatUI").Get("enemyUI").Get("fighterUI");
@@ -110,8 +112,7 @@ namespace Dorvevan.Tests.Startup
             EventHandler<AlertEventArgs> onAlert = (s, e) => alerts.Add(e.Message);
             AlertDispatcher.MessageDispatched += onAlert;
             // the shipped battle, its data making it a battle against a phalanx
-            var battle = AssetBundle.LoadFromFile(Path.Combine(Application.streamingAssetsPath, "Combats", "hispania"))
-                .LoadAsset<CombatContextData>("first_skirmish").Set("combatType", CombatType.VsPhalanx);
+            var battle = ShippedBattleData().Set("combatType", CombatType.VsPhalanx);
             battle.LaunchCombat(GameObject.Find("GameManagement").GetComponent<CombatMaker>());
 
             Click("ACTION_CLOSE_IN");
