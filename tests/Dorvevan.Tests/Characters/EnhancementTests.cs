@@ -1,10 +1,12 @@
 using System;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Vellezo.Dorvevan.Characters;
 using Vellezo.Dorvevan.Characters.Enhancement;
 using Vellezo.Dorvevan.Characters.UI.Enhancement;
 using Vellezo.Dorvevan.Combat.Settings;
+using Vellezo.Dorvevan.Common.UI;
 using Vellezo.Dorvevan.Equipment;
 using Vellezo.Dorvevan.Equipment.Armors;
 using Vellezo.Dorvevan.Equipment.Weapons;
@@ -115,6 +117,23 @@ namespace Dorvevan.Tests.Characters
             Assert.Equal("lorica0", player.Inventory.Armor.WornItem.ItemId);
             Assert.Equal("galea0", player.Inventory.Helmet.WornItem.ItemId);
             Assert.Equal(101, player.Money.Wealth);
+        }
+
+        [Fact]
+        public void TheShieldMasterHelpShowsTheShieldSkillAndItsEnhancedValue()
+        {
+            World.ProvideLocalizer(("help.shield", "[base] -> [enhanced]"));
+            var alerts = Lull.LullWorld.Alerts();
+            var embellisher = Asset<NoticeEmbellisher>("Embellisher");
+            var help = World.Make<EnhancementSkillHelp>(h => h.Set("shieldMessageLocKey", "help.shield")
+                .Set("enhancedValPlaceholder", "enhanced").Set("baseValPlaceholder", "base")
+                .Set("playerInitialSkills", World.Skills(40).Set("shortSword", 30)).Set("valueEmbellisher", embellisher)
+                .Set("enhancementData", Asset<SkillsEnhancementData>("Skills").Set("naturalSwordsman", new SkillEnhancementData().Set("bonus", 25))
+                    .Set("shieldMaster", new SkillEnhancementData().Set("bonus", 10))));
+
+            help.ShowShieldMasterHelp();
+
+            Assert.Equal(embellisher.DecorateText("40") + " -> " + embellisher.DecorateText("50"), alerts.Single());
         }
 
         [Theory]
