@@ -93,7 +93,7 @@ namespace Dorvevan.Tests.Characters
             bool done = false;
             main.Done += (s, e) => done = true;
 
-            var points = new EnhancementPoints(100);
+            var points = new EnhancementPoints(101);
             main.Init(points);
             Click(strength, "btnIncrease");
             Click(strength, "btnIncrease");
@@ -137,7 +137,7 @@ namespace Dorvevan.Tests.Characters
         }
 
         [Theory]
-        [InlineData(1000, 98, 648)]
+        [InlineData(1000, 98, 776)]
         [InlineData(30, 50, 25)]
         [InlineData(10, 50, 0)]
         public void AnAttributeRisesWhilePointsAndLimitsAllowAndLoweringItRefunds(int points, int initial, int expectedSpent)

@@ -28,7 +28,7 @@ namespace Vellezo.Dorvevan.Characters.Enhancement
             if (currentValue >= maxValue)
                 return cost;
 
-            float exponentialBase = Mathf.Pow((currentValue / valueDivisor), 2);
+            float exponentialBase = Mathf.Pow(((float)currentValue / valueDivisor), 2);
             int costMultiplier = 1 + (currentValue - initialValue) / stepIncrease;
             int baseCost = Mathf.FloorToInt(exponentialBase) * costMultiplier;
             cost = baseCost;
