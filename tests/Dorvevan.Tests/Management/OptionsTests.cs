@@ -82,6 +82,12 @@ namespace Dorvevan.Tests.Management
 
             Assert.Equal(0, QualitySettings.vSyncCount);
             Assert.Equal(0, PlayerPrefs.GetInt("vsync", 1));
+            // at the next start the saved choice is applied, not only shown
+            QualitySettings.vSyncCount = 1;
+            var vsyncNextStart = World.Make<ToggleVSync>(t => t.Set("vsyncOptionName", "vsync"));
+            Frames.Step();
+            Assert.False(vsyncNextStart.GetComponent<Toggle>().isOn);
+            Assert.Equal(0, QualitySettings.vSyncCount);
             Assert.True(PrefInputOptionsWrapper.IsForceKeyboardEnabled());
             Assert.Equal(0.5f, Time.timeScale);
             Time.timeScale = 1f;

@@ -21,6 +21,7 @@ namespace Vellezo.Dorvevan.Assets.Scripts.Options.UI
         }
         void Start() {
             this.tglVSync.isOn = PlayerPrefs.GetInt(this.vsyncOptionName, 1) == 1 ? true: false;
+            QualitySettings.vSyncCount = this.tglVSync.isOn ? 1 : 0;
             this.tglVSync.onValueChanged.AddListener(this.VSyncChanged);
         }
         
