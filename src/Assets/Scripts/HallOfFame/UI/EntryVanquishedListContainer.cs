@@ -30,17 +30,17 @@ namespace Vellezo.Dorvevan.HallOfFame.UI
             }
             Destroy(txtNoVanquished.gameObject);
 
-            foreach(SavedVanquishedEnemy savedVanquished in vanquishedEnemies)
+            foreach(SavedVanquishedEnemy savedVanquished in vanquishedEnemies ?? new SavedVanquishedEnemy[0])
             {
                 CreateListItem(savedVanquished, VanquishedType.Normal);
 
             }
-            foreach (SavedVanquishedEnemy savedVanquished in sharedVanquishedEnemies)
+            foreach (SavedVanquishedEnemy savedVanquished in sharedVanquishedEnemies ?? new SavedVanquishedEnemy[0])
             {
                 CreateListItem(savedVanquished, VanquishedType.Shared);
 
             }
-            foreach (SavedVanquishedEnemy savedVanquished in woundedVanquishedEnemies)
+            foreach (SavedVanquishedEnemy savedVanquished in woundedVanquishedEnemies ?? new SavedVanquishedEnemy[0])
             {
                 CreateListItem(savedVanquished, VanquishedType.Wounded);
 
