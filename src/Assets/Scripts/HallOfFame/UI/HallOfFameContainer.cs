@@ -83,6 +83,7 @@ namespace Vellezo.Dorvevan.HallOfFame.UI
             Characters.IPlayer player = Characters.PlayerLocator.GetPlayer();
 
             int position = 0;
+            HallOfFameItem currentItem = null;
             foreach (HallOfFameEntry entry in currentEntries)
             {
                 HallOfFameItem entryItem = Instantiate(entryItemPrefab, transform);
@@ -93,9 +94,14 @@ namespace Vellezo.Dorvevan.HallOfFame.UI
                 if(player.IsHallofFameEntry(entry.Timestamp))
                 {
                     entryItem.HighlightAsCurrent(highlightColor);
-                    SnapTo(entryItem.transform);
+                    currentItem = entryItem;
                 }
 
+            }
+
+            if (currentItem != null)
+            {
+                SnapTo(currentItem.transform);
             }
         }
 
@@ -103,7 +109,7 @@ namespace Vellezo.Dorvevan.HallOfFame.UI
         {
             Canvas.ForceUpdateCanvases();
 
-            float childPositionRatio = (float)target.GetSiblingIndex() / containedHoFItems.Count;
+            float childPositionRatio = (float)containedHoFItems.Select(item => item.transform).ToList().IndexOf(target) / containedHoFItems.Count;
             scrollRect.verticalNormalizedPosition = 1f - childPositionRatio;
         }
 
