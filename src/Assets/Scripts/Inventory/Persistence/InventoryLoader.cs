@@ -41,7 +41,7 @@ namespace Vellezo.Dorvevan.Inventory.Persistence
             
             inventory.HoldShield(RetrieveShield(savedInventory.Shield));
 
-            inventory.Javelin.CarriedJavelin = RetrieveWeapon(savedInventory.JavelinType);
+            inventory.Javelin.CarriedJavelin = savedInventory.JavelinType == null ? null : RetrieveWeapon(savedInventory.JavelinType);
             inventory.Javelin.Javelins = savedInventory.JavelinQty;
 
             PopulateStorage(savedInventory.StashHelmets);
