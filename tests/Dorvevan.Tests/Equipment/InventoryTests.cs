@@ -53,6 +53,7 @@ namespace Dorvevan.Tests.Equipment
             Assert.Equal(2, inventory.Weapon.HeldWeapon.MaxDamage);
 
             inventory.WieldWeapon(gladius);
+            inventory.WieldWeapon(gladius);
             inventory.Weapon.Clear();
 
             Assert.False(inventory.Weapon.HeldWeapon.IsReal);

@@ -24,6 +24,10 @@ namespace Vellezo.Dorvevan.Inventory.Slots
 
         public bool Wield(IWeapon weapon)
         {
+            if (weapon == heldWeapon)
+            {
+                return true;
+            }
             Clear();
             heldWeapon = weapon;
             return true;
