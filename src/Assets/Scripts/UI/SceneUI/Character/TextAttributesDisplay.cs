@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Vellezo.Dorvevan.Utils;
 using UnityEngine;
 using UnityEngine.UI;
@@ -16,6 +17,8 @@ namespace Vellezo.Dorvevan.Characters.UI
         [SerializeField] private Text txtIntellect = default;
 
         [SerializeField] private Color eqPenaltyColor = default;
+
+        private readonly Dictionary<Text, Color> plainColors = new Dictionary<Text, Color>();
 
 
         public void SetStrength(int value) => SetText(txtStrength, value);
@@ -36,9 +39,18 @@ namespace Vellezo.Dorvevan.Characters.UI
 
         private void SetEqInfluencedText(Text txtAttr, int value, int valuePlain)
         {
+            if (!plainColors.ContainsKey(txtAttr))
+            {
+                plainColors[txtAttr] = txtAttr.color;
+            }
+
             if (value < valuePlain)
             {
                 txtAttr.color = eqPenaltyColor;
+            }
+            else
+            {
+                txtAttr.color = plainColors[txtAttr];
             }
 
             SetText(txtAttr, value);
