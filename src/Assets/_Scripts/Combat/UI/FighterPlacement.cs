@@ -61,6 +61,7 @@ namespace Vellezo.Dorvevan.Combat.UI
         public void OnCombatFinished()
         {
             StopAllCoroutines();
+            isLoadingCharacter = false;
             fader.InstantFullyVisible();
             fighterUI.OnCombatFinished();
         }
