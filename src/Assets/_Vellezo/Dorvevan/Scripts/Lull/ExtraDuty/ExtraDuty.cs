@@ -45,7 +45,7 @@ namespace Vellezo.Dorvevan.Lull.Misc
 
         public void Perform(IPlayer player, IPostActivityProcessor postActivityProcessor)
         {
-            if (!rankRestriction.IsSatisfied(player.Rank.CurrentRank))
+            if (rankRestriction != null && !rankRestriction.IsSatisfied(player.Rank.CurrentRank))
             {
                 outputProducer.ProduceUnfitRankOutput();
                 return;
