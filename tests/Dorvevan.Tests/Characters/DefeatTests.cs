@@ -83,6 +83,8 @@ namespace Dorvevan.Tests.Characters
             var awarded = concession.PickArmilla(player.Rank.CurrentRank, gold);
             new DecorationAssigner(new SimilAlertDecorationFeedback(display)).AssignDecoration(player, awarded, 2, "decoration.intro", () => goneOn = true);
             Assert.Same(corona, concession.PickArmilla(0, corona));
+            Assert.Same(gold, Asset<ArmillaConcession>("GoldOnly").Set("armillae", new[] { Armilla(gold, RankRequirementType.AtLeast, 2) })
+                .PickArmilla(player.Rank.CurrentRank, gold));
 
             Assert.Same(silver, awarded);
             var row = Assert.Single(player.DecorationsCase.RetrieveOrderedDecorations());

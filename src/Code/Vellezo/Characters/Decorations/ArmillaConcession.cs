@@ -29,7 +29,7 @@ namespace Vellezo.Dorvevan.Characters.Decorations
                 .OrderByDescending(a => a.ArmillaType.Value)
                 .FirstOrDefault();
 
-            return armilla.ArmillaType;
+            return armilla != null ? armilla.ArmillaType : maxDecoration;
         }
 
         private void OnValidate()
