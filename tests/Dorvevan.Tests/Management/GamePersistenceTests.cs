@@ -110,6 +110,27 @@ namespace Dorvevan.Tests.Management
         }
 
         [Fact]
+        public void ADecorationThatTheDatabaseNoLongerHoldsIsLeftOutOfTheLoadedGame()
+        {
+            var player = Player(60);
+            var (persistence, flagger) = MakeGamePersistence(player, FileSerializer());
+            SceneChangeTests.LoadAndWait("Lull", flagger);
+            var torques = Items.Asset<Decoration>("torques").Set("decorationId", "torques").Set("value", 20);
+            persistence.InitDecorationsDatabase(new DecorationDatabase(new List<Decoration> { torques }));
+            player.DecorationsCase.AddDecoration(Items.Asset<Decoration>("phalerae").Set("decorationId", "phalerae").Set("value", 30), 1);
+            player.DecorationsCase.AddDecoration(torques, 2);
+            persistence.Save();
+
+            persistence.Load();
+            Frames.Step();
+            Stage.StepUntil(() => !flagger.IsInputDisabled);
+
+            var row = Assert.Single(player.DecorationsCase.RetrieveDecorations());
+            Assert.Same(torques, row.Decoration);
+            Assert.Equal(2, row.Quantity);
+        }
+
+        [Fact]
         public void TheTurnsOfTheOngoingLullAreSavedAndLoadedBackIntoTheLullScene()
         {
             var player = Player(100);

@@ -21,6 +21,10 @@ namespace Vellezo.Dorvevan.Characters.Decorations.Persistence
             foreach (var savedDecoration in savedDecorations.Decorations)
             {
                 var decoration = decorationsDb.GetDecoration(savedDecoration.DecorationId);
+                if (decoration == null)
+                {
+                    continue;
+                }
                 this.decorationsCase.AddDecoration(decoration, savedDecoration.Quantity);
             }
         }
