@@ -34,7 +34,7 @@ namespace Vellezo.Dorvevan.Combat.AI
         public float GetWeight(float stance)
         {
             var diff = 1f - stance;
-            return Mathf.Pow(diff * 100f, 3) / Mathf.Pow(weightOneStance * 100f, 3);
+            return Mathf.Pow(diff * 100f, 3) / Mathf.Pow((1f - weightOneStance) * 100f, 3);
         }
 
         void OnValidate()
