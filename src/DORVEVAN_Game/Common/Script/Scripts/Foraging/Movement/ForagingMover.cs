@@ -135,7 +135,7 @@ namespace Vellezo.Dorvevan.Foraging.Movement
 
             while (sqrRemainingDistance > float.Epsilon)
             {
-                Vector3 newPosition = Vector3.MoveTowards(rb2D.position, end, inverseMoveTime * Time.deltaTime);
+                Vector3 newPosition = Vector3.MoveTowards(transform.position, end, inverseMoveTime * Time.deltaTime);
                 transform.position = newPosition;
                 sqrRemainingDistance = (transform.position - end).sqrMagnitude;
 
