@@ -170,6 +170,7 @@ namespace Vellezo.Dorvevan.Foraging
             {
                 if (fullSuppliesReached && tile.Opportunity.SkipOnFullSupplies)
                 {
+                    tileInfo.HideOpportunityButton();
                     return;
                 }
 
