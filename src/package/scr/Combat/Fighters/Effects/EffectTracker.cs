@@ -88,6 +88,7 @@ namespace Vellezo.Dorvevan.Combat.Fighters.Effects
 
             side = null;
             inventory = null;
+            lastFatigueLevel = 0;
             statSet = null;
             activeEffects.Clear();
             tracking = false;
