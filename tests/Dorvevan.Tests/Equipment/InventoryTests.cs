@@ -20,6 +20,7 @@ namespace Dorvevan.Tests.Equipment
             Assert.True(inventory.WearArmor(mail));
             Assert.True(inventory.WearArmor(helmet));
             Assert.True(inventory.WearArmor(plates));
+            Assert.True(inventory.WearArmor(plates));
 
             Assert.Same(plates, inventory.Armor.WornItem);
             Assert.Same(helmet, inventory.Helmet.WornItem);

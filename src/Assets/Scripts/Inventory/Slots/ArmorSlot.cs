@@ -40,6 +40,11 @@ namespace Vellezo.Dorvevan.Inventory.Slots
                 return false;
             }
 
+            if (armor == WornItem)
+            {
+                return true;
+            }
+
             Clear();
             this.WornItem = armor;
             return true;
