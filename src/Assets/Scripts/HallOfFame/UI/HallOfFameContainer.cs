@@ -75,7 +75,10 @@ namespace Vellezo.Dorvevan.HallOfFame.UI
             foreach (string id in allDecorationsIds)
             {
                 Characters.Decorations.Decoration decoration = gamePersistence.GetDecoration(id);
-                detailedDecorations.Add(id, decoration);
+                if (decoration != null)
+                {
+                    detailedDecorations.Add(id, decoration);
+                }
             }
 
             DecorationsDictionary decorationsData = new DecorationsDictionary(detailedDecorations);
