@@ -45,11 +45,11 @@ namespace Vellezo.Dorvevan.Characters.Training
 
             IExerciseImprover trainingImprover = new SkillExerciseImprover(charSkills, (skills) => skills.ShortSword++);
 
-            IImprovementMessageMaker trainingMessages = new SkillImprovementMessageMaker(this.trainingMessages.IncreaseMessage, m => m.ComposeMessageShortSword);
+            IImprovementMessageMaker messageMaker = new SkillImprovementMessageMaker(this.trainingMessages.IncreaseMessage, m => m.ComposeMessageShortSword);
 
             IExerciseFailureRecorder failureRecorder = new ExerciseFailureRecorder(player.ActivityTracker, Characters.Trackers.ActivityType.MeleeTraining);
 
-            trainingHandler = new SingleExerciseHandler(trainingExecutor, trainingImprover, trainingMessages, this.feedbackMaker, failureRecorder);
+            trainingHandler = new SingleExerciseHandler(trainingExecutor, trainingImprover, messageMaker, this.feedbackMaker, failureRecorder);
         }
 
         private void OnValidate()

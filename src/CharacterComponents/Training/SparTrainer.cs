@@ -91,9 +91,9 @@ namespace Vellezo.Dorvevan.Characters.Training
 
             IExerciseImprover trainingImprover = new SkillExerciseImprover(playerSkills, skills => skills.ShortSword++);
 
-            IImprovementMessageMaker trainingMessages = new SkillImprovementMessageMaker(this.trainingMessages.IncreaseMessage, m => m.ComposeMessageShortSword);
+            IImprovementMessageMaker messageMaker = new SkillImprovementMessageMaker(this.trainingMessages.IncreaseMessage, m => m.ComposeMessageShortSword);
 
-            return new PotentialBenefit(trainingExecutor, trainingImprover, trainingMessages);
+            return new PotentialBenefit(trainingExecutor, trainingImprover, messageMaker);
         }
 
         private PotentialBenefit MakeShieldBenefit(ISkillSet playerSkills, PlayerEnhancement playerEnhancement)
@@ -103,9 +103,9 @@ namespace Vellezo.Dorvevan.Characters.Training
 
             IExerciseImprover trainingImprover = new SkillExerciseImprover(playerSkills, skills => skills.Shield++);
 
-            IImprovementMessageMaker trainingMessages = new SkillImprovementMessageMaker(this.trainingMessages.IncreaseMessage, m => m.ComposeMessageShield);
+            IImprovementMessageMaker messageMaker = new SkillImprovementMessageMaker(this.trainingMessages.IncreaseMessage, m => m.ComposeMessageShield);
 
-            return new PotentialBenefit(trainingExecutor, trainingImprover, trainingMessages);
+            return new PotentialBenefit(trainingExecutor, trainingImprover, messageMaker);
         }
 
         private void OnValidate()

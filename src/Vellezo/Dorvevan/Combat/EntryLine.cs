@@ -34,9 +34,9 @@ namespace Vellezo.Dorvevan.Combat
             enemyReplacementsWaiting.Enqueue(newEnemy);
         }
 
-        public void AddReplacementAlly(ICharacter newEnemy)
+        public void AddReplacementAlly(ICharacter newAlly)
         {
-            allyReplacementsWaiting.Enqueue(newEnemy);
+            allyReplacementsWaiting.Enqueue(newAlly);
         }
 
         public Queue<ICharacter> LetInReplacements()

@@ -97,9 +97,9 @@ namespace Vellezo.Dorvevan.Combat.Actions.Specific
 
 		private IActionOutcome UtterMissOutcome(ICharacter attacker, IMessageWrapper openingMsgWrapper, int fatigueCost)
 		{
-			ICharacter check = helper.CheckDefenderApproach(attacker);
-			ThrowFailedData throwFailedData = new ThrowFailedData(attacker, defender, check,
-				check != null, helper.GetThrowerStanceLoss(), fatigueCost);
+			ICharacter approacher = helper.CheckDefenderApproach(attacker);
+			ThrowFailedData throwFailedData = new ThrowFailedData(attacker, defender, approacher,
+				approacher != null, helper.GetThrowerStanceLoss(), fatigueCost);
 
 			ThrowFailedMessageWrapper outcomeMsgWrapper =
 				new ThrowFailedMessageWrapper(messageContainer.Failure, messageContainer.FailApproach, throwFailedData);

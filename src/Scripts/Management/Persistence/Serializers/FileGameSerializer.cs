@@ -43,8 +43,8 @@ namespace Vellezo.Dorvevan.Management.Persistence.Serializers
         {
             CreateSaveStructureIfNotExists();
 
-            var reader = new SavedGameSerializer(fileWriterFactory.MakeLowLevesSerializer());
-            reader.Write(SaveGameFullPath, gameData);
+            var writer = new SavedGameSerializer(fileWriterFactory.MakeLowLevesSerializer());
+            writer.Write(SaveGameFullPath, gameData);
         }
 
         public override void Erase()

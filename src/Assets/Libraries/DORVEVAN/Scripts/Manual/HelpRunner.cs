@@ -35,11 +35,11 @@ namespace Vellezo.Dorvevan.Manual
             foreach (ICollection<string> messageLoc in messageLocKeys)
             {
                 // Combine all messages extracted from localization keys into a single text
-                StringBuilder strReader = new StringBuilder();
+                StringBuilder combinedText = new StringBuilder();
                 foreach (string messageLocKey in messageLoc)
-                    strReader.AppendLine(translator.LocalizeKey(messageLocKey));
+                    combinedText.AppendLine(translator.LocalizeKey(messageLocKey));
 
-                localizedMessages.Add(strReader.ToString());
+                localizedMessages.Add(combinedText.ToString());
             }
 
             // Run texts

@@ -8,9 +8,9 @@ namespace Vellezo.Dorvevan.Lull.Shop.UI
     {
 		[SerializeField] private Common.UI.RightClickButton rightClickButton;
 
-        public void RegisterRightClick(IItemWrapper item, IItemRowRightClickHandler rowSelectionHandler)
+        public void RegisterRightClick(IItemWrapper item, IItemRowRightClickHandler rightClickHandler)
         {
-            rowSelectionHandler.RegisterRightClick(item, rightClickButton);
+            rightClickHandler.RegisterRightClick(item, rightClickButton);
         }
     }
 }

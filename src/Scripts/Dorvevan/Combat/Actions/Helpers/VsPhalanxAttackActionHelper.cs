@@ -68,9 +68,9 @@ namespace Vellezo.Dorvevan.Combat.Actions.Helpers
 
             IWeapon attackerWeapon = attacker.Inventory.Weapon.HeldWeapon;
             float reachCoefficient = ReachPenaltyCoefficient(attackerWeapon.Reach, defender.Inventory.Weapon.HeldWeapon.Reach, defender.Fighter.IsUnderEnclosedExemptPenalty);
-            float defenceFactor = EnclosedPenaltyCoefficient(attacker.Fighter, attackerWeapon);
+            float enclosedPenalty = EnclosedPenaltyCoefficient(attacker.Fighter, attackerWeapon);
 
-            float attackerFactor = reachCoefficient * defenceFactor * attackFactor.GetFactor(attacker, mainSettings) * attacker.Inventory.Weapon.HeldWeapon.Handiness;
+            float attackerFactor = reachCoefficient * enclosedPenalty * attackFactor.GetFactor(attacker, mainSettings) * attacker.Inventory.Weapon.HeldWeapon.Handiness;
 
             float score1 = scoreCalculator.CalculateAttackScore(attackBase, attacker.Stats, attackerFactor);
             float score2 = scoreCalculator.CalculateDefenseScore(defenseBase, defender.Stats, DefenderCoefficient(defender));

@@ -82,8 +82,8 @@ namespace Vellezo.Dorvevan.Characters.UI.Enhancement
         {
             // Wrap my selected armor
             var myArmor = containedArmor.ArmorSpecificData.MakeArmor();
-            IItemDetailsWriter mySwordDetails = new ArmorDetailsWriter(myArmor, detailsLabelSet);
-            IItemWrapper myArmorWrapper = new ArmorWrapper(myArmor, mySwordDetails);
+            IItemDetailsWriter myArmorDetails = new ArmorDetailsWriter(myArmor, detailsLabelSet);
+            IItemWrapper myArmorWrapper = new ArmorWrapper(myArmor, myArmorDetails);
 
             // Wrap the currently selected armor
             var weakerArmor = enhancement.ArmorSelected.MakeArmor();

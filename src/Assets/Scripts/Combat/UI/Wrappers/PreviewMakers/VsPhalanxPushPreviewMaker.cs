@@ -15,7 +15,7 @@ namespace Vellezo.Dorvevan.Combat.UI.Wrappers.PreviewMakers
     {
         private readonly VsPhalanxPushActionType actionType;
         private readonly VsPhalanxPushActionHelper helper;
-        private readonly ActionButton decoyActionButton;
+        private readonly ActionButton pushActionButton;
         private readonly ActionEstimate hitProbEstimate;
         private readonly ActionEstimate checkProbEstimate;
 
@@ -24,16 +24,16 @@ namespace Vellezo.Dorvevan.Combat.UI.Wrappers.PreviewMakers
             ActionEstimate estimatePrefab)
         {
             this.actionType = actionType;
-            decoyActionButton = concreteActionButton;
-            hitProbEstimate = decoyActionButton.AddTextEstimate(estimatePrefab, actionType.GetLocalizedHitEstimateTitle(TranslationLocator.Translator));
-            checkProbEstimate = decoyActionButton.AddTextEstimate(estimatePrefab, actionType.GetLocalizedCheckEstimateTitle(TranslationLocator.Translator));
+            pushActionButton = concreteActionButton;
+            hitProbEstimate = pushActionButton.AddTextEstimate(estimatePrefab, actionType.GetLocalizedHitEstimateTitle(TranslationLocator.Translator));
+            checkProbEstimate = pushActionButton.AddTextEstimate(estimatePrefab, actionType.GetLocalizedCheckEstimateTitle(TranslationLocator.Translator));
             helper = actionType.Helper;
         }
 
         public void MakePreview(ActionAim aim, Func<IActionCommand, UnityAction> ActionMakerFunc, ILocalizer translator)
         {
             // Set action for action button (input event handler)
-            decoyActionButton.SetAction(ActionMakerFunc(actionType.MakeCommand(aim)));
+            pushActionButton.SetAction(ActionMakerFunc(actionType.MakeCommand(aim)));
 
             // Set hit estimate
             HitRoller hitRoller = helper.MakeHitRoller(aim.Performer, aim.Target);

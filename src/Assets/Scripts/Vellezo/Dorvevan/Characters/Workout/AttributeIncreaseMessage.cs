@@ -76,13 +76,13 @@ namespace Vellezo.Dorvevan.Characters.Workout
         private string ComposeMessage(string attributeKey, ILocalizer translator)
         {
             //Compose message
-            string attributeType = translator.SetParam(
+            string message = translator.SetParam(
                 translator.LocalizeKey(AttributeIncreasedTemplate), 
                 AttributeNamePlaceHolder, 
                 translator.LocalizeKey(attributeKey)
             );
 
-            return noticeEmbellisher.DecorateText(attributeType);
+            return noticeEmbellisher.DecorateText(message);
         }
 
         private void OnValidate()

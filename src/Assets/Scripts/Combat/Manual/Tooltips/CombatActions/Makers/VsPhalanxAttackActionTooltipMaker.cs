@@ -53,9 +53,9 @@ namespace Vellezo.Dorvevan.Manual.Tooltips.CombatActions.Makers
             string damageProtection = helper.DamageProtection.ToString();
             damageProtection = tooltipTemplate.HighlightText(damageProtection);
             notes = translator.SetParam(notes, "VALUE", damageProtection);
-            string parryChaosCounter = helper.AntiArmorResistance.ToString();
-            parryChaosCounter = tooltipTemplate.HighlightText(parryChaosCounter);
-            notes = translator.SetParam(notes, "AAR", parryChaosCounter);
+            string antiArmorResistance = helper.AntiArmorResistance.ToString();
+            antiArmorResistance = tooltipTemplate.HighlightText(antiArmorResistance);
+            notes = translator.SetParam(notes, "AAR", antiArmorResistance);
 
             return tooltipTemplate.ProduceTooltipText(successLine, failureLine, fatigueValue, primaryLine, notes);
         }
