@@ -19,8 +19,7 @@ namespace Vellezo.Dorvevan.Foraging.Ambushes
                 return false;
             }
 
-            IRandom randomGenerator = RandomLocator.RandomGenerator;
-            return randomGenerator.Roll(risk);
+            return RandomLocator.RandomGenerator.Roll(risk);
         }
 
         public void PlayAmbush()

@@ -107,9 +107,7 @@ namespace Vellezo.Dorvevan.Foraging.View
         {
             float valueInPixels = Screen.height / (viewingCamera.orthographicSize * 2) * unityUnits;
             valueInPixels = Mathf.Round(valueInPixels);
-            float finalvalue = valueInPixels / (Screen.height / (viewingCamera.orthographicSize * 2));
-
-            return finalvalue;
+            return valueInPixels / (Screen.height / (viewingCamera.orthographicSize * 2));
         }
 
         private void OnValidate()

@@ -173,8 +173,7 @@ namespace Vellezo.Dorvevan.Combat
 
         private void Enemy_Defeated(object sender, DefeatEventArgs e)
         {
-            ICharacter fromEvent = e.Defeated;
-            fromEvent.Defeated -= Enemy_Defeated;
+            e.Defeated.Defeated -= Enemy_Defeated;
             ProcessPlayerKill(e.Perpetrator, e.Defeated, new NullDefeatedByPlayerFeedback());
         }
 
@@ -430,9 +429,7 @@ namespace Vellezo.Dorvevan.Combat
 
         private ICollection<ICharacter> SpawnFighter(Spawner spawner)
         {
-            ICollection<ICharacter> newFighters = spawner.Spawn();
-
-            return newFighters;
+            return spawner.Spawn();
         }
 
         private void ClearEnemyDefeatedListener()

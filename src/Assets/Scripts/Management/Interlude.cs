@@ -32,7 +32,7 @@ namespace Vellezo.Dorvevan.Management
 
         private void DialogueManagerConversationListener_ConversationFinished(object sender, EventArgs e)
         {
-            interludeEndProcessor.Process(new UnityEngine.Events.UnityAction(LoadNextScene));
+            interludeEndProcessor.Process(LoadNextScene);
         }
 
         private void LoadNextScene()

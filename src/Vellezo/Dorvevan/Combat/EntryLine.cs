@@ -82,8 +82,7 @@ namespace Vellezo.Dorvevan.Combat
         {
             while (originQueue.Count > 0)
             {
-                ICharacter character = originQueue.Dequeue();
-                destinationQueue.Enqueue(character);
+                destinationQueue.Enqueue(originQueue.Dequeue());
             }
         }
 

@@ -98,8 +98,7 @@ namespace Vellezo.Dorvevan.Battle.Score
 
         public SavedScoreMeter GetSaveData()
         {
-            SavedScoreMeter savedScoreMeter = new SavedScoreMeter(currentScore, credits);
-            return savedScoreMeter;
+            return new SavedScoreMeter(currentScore, credits);
         }
 
         public void LoadData(SavedScoreMeter savedScoreMeter)

@@ -15,8 +15,7 @@ namespace Vellezo.Dorvevan.Characters.Enhancement
         public AttributeEnhancementContainer MakeAttributeEnhancementContainer(IEnhancementPointsTracker pointsTracker)
         {
             IAttributeEnhancementHelper helper = new AttributeEnhancementHelper(pointsTracker, characterLimits, costCalculator);
-            AttributeEnhancementContainer attributeEnhancement = new AttributeEnhancementContainer(PlayerLocator.GetPlayer(), helper);
-            return attributeEnhancement;
+            return new AttributeEnhancementContainer(PlayerLocator.GetPlayer(), helper);
         }
         private void OnValidate()
         {

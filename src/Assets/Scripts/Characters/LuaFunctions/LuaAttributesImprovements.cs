@@ -43,8 +43,7 @@ namespace Vellezo.Dorvevan.Characters.LuaFunctions
         m => m.ComposeMessageIntellect));
       IExerciseHandler handler = new MultiExerciseHandler(benefits, new NullExerciseFeedbackMaker(), new NullExerciseFailureRecorder());
 
-      IEnumerable<string> enumerable = handler.RunExercise(learningMessages);
-      foreach (string outcomePart in enumerable)
+      foreach (string outcomePart in handler.RunExercise(learningMessages))
       {
         if (string.IsNullOrEmpty(outcomePart)) continue;
         player.NarrationNoticeWriter.AddNoticeProducer(() => outcomePart);

@@ -513,7 +513,7 @@ namespace Vellezo.Dorvevan.Combat.UI
 
         private IEnumerator HandleCombatFinish(Action onFinishCallback)
         {
-            yield return new WaitForSeconds((float)waitForSecondsOnFinish);
+            yield return new WaitForSeconds(waitForSecondsOnFinish);
             // Fade
             yield return StartCoroutine(fader.Fade(0f));
             // Finish subscribers
@@ -533,7 +533,7 @@ namespace Vellezo.Dorvevan.Combat.UI
 
         private IEnumerator PerformRotation()
         {
-            yield return new WaitForSeconds((float)waitForSecondsBeforeRotation);
+            yield return new WaitForSeconds(waitForSecondsBeforeRotation);
             RotationReady?.Invoke(this, null);
         }
 
@@ -542,7 +542,7 @@ namespace Vellezo.Dorvevan.Combat.UI
             enemyUI.HighlightIfWounded();
             leftEnemyUI.HighlightIfWounded();
             rightEnemyUI.HighlightIfWounded();
-            yield return new WaitForSeconds((float)waitForSecondsOnHighlightWounded);
+            yield return new WaitForSeconds(waitForSecondsOnHighlightWounded);
             callback.Invoke();
         }
         

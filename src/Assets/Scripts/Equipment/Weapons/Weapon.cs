@@ -71,8 +71,7 @@ namespace Vellezo.Dorvevan.Equipment.Weapons
             }
 
             float craftingQualityMultCraft = typeData.CraftingQualityPriceMult.CalculateMultiplier(typeData.Quality.CraftingQuality, modQuality.CraftingQuality);
-            float priceMultiplier = ItemUtils.CombinePriceMultiplier(craftingQualityMultCraft, typeData.MaterialQualityPriceMult.CalculateMultiplier(typeData.Quality.MaterialQuality, modQuality.MaterialQuality));
-            return priceMultiplier;
+            return ItemUtils.CombinePriceMultiplier(craftingQualityMultCraft, typeData.MaterialQualityPriceMult.CalculateMultiplier(typeData.Quality.MaterialQuality, modQuality.MaterialQuality));
         }
 
         public Weapon(WeaponTypeData typeData, IWeaponQuality modQuality)

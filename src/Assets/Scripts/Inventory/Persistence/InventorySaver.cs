@@ -19,7 +19,7 @@ namespace Vellezo.Dorvevan.Inventory.Persistence
 
         public SavedInventory SaveInventory()
         {
-            SavedInventory saved = new SavedInventory()
+            return new SavedInventory()
             {
                 Helmet = MakeSavedArmor(inventory.Helmet.WornItem),
                 Armor = MakeSavedArmor(inventory.Armor.WornItem),
@@ -36,7 +36,6 @@ namespace Vellezo.Dorvevan.Inventory.Persistence
                 JavelinType = MakeSavedWeapon(inventory.Javelin.CarriedJavelin),
                 JavelinQty = inventory.Javelin.Javelins
             };
-            return saved;
         }
 
         private SavedArmor MakeSavedArmor(Armor armor)

@@ -20,8 +20,7 @@ namespace Vellezo.Dorvevan.Management.Persistence
 
         public SavedBattleData GetSaveData()
         {
-            var battleData = new SavedBattleData(scoreMeter.GetSaveData(), boardChoice.GetSaveData());
-            return battleData;
+            return new SavedBattleData(scoreMeter.GetSaveData(), boardChoice.GetSaveData());
         }
 
         void Awake()

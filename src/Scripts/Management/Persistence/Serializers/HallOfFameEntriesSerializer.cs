@@ -13,8 +13,7 @@ namespace Vellezo.Dorvevan.Management.Persistence.Serializers
 
         public HallOfFameList Read(string gameFullPath)
         {
-            var result = serializer.Read(gameFullPath);
-            return result.DataConverter.ConvertData<HallOfFameList>();
+            return serializer.Read(gameFullPath).DataConverter.ConvertData<HallOfFameList>();
         }
 
         public void Write(string gameFullPath, HallOfFameList saveData)

@@ -13,8 +13,7 @@ namespace Vellezo.Dorvevan.Management.Persistence.Serializers
 
         public SavedGame Read(string gameFullPath)
         {
-            var result = serializer.Read(gameFullPath);
-            return result.DataConverter.ConvertData<SavedGame>();
+            return serializer.Read(gameFullPath).DataConverter.ConvertData<SavedGame>();
         }
 
         public void Write(string gameFullPath, SavedGame saveData)

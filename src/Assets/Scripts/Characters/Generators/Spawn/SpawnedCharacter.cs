@@ -13,8 +13,7 @@ namespace Vellezo.Dorvevan.Characters.Generators.Spawn
 		
 		public override ICharacter Spawn()
 		{
-			var spawner = MakeCharacterSpawner();
-			return spawner.Spawn();
+			return MakeCharacterSpawner().Spawn();
 		}
 
 		public CharacterSpawner MakeCharacterSpawner()

@@ -17,10 +17,8 @@ namespace Vellezo.Dorvevan.Characters.Decorations.Database
         {
             get
             {
-                var assetPath = Path.Combine(assetBundleFolder,
+                return Path.Combine(assetBundleFolder,
                     assetBundleName);
-
-                return assetPath;
             }
         }
     }

@@ -18,9 +18,7 @@ namespace Vellezo.Dorvevan.Characters.Decorations.Database
         public DecorationDatabase MakeDatabase()
         {
             var allDecorations = decorations.LoadAllAssets<Decoration>();
-            var database = new DecorationDatabase(allDecorations);
-
-            return database;
+            return new DecorationDatabase(allDecorations);
         }
     }
 }

@@ -31,8 +31,7 @@ namespace Vellezo.Dorvevan.Manual.Tooltips.CombatActions.Makers
 
 			var failureText = translator.LocalizeKey(tooltipData.FailureText);
 
-			string zero = ReadableValue.ReadableGenericValInteger(0f);
-			var fatigueText = zero;
+			var fatigueText = ReadableValue.ReadableGenericValInteger(0f);
 
 			string indicatorText = template.ComposeIndicatorLine(tooltipData.PrimaryIndicatorTitle, tooltipData.PrimaryIndicatorDescr, translator);
 			string notesContentText = template.ComposeNotes(tooltipData.Notes, translator);

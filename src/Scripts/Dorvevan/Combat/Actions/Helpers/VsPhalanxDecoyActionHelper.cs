@@ -74,8 +74,7 @@ namespace Vellezo.Dorvevan.Combat.Actions.Helpers
 
         public float GetResistedStanceLoss()
         {
-            float defenderLoss = GetDefenderStanceLoss();
-            return defenderLoss * mainSettings.StanceLossSettings.FeintResistedCoeff;
+            return GetDefenderStanceLoss() * mainSettings.StanceLossSettings.FeintResistedCoeff;
         }
 
         public bool IsActionAvailableByEq(CharInventory inventory)

@@ -19,7 +19,7 @@ namespace Vellezo.Dorvevan.Combat.Actions.Helpers
 		public bool RollRespite(ICharacter performer)
 		{
 			return inCombatChecker.Check(
-				(float)performer.Attributes.Endurance, 
+				performer.Attributes.Endurance, 
 				respiteDifficulty, 
 				performer.Stats,
 				GetRandomGenerator());

@@ -82,9 +82,8 @@ namespace Vellezo.Dorvevan.Characters.Trackers {
         /// </summary>
         /// <param name="exerciseType">Exercise type: javelin, melee, workout</param>
         public void MoreExercise(ActivityType exerciseType) {
-            IStressRiskCalculator calculator = stressCalculator;
             int exerciseRepetition = ++exercisesDone[exerciseType];
-            if (!calculator.IsExerciseRepetitionTolerated(exerciseRepetition)) {
+            if (!stressCalculator.IsExerciseRepetitionTolerated(exerciseRepetition)) {
                 if (stressCalculator.RiskStress(CurrentStress)) {
                     ApplyStress();
                 }
@@ -109,9 +108,8 @@ namespace Vellezo.Dorvevan.Characters.Trackers {
         /// </summary>
         /// <param name="exerciseType">Exercise type: javelin, melee, workout</param>
         public void FailedExercise(ActivityType exerciseType) {
-            IStressRiskCalculator calculator = stressCalculator;
             int failures = ++exercisesFailed[exerciseType];
-            if (calculator.IsTooManyFailures(failures)) {
+            if (stressCalculator.IsTooManyFailures(failures)) {
                 failedCurrentExercise = true;
             }
         }
