@@ -32,19 +32,19 @@ namespace Vellezo.Dorvevan.Characters.Training.UI
         private void SnapSlider(float newValue)
         {
             if (newValue < 0.33f)
-                this.sldFocus.normalizedValue = 0f;
+                this.sldFocus.normalizedValue = SHIELD_FOCUS;
             else if (newValue >= 0.33f && newValue < 0.66f)
                 this.sldFocus.normalizedValue = 0.5f;
             else
-                this.sldFocus.normalizedValue = 1f;
+                this.sldFocus.normalizedValue = SWORD_FOCUS;
         }
 
         private float GetMultiplier(bool isSword)
         {
-            if (Mathf.Approximately(this.sldFocus.normalizedValue, 0f))
+            if (Mathf.Approximately(this.sldFocus.normalizedValue, SHIELD_FOCUS))
                 return isSword ? this.unfocusedMultiplier : this.focusedMultiplier;
             
-            if (Mathf.Approximately(this.sldFocus.normalizedValue, 1f))
+            if (Mathf.Approximately(this.sldFocus.normalizedValue, SWORD_FOCUS))
                 return isSword ? this.focusedMultiplier : this.unfocusedMultiplier;
             
             return 1f;

@@ -50,7 +50,7 @@ namespace Vellezo.Dorvevan.Characters.Attributes
             float chance = this.baseChance + (attrValue / this.chanceDivisor);
             chance *= this.fatigueController.GetFatigueCoefficient(fatigueLevel) * this.moodController.GetMoodCoefficient(mood);
 
-            if ((consecutiveFailures > this.minFailures) && (fatigueLevel < 3))
+            if ((consecutiveFailures > this.minFailures) && (fatigueLevel < StatSet.MaxFatigueLevel))
             {
                 int fatigueTempering = (fatigueLevel > 0)? fatigueLevel * 2 : 1;
                 chance += ((this.baseChanceIncrease / fatigueTempering) * (consecutiveFailures - this.minFailures));

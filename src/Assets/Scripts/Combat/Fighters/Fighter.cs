@@ -1,5 +1,6 @@
 using System;
 using Vellezo.Dorvevan.Characters;
+using Vellezo.Dorvevan.Characters.Stats;
 using Vellezo.Dorvevan.Combat.Actions.Outcome;
 using Vellezo.Dorvevan.Combat.Actions.Specific;
 using Vellezo.Dorvevan.Combat.CustomEvents;
@@ -99,7 +100,7 @@ namespace Vellezo.Dorvevan.Combat.Fighters
             side = sideToAssign;
             if (sideToAssign.SlopeCoefficient < 1)
             {
-                float cap = 1f * Side.SlopeCoefficient;
+                float cap = StatSet.MaxStance * Side.SlopeCoefficient;
                 character.Stats.ChangeStanceCap(cap);
                 character.Stats.Stance = cap;
             }
@@ -233,7 +234,7 @@ namespace Vellezo.Dorvevan.Combat.Fighters
             WasAttackedSinceLastAction = false;
             WasHitSinceLastAction = false;
             character.Stats.ResetStanceCap();
-            character.Stats.Stance = 1f;
+            character.Stats.Stance = StatSet.MaxStance;
             character.Stats.ResetAttitude();
             cooldownRegulator.ResetCooldown();
             recoverCounter.ResetCounter();

@@ -140,9 +140,9 @@ namespace Vellezo.Dorvevan.Characters.Stats {
 
             MaxHealth = attributes.Constitution;
             Health = MaxHealth;
-            Fatigue = 0;
+            Fatigue = MinFatigue;
             ResetStanceCap();
-            Stance = 1;
+            Stance = MaxStance;
             ResetAttitude();
         }
 

@@ -9,7 +9,7 @@ namespace Vellezo.Dorvevan.Combat.UI.Stats.Gauges
         private StatSet currentFighterStats;
 
         public float CurrentStatValue => currentFighterStats?.Stance ?? 0;
-        public float StatMax => 1;
+        public float StatMax => StatSet.MaxStance;
 
         public event EventHandler<float> StatChanged;
 

@@ -1,4 +1,5 @@
 using Vellezo.Dorvevan.Characters;
+using Vellezo.Dorvevan.Characters.Stats;
 using Vellezo.Dorvevan.Rng;
 using UnityEngine;
 
@@ -72,11 +73,11 @@ namespace Vellezo.Dorvevan.Combat.Fighters.Wimpy
             {
                 return normalCoefficient;
             }
-            else if (Mathf.Approximately(currentAttitude, 0.5f))
+            else if (Mathf.Approximately(currentAttitude, StatSet.MaxAttitude))
             {
                 return veryAggressiveCoefficient;
             }
-            else if (Mathf.Approximately(currentAttitude, -0.5f))
+            else if (Mathf.Approximately(currentAttitude, StatSet.MinAttitude))
             {
                 return veryDefensiveCoefficient;
             }

@@ -24,7 +24,7 @@ namespace Vellezo.Dorvevan.Combat.UI.Stats.Gauges
             {
                 if (currentFighterStats != null)
                 {
-                    if (currentFighterStats.GetFatigueLevel() < 3)
+                    if (currentFighterStats.GetFatigueLevel() < StatSet.MaxFatigueLevel)
                         return currentFighterStats.GetFatigueLevelSize();
                     else
                         return currentFighterStats.GetFatigueLevelSize() + CurrentStatValue;

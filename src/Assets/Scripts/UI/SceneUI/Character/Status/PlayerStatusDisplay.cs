@@ -70,13 +70,13 @@ namespace Vellezo.Dorvevan.Characters.UI.Status
 
         private void InitVirtue()
         {
-            virtueStatus.InitBoundaries(-100, 100);
+            virtueStatus.InitBoundaries(StatSet.MinVirtue, StatSet.MaxVirtue);
             virtueStatus.SetName(virtueName);
         }
 
         private void InitMood()
         {
-            moodStatus.InitBoundaries(0, 100);
+            moodStatus.InitBoundaries(StatSet.MinMood, StatSet.MaxMood);
             moodStatus.SetName(moodName);
         }
 

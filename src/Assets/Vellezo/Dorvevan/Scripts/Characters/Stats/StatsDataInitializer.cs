@@ -6,8 +6,8 @@ namespace Vellezo.Dorvevan.Characters.Stats {
     /// </summary>
     [CreateAssetMenu(fileName = "CommonInitialStats", menuName = "Dorvevan/Character/InitialStats")]
     public class StatsDataInitializer : ScriptableObject, IStatsDataInitializer {
-        [Range(0, 100), SerializeField] private int mood;
-        [Range(-100, 100), SerializeField] private int virtue;
+        [Range(StatSet.MinMood, StatSet.MaxMood), SerializeField] private int mood;
+        [Range(StatSet.MinVirtue, StatSet.MaxVirtue), SerializeField] private int virtue;
 
         public int Mood {
             get {
