@@ -6,6 +6,7 @@ using Vellezo.Dorvevan.Characters.Skills;
 using Vellezo.Dorvevan.Combat.Looting;
 using Vellezo.Dorvevan.Combat.Looting.Display;
 using Vellezo.Dorvevan.Combat.Looting.Display.UI;
+using Vellezo.Dorvevan.Equipment;
 using Vellezo.Dorvevan.Equipment.Armors;
 using Vellezo.Dorvevan.Equipment.Weapons;
 using Vellezo.Dorvevan.Inventory.UI;
@@ -52,6 +53,37 @@ namespace Dorvevan.Tests.Combat
 
             ((Button)screen.Get("btnCloseLooting")).onClick.Invoke();
             Assert.True(closed);
+        }
+
+        [Fact]
+        public void AfterAnUndoTheWearButtonWearsTheShownItemAndNotTheOneShownBefore()
+        {
+            var player = World.Player(money: 100);
+            var maker = Asset<PredefinedLootMaker>(m => m
+                .Set("weapons", new List<WeaponSpecificData> { Asset<WeaponSpecificData>(w => w.Set("weaponTypeData", Sword("gladius", WeaponSkillType.ShortSword, 80))) })
+                .Set("armors", new List<ArmorSpecificData> { Asset<ArmorSpecificData>(a => a.Set("armorTypeData", ArmorType("lorica", EquipmentType.Armor, 1, 1))) })
+                .Set("money", 0));
+            ILootProcessor processor = Asset<LootProcessor>(p => p.Set("lootDisplayPrefab", FromFirstScene((root, prefabs) => Vellezo.Dorvevan.Host.FirstScene.LootDisplay(prefabs))));
+            ILoot loot = maker.MakeLoot();
+            processor.AcquireLoot(player, loot);
+            var display = processor.InstantiateLootDisplay();
+            display.DisplayCombatLoot(loot);
+            var screen = ((LootingDisplay)display).GetComponent<LootingScreenUI>();
+            var rows = ((RectTransform)screen.Get("lootItemsContainer")).GetComponentsInChildren<ItemRow>();
+            void Select(string name) => ((Button)rows.Single(r => ((Text)r.Get("txtName")).text == name).Get("btnSelect")).onClick.Invoke();
+            var wear = (Button)screen.Get("detailsView").Get("btnWear");
+
+            // the lorica is worn, the gladius looked at, then the lorica again, and the wearing undone
+            Select("lorica");
+            wear.onClick.Invoke();
+            Select("gladius");
+            Select("lorica");
+            ((Button)screen.Get("btnUndoEquip")).onClick.Invoke();
+            Assert.Null(player.Inventory.Armor.WornItem);
+            wear.onClick.Invoke();
+
+            Assert.Equal("lorica", player.Inventory.Armor.WornItem?.ItemId);
+            Assert.False(player.Inventory.Weapon.HeldWeapon.IsReal);
         }
 
         [Fact]

@@ -61,31 +61,25 @@ namespace Vellezo.Dorvevan.Combat.Looting.Display.UI
 
             this.detailsView.Display(currentItem.GetDetails());
 
-            if (!lootEqTracker.IsAlreadyInUse(currentItem))
+            // the buttons are bound even to an item in use, for an undo enables them again
+            this.EnableButtons(!lootEqTracker.IsAlreadyInUse(currentItem));
+
+            // compare onclick
+            this.btnCompare.onClick.RemoveAllListeners();
+            this.btnCompare.onClick.AddListener(() =>
             {
-                this.EnableButtons(true);
+                var comparison = Instantiate(this.comparisonPrefab, this.subWindowsParent);
+                comparison.LoadComparison(currentItem);
+            });
 
-                // compare onclick
-                this.btnCompare.onClick.RemoveAllListeners();
-                this.btnCompare.onClick.AddListener(() =>
-                {
-                    var comparison = Instantiate(this.comparisonPrefab, this.subWindowsParent);
-                    comparison.LoadComparison(currentItem);
-                });
-
-                // wear onclick
-                this.btnWear.onClick.RemoveAllListeners();
-                this.txtWear.text = currentItem.GetEquipVerb();
-                this.btnWear.onClick.AddListener(() =>
-                {
-                    this.EnableButtons(false);
-                    lootEqTracker.EquipLootItem(currentItem);
-                });
-            }
-            else
+            // wear onclick
+            this.btnWear.onClick.RemoveAllListeners();
+            this.txtWear.text = currentItem.GetEquipVerb();
+            this.btnWear.onClick.AddListener(() =>
             {
                 this.EnableButtons(false);
-            }
+                lootEqTracker.EquipLootItem(currentItem);
+            });
         }
 
         private void EnableButtons(bool enable)
