@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine: UnityEngine.Input and KeyCode (only what the game calls).
 // No device is read: nothing is pressed unless a test puts keys in Input.keysDown / keysUp (pressed or
-// released during the next frame: Frames.Step clears them at its end), sets Input.axes or Input.mousePosition.
+// released during the next frame: Frames.Step clears them at its end), sets Input.axes or Input.mousePosition,
+// or makes this a touch device with Input.touchSupported.
 using System.Collections.Generic;
 using System.Linq;
 
@@ -48,6 +49,6 @@ namespace UnityEngine
 
         public static Vector3 mousePosition { get; set; }
 
-        public static bool touchSupported => false;
+        public static bool touchSupported { get; set; }
     }
 }

@@ -1,9 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using PixelCrushers;
+using UnityEngine;
 using UnityEngine.UI;
 using Vellezo.Dorvevan.Combat.UI;
 using Vellezo.Dorvevan.Combat.UI.Tutorial;
+using Vellezo.Dorvevan.Interface.Localization;
 using Xunit;
 using static Dorvevan.Tests.Startup.StartTests;
 
@@ -49,6 +52,31 @@ namespace Dorvevan.Tests.Startup
             });
 
             Assert.Equal(new[] { "TUTORIAL_ACTIONS" }, pages);
+        }
+
+        [Fact]
+        public void OnATouchDeviceTheTutorialPageShowsItsTranslatedTouchText()
+        {
+            NewGame(StartGame());
+            var tutorial = TheCombatUI().GetComponentsInChildren<CombatTutorial>(true).Single();
+            var page = ((TutorialPage[])tutorial.Get("pagePrefabs"))[0];
+            page.Set("touchAlternatives", new List<TouchTextAlternative> { page.gameObject.AddComponent<TouchTextAlternative>()
+                .Set("txtWithAlternative", page.GetComponentsInChildren<Text>(true).Single()).Set("alternateTextLocKey", "TUTORIAL_ACTIONS_TOUCH") });
+            var texts = (List<TextTable.Field>)GameObject.Find("GameManagement").GetComponent<DsLocalizer>().Get("localizedText").Get("fields");
+            texts.Add(new TextTable.Field { fieldName = "TUTORIAL_ACTIONS_TOUCH", texts = { "Tap an action to take it" } });
+            string shown = null;
+
+            Input.touchSupported = true;
+            try
+            {
+                FightShippedBattle(() => shown != null, () => shown = tutorial.GetComponentInChildren<TutorialPage>()?.GetComponentInChildren<Text>().text);
+            }
+            finally
+            {
+                Input.touchSupported = false;
+            }
+
+            Assert.Equal("Tap an action to take it", shown);
         }
     }
 }

@@ -1,5 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
+using Vellezo.Dorvevan.Interface.Localization;
 
 namespace Vellezo.Dorvevan.Combat.UI.Tutorial
 {
@@ -12,7 +13,7 @@ namespace Vellezo.Dorvevan.Combat.UI.Tutorial
 
         public void SetAlternative()
         {
-            txtWithAlternative.text = alternateTextLocKey;
+            txtWithAlternative.text = TranslationLocator.Translator.LocalizeKey(alternateTextLocKey);
         }
     }
 }
