@@ -26,7 +26,7 @@ namespace Dorvevan.Tests.Lull
             go.SetActive(false);
             var attributeKeys = Asset<AttributeLocalizationKeys>().Set("strength", "STR").Set("endurance", "EDR").Set("constitution", "CON")
                 .Set("quickness", "QCK").Set("coordination", "CRD");
-            var messages = Asset<WourkoutTextFeedback>().Set("exerciseMessage", "You work out").Set("noImprovementMessage", "No progress")
+            var messages = Asset<WorkoutTextFeedback>().Set("exerciseMessage", "You work out").Set("noImprovementMessage", "No progress")
                 .Set("increaseMessage", Asset<AttributeIncreaseMessage>().Set("attributeLocalizationKeys", attributeKeys)
                     .Set("attributeIncreasedTemplate", "[ATTR] improved").Set("attributeNamePlaceHolder", "ATTR").Set("noticeEmbellisher", Embellisher()));
             go.AddComponent(type)

@@ -14,7 +14,7 @@ namespace Vellezo.Dorvevan.Characters.LuaFunctions
   {
 
     [SerializeField]
-    WourkoutTextFeedback learningMessages;
+    WorkoutTextFeedback learningMessages;
     [SerializeField, Header("Difficulty")]
     WorkoutDifficulty learnDifficulty;
 

@@ -22,7 +22,7 @@ namespace Vellezo.Dorvevan.Characters.Workout
         /// Output messages during workout execution
         /// </summary>
         [SerializeField]
-        private WourkoutTextFeedback trainingMessages;
+        private WorkoutTextFeedback trainingMessages;
 
         [SerializeField]
         private ExerciseFeedbackMaker feedbackMaker;

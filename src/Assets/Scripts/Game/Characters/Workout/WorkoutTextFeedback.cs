@@ -8,7 +8,7 @@ namespace Vellezo.Dorvevan.Characters.Workout
     /// Trainging message collection
     /// </summary>
     [CreateAssetMenu(fileName = "WorkoutMessages", menuName = "Dorvevan/Character/Workout/Messages")]
-    public class WourkoutTextFeedback : ExerciseTextFeedback
+    public class WorkoutTextFeedback : ExerciseTextFeedback
     {
         [SerializeField]
         private AttributeIncreaseMessage increaseMessage;
