@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
+using Vellezo.Dorvevan.Characters;
 using Vellezo.Dorvevan.Characters.Skills;
 using Vellezo.Dorvevan.Combat.Looting;
 using Vellezo.Dorvevan.Combat.Looting.Display;
@@ -27,22 +28,30 @@ namespace Dorvevan.Tests.Combat
             return type;
         }
 
-        [Fact]
-        public void CombatLootGoesToThePlayerAndItsScreenListsItUntilClosed()
+        // A gladius, the armour and the money, taken by the player and shown on the first scene's loot screen.
+        private static ILootingDisplay ShowLoot(PlayerCharacter player, List<ArmorSpecificData> armors, int money)
         {
-            var player = World.Player(money: 100);
             var maker = Asset<PredefinedLootMaker>(m => m
                 .Set("weapons", new List<WeaponSpecificData> { Asset<WeaponSpecificData>(w => w.Set("weaponTypeData", Sword("gladius", WeaponSkillType.ShortSword, 80))) })
-                .Set("armors", new List<ArmorSpecificData>())
-                .Set("money", 30));
+                .Set("armors", armors)
+                .Set("money", money));
             ILootProcessor processor = Asset<LootProcessor>(p => p.Set("lootDisplayPrefab", FromFirstScene((root, prefabs) => Vellezo.Dorvevan.Host.FirstScene.LootDisplay(prefabs))));
 
             ILoot loot = maker.MakeLoot();
             processor.AcquireLoot(player, loot);
             var display = processor.InstantiateLootDisplay();
+            display.DisplayCombatLoot(loot);
+            return display;
+        }
+
+        [Fact]
+        public void CombatLootGoesToThePlayerAndItsScreenListsItUntilClosed()
+        {
+            var player = World.Player(money: 100);
+
+            var display = ShowLoot(player, new List<ArmorSpecificData>(), 30);
             bool closed = false;
             display.Closed += (s, e) => closed = true;
-            display.DisplayCombatLoot(loot);
 
             Assert.Equal(130, player.Money.Wealth);
             Assert.Equal("gladius", player.Inventory.Weapon.Stash.GetItems().Single().ItemId);
@@ -59,15 +68,7 @@ namespace Dorvevan.Tests.Combat
         public void AfterAnUndoTheWearButtonWearsTheShownItemAndNotTheOneShownBefore()
         {
             var player = World.Player(money: 100);
-            var maker = Asset<PredefinedLootMaker>(m => m
-                .Set("weapons", new List<WeaponSpecificData> { Asset<WeaponSpecificData>(w => w.Set("weaponTypeData", Sword("gladius", WeaponSkillType.ShortSword, 80))) })
-                .Set("armors", new List<ArmorSpecificData> { Asset<ArmorSpecificData>(a => a.Set("armorTypeData", ArmorType("lorica", EquipmentType.Armor, 1, 1))) })
-                .Set("money", 0));
-            ILootProcessor processor = Asset<LootProcessor>(p => p.Set("lootDisplayPrefab", FromFirstScene((root, prefabs) => Vellezo.Dorvevan.Host.FirstScene.LootDisplay(prefabs))));
-            ILoot loot = maker.MakeLoot();
-            processor.AcquireLoot(player, loot);
-            var display = processor.InstantiateLootDisplay();
-            display.DisplayCombatLoot(loot);
+            var display = ShowLoot(player, new List<ArmorSpecificData> { Asset<ArmorSpecificData>(a => a.Set("armorTypeData", ArmorType("lorica", EquipmentType.Armor, 1, 1))) }, 0);
             var screen = ((LootingDisplay)display).GetComponent<LootingScreenUI>();
             var rows = ((RectTransform)screen.Get("lootItemsContainer")).GetComponentsInChildren<ItemRow>();
             void Select(string name) => ((Button)rows.Single(r => ((Text)r.Get("txtName")).text == name).Get("btnSelect")).onClick.Invoke();
